@@ -1,0 +1,6 @@
+/// <summary>
+/// Has no members; nothing is logged through it.
+/// </summary>
+public class Log
+{
+}
