@@ -1,5 +1,4 @@
 using UnityEngine;
-using APP;
 
 public class AppMidCallback : MonoBehaviour
 {

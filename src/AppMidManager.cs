@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Net.NetworkInformation;
-using APP;
 
 public class AppMidManager
 {
@@ -161,12 +160,12 @@ public class AppMidManager
     {
         // On desktop, the ad events are raised right away so that the game flow continues without
         // an ad SDK.
-        EventManager.CallLuaFunc(EventNames.CALLBACK_LOAD_VIDEO);
+        APP.EventManager.CallLuaFunc(EventNames.CALLBACK_LOAD_VIDEO);
     }
 
     public virtual void Ad_loadAndShowVideo(int positionId, int taskId, int sdkId, string adId, string index)
     {
-        EventManager.CallLuaFunc(EventNames.CALLBACK_PLAY_VIDEO, positionId);
+        APP.EventManager.CallLuaFunc(EventNames.CALLBACK_PLAY_VIDEO, positionId);
     }
 
 

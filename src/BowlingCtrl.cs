@@ -1,6 +1,3 @@
-using Gum.Core;
-using Gum.DOVirtual;
-using Gum.DOTween;
 
 using System;
 

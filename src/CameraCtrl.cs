@@ -1,15 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Rendering;
-using Gum.Core;
-using Gum.DOVirtual;
-using Gum.DOTween;
-using Gum.DOTween.Plugins.Core;
-using Gum.DOTween.Core;
-using Gum.DOTween.Utility;
-using Gum.DOTween.Plugins.Core.PathCore;
-using Gum.DOTween.Core.Enums;
-using Gum.Extensions.ComponentUtils;
 
 using static UnityEngine.Rendering.Universal.UniversalAdditionalCameraData;
 using UnityEngine.Rendering.Universal;

@@ -30,7 +30,7 @@ public class FightObstacle : IDisposable
     public void Initialize(int _id, string game_model, float x = 0, float y = 0, float z = 0,float face_x=0,float face_y=0,float face_z=0,string obstacle_tag="Obstacle") 
     {
         id = _id;
-        AssetBundle ab = APP.ABResources.LoadBundle(AssetBundleHelper.StringToAB(StringHelper.GetSplitAB(game_model)));
+        APP.ABResources.LoadBundle(AssetBundleHelper.StringToAB(StringHelper.GetSplitAB(game_model)));
         GameObject prefab = GameObjectHelper.GetObjectInABPaths(StringHelper.GetSplitAB(game_model), StringHelper.StringToSplit(game_model));
         if (prefab == null)
         {
@@ -61,7 +61,7 @@ public class FightObstacle : IDisposable
 
     public GameObject CreateBallIcon(string game_model)
     {
-        AssetBundle ab = APP.ABResources.LoadBundle(AssetBundleHelper.StringToAB(StringHelper.GetSplitAB(game_model)));
+        APP.ABResources.LoadBundle(AssetBundleHelper.StringToAB(StringHelper.GetSplitAB(game_model)));
         GameObject prefab = GameObjectHelper.GetObjectInABPaths(StringHelper.GetSplitAB(game_model), StringHelper.StringToSplit(game_model));
         if (prefab == null)
         {
@@ -78,7 +78,7 @@ public class FightObstacle : IDisposable
     {
         if (obj.TryGetComponent<SpriteRenderer>(out var renderer))
         {
-            AssetBundle ab = APP.ABResources.LoadBundle(AssetBundleHelper.StringToAB(StringHelper.GetSplitAB(iconName)));
+            APP.ABResources.LoadBundle(AssetBundleHelper.StringToAB(StringHelper.GetSplitAB(iconName)));
             var atlas = GameObjectHelper.GetTextureInABPaths(StringHelper.GetSplitAB(iconName), StringHelper.StringToSplit(iconName));
             Sprite localImage = atlas.GetSprite(StringHelper.StringToSplit(iconName)[0]);
             renderer.sprite = localImage;
@@ -87,7 +87,7 @@ public class FightObstacle : IDisposable
 
     public void ChangeBallMaterial(string ballMaterial)
     {
-        AssetBundle ab = APP.ABResources.LoadBundle(AssetBundleHelper.StringToAB(StringHelper.GetSplitAB(ballMaterial)));
+        APP.ABResources.LoadBundle(AssetBundleHelper.StringToAB(StringHelper.GetSplitAB(ballMaterial)));
         Material mateial = GameObjectHelper.GetMaterialInABPaths(StringHelper.GetSplitAB(ballMaterial), StringHelper.StringToSplit(ballMaterial));
         obstacle.GetComponent<MeshRenderer>().material = mateial;
     }

@@ -30,7 +30,7 @@ public class FightProp : IDisposable
 
     public void Initialize(string game_model, float x = 0, float y=0, float z=0) 
     {
-        AssetBundle ab = APP.ABResources.LoadBundle(AssetBundleHelper.StringToAB(StringHelper.GetSplitAB(game_model)));
+        APP.ABResources.LoadBundle(AssetBundleHelper.StringToAB(StringHelper.GetSplitAB(game_model)));
         GameObject prefab = GameObjectHelper.GetObjectInABPaths(StringHelper.GetSplitAB(game_model), StringHelper.StringToSplit(game_model));
         if (prefab == null) 
         {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using System.IO;
 using LitJson;
-using CBase;
 
 public class FileVersionInfo
 {

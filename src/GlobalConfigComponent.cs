@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Security.Cryptography.X509Certificates;
-using BestHTTP.SecureProtocol.Org.BouncyCastle.Cms;
-using comm;
 using UnityEngine;
 
 [System.Serializable]

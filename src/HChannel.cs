@@ -4,7 +4,6 @@ using System.Net.Http;
 using UnityEngine;
 using UnityEngine.Networking;
 using System.Threading.Tasks;
-using Gum.Core;
 using System.Collections.Generic;
 
 using Object = System.Object;

@@ -21,6 +21,9 @@ using Microsoft.IO;
 			return channel;
 		}
 
+		public override AChannel ConnectChannel(string address) => this.ConnectChannel((Dictionary<string, string>)null);
+		public override AChannel ConnectChannel(IPEndPoint ipEndPoint) => this.ConnectChannel((Dictionary<string, string>)null);
+
 		public override AChannel GetChannel(long id)
 		{
 			HChannel channel;

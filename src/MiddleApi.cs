@@ -1,4 +1,3 @@
-using APP;
 using System;
 using System.IO;
 using UnityEngine;
@@ -24,8 +23,8 @@ public class MiddleApi : Singleton<MiddleApi>
         {
             // The bundle is loaded on every lookup; null means the asset is missing or is not a
             // TextAsset.
-            ABResources.LoadBundle("luas_lua.ab");
-            var obj = ABResources.GetAsset("luas_lua.ab", luaName);
+            APP.ABResources.LoadBundle("luas_lua.ab");
+            var obj = APP.ABResources.GetAsset("luas_lua.ab", luaName);
             if (obj != null && obj is TextAsset)
             {
                 return ((TextAsset)obj).text;
@@ -37,8 +36,8 @@ public class MiddleApi : Singleton<MiddleApi>
     public byte[] GetFileDataFromByte(string luaName)
     {
         // Always reads from the bundle, even in editor mode, unlike getFileDataFromScript.
-        ABResources.LoadBundle("luas_lua.ab");
-        var obj = ABResources.GetAsset("luas_lua.ab", luaName);
+        APP.ABResources.LoadBundle("luas_lua.ab");
+        var obj = APP.ABResources.GetAsset("luas_lua.ab", luaName);
         if (obj != null && obj is TextAsset)
         {
             return ((TextAsset)obj).bytes;
@@ -66,10 +65,10 @@ public class MiddleApi : Singleton<MiddleApi>
         }
         else
         {
-            ABResources.LoadBundle("luas_lua.ab");
+            APP.ABResources.LoadBundle("luas_lua.ab");
             // Lookup errors become false instead of propagating.
             try {
-                var obj = ABResources.GetAsset("luas_lua.ab", luaName);
+                var obj = APP.ABResources.GetAsset("luas_lua.ab", luaName);
                 if (obj != null && obj is TextAsset)
                 {
                     return true;

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using Gum.Core;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -50,7 +49,7 @@ public class NetworkManager : Singleton<NetworkManager>
 
         public void CreateServer(string protocol)
         {
-            if(Service==null)
+            if(Service==null || protocol == "WebSocket" && !(Service is WService))
             {
                 switch ((NetworkProtocol)Enum.Parse(typeof(NetworkProtocol), protocol))
                 {

@@ -8,6 +8,7 @@ using UnityEngine;
 using UnityEngine.U2D;
 using Debuger = UnityEngine.Debug;
 using Object = UnityEngine.Object;
+using Component = UnityEngine.Component;
 
 public static class BundlesInfoHelper
 {
@@ -412,7 +413,7 @@ public static class JsonHelper
 
     public static object FromJson(Type type, string str)
     {
-        object t = JsonMapper.ToObject(type, str);
+        object t = JsonMapper.ToObject(str, type);
         if (t is ISupportInitialize obj)
         {
             obj.EndInit();

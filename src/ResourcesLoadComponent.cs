@@ -150,7 +150,7 @@ public class ABResources : Singleton<ABResources>, IDisposable
         if (!this.resourceCache.TryGetValue(AssetBundleHelper.BundleNameToLower(bundleName), out Dictionary<string, UnityEngine.Object> dict))
         {
             dict = new Dictionary<string, UnityEngine.Object>();
-            this.resourceCache[bundleName] = dict;
+            this.resourceCache[AssetBundleHelper.BundleNameToLower(bundleName)] = dict;
         }
 
         dict[assetName] = resource;

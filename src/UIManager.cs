@@ -1,4 +1,3 @@
-using APP;
 using DG.Tweening;
 using FairyGUI;
 using System;
@@ -274,11 +273,11 @@ public class UIManager : Singleton<UIManager>
     /// </summary>
     public void TweenDORotate(GameObject obj, float x, float y, float z, float tweenTime, int ease, string callbackName = "")
     {
-        EventManager.AddLuaFunc(callbackName, LuaState.GetFunction(callbackName, true));
+        APP.EventManager.AddLuaFunc(callbackName, APP.LuaState.GetFunction(callbackName, true));
         obj.transform.DORotate(VectorHelper.ToVector3(x, y, z), tweenTime).SetEase((Ease)ease).OnComplete(() => {
             if (callbackName != "")
             {
-                EventManager.CallLuaFunc(callbackName);
+                APP.EventManager.CallLuaFunc(callbackName);
             }
         });
     }
@@ -289,8 +288,8 @@ public class UIManager : Singleton<UIManager>
     /// </summary>
     public void TweenCameraDOPosition(Vector3 move_pos,Vector3 move_rot,float move_time, string callbackName = "", string msg = "")
     {
-        EventManager.AddLuaFunc(callbackName, LuaState.GetFunction(callbackName, true));
-        Camera.main.transform.parent.transform.DOMove(move_pos, move_time).SetEase(Ease.Linear).OnComplete(() => { EventManager.CallLuaFunc(callbackName, msg); });
+        APP.EventManager.AddLuaFunc(callbackName, APP.LuaState.GetFunction(callbackName, true));
+        Camera.main.transform.parent.transform.DOMove(move_pos, move_time).SetEase(Ease.Linear).OnComplete(() => { APP.EventManager.CallLuaFunc(callbackName, msg); });
         Camera.main.transform.parent.transform.DORotate(move_rot, move_time).SetEase(Ease.Linear);
     }
 

@@ -1,0 +1,5 @@
+public enum ChannelType
+{
+	Connect,
+	Accept,
+}

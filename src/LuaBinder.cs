@@ -1,0 +1,32 @@
+using LuaInterface;
+
+/// <summary>
+/// Registers every generated *Wrap class with the Lua state; LuaClient calls Bind while it builds
+/// the state.
+/// </summary>
+public static class LuaBinder
+{
+	public static void Bind(LuaState L)
+	{
+		L.BeginModule(null);
+		Singleton_ABResourcesWrap.Register(L);
+		Singleton_AssetManagerWrap.Register(L);
+		Singleton_FightManagerWrap.Register(L);
+		Singleton_FightMusicManagerWrap.Register(L);
+		Singleton_GameLoaderWrap.Register(L);
+		Singleton_GameSaveManagerWrap.Register(L);
+		Singleton_LogWriteerWrap.Register(L);
+		Singleton_MiddleApiWrap.Register(L);
+		Singleton_NetworkManagerWrap.Register(L);
+		Singleton_UIManagerWrap.Register(L);
+		Singleton_UIPackageManagerWrap.Register(L);
+		AppMidManagerWrap.Register(L);
+		AssetManagerWrap.Register(L);
+		FightBowlingWrap.Register(L);
+		FightManagerWrap.Register(L);
+		FightMusicManagerWrap.Register(L);
+		ServerDataDictWrap.Register(L);
+		TriggerEventWrap.Register(L);
+		L.EndModule();
+	}
+}

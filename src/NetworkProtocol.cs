@@ -1,0 +1,5 @@
+public enum NetworkProtocol
+{
+	Http,
+	WebSocket,
+}

@@ -1,0 +1,32 @@
+// Stand-in for UnityEngine's Rect: a plain 2D rectangle value.
+using System;
+
+namespace UnityEngine
+{
+    [Serializable]
+    public struct Rect : IEquatable<Rect>
+    {
+        public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
+
+        public float x { get; set; }
+        public float y { get; set; }
+        public float width { get; set; }
+        public float height { get; set; }
+        public Vector2 position => new Vector2(x, y);
+        public Vector2 size => new Vector2(width, height);
+        public Vector2 center => new Vector2(x + width / 2f, y + height / 2f);
+        public float xMin => Math.Min(x, x + width);
+        public float yMin => Math.Min(y, y + height);
+        public float xMax => Math.Max(x, x + width);
+        public float yMax => Math.Max(y, y + height);
+
+        public bool Contains(Vector2 point) => point.x >= xMin && point.x < xMax && point.y >= yMin && point.y < yMax;
+
+        public static bool operator ==(Rect a, Rect b) => a.x == b.x && a.y == b.y && a.width == b.width && a.height == b.height;
+        public static bool operator !=(Rect a, Rect b) => !(a == b);
+        public bool Equals(Rect other) => this == other;
+        public override bool Equals(object other) => other is Rect r && Equals(r);
+        public override int GetHashCode() => HashCode.Combine(x, y, width, height);
+        public override string ToString() => string.Format("(x:{0:F2}, y:{1:F2}, width:{2:F2}, height:{3:F2})", x, y, width, height);
+    }
+}

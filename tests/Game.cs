@@ -1,0 +1,78 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using LuaInterface;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Starts the game the way the example host does ("Init" scene, frames from the stand-in's loop)
+/// and gives tests its log, frames and Lua.
+/// </summary>
+public static class Game
+{
+    public static readonly List<string> Log = new List<string>();
+    public static string Player;
+    private static bool running;
+
+    static Game()
+    {
+        Application.logMessageReceived += (condition, stackTrace, type) => { lock (Log) Log.Add(condition); };
+    }
+
+    public static void Setup()
+    {
+        PlayerLoop.Reset();
+        Player = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
+        Program.Setup(Program.FindAssets(), Player);
+    }
+
+    public static void Start()
+    {
+        if (running)
+        {
+            return;
+        }
+        Setup();
+        SceneManager.LoadScene("Init");
+        Frames(2);
+        Assert.True(APP.GameInit);
+        running = true;
+    }
+
+    public static void Quit()
+    {
+        PlayerLoop.Quit();
+        running = false;
+    }
+
+    public static void Frames(int count)
+    {
+        for (int i = 0; i < count; i++)
+        {
+            PlayerLoop.RunFrame();
+        }
+    }
+
+    public static bool Logged(string text)
+    {
+        lock (Log) return Log.Any(line => line.Contains(text));
+    }
+
+    /// <summary>Runs a Lua chunk in the started game and returns tostring of its result.</summary>
+    public static string Lua(string chunk)
+    {
+        APP.LuaState.DoString("function __test_chunk() " + chunk + " end");
+        LuaFunction func = APP.LuaState.GetFunction("__test_chunk");
+        func.BeginPCall();
+        func.PCall();
+        string result = func.CheckString();
+        func.EndPCall();
+        func.Dispose();
+        return result;
+    }
+}
