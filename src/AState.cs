@@ -42,7 +42,6 @@ public class AState
             onEnterFunc.BeginPCall();
             onEnterFunc.PCall();
             onEnterFunc.EndPCall();
-            onEnterFunc.Dispose();
         }
     }
 
@@ -70,12 +69,6 @@ public class AState
             onExitFunc.BeginPCall();
             onExitFunc.PCall();
             onExitFunc.EndPCall();
-            onExitFunc.Dispose();
-        }
-
-        if (onTickFunc != null)
-        {
-            onTickFunc.Dispose();
         }
     }
 }
