@@ -1,6 +1,4 @@
-using System;
 using System.Linq;
-using DG.Tweening;
 using LuaInterface;
 using UnityEngine;
 using Xunit;
