@@ -101,6 +101,8 @@ public class FightMusicManager :Singleton<FightMusicManager>
         if (bgmSource != null)
         {
             bgmSource.Stop();
+            // Update restarts any music whose clip is still set, so the clip goes too.
+            bgmSource.clip = null;
         }
     }
 

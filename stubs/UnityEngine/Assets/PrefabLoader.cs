@@ -31,7 +31,8 @@ namespace UnityEngine
             {
                 List<KeyValuePair<JsonElement, GameObject>> nodes = new List<KeyValuePair<JsonElement, GameObject>>();
                 GameObject root = CreateNode(doc.RootElement, null, nodes);
-                root.name = name;
+                // Bundle entry names are lower-cased; a JSON name equal but for case keeps its case.
+                if (!string.Equals(root.name, name, StringComparison.OrdinalIgnoreCase)) root.name = name;
                 Context ctx = new Context { root = root, resolve = resolve };
                 List<Component> created = new List<Component>();
                 foreach (var kv in nodes) AddComponents(kv.Key, kv.Value, ctx, created);

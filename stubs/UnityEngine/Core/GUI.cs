@@ -51,6 +51,8 @@ namespace UnityEngine
         // Calls OnGUI on the running behaviours once per frame.
         internal static void RunOnGUI(List<MonoBehaviour> running)
         {
+            s_Frame = Time.frameCount;
+            s_Controls.Clear();
             foreach (MonoBehaviour mb in running)
                 if (!mb.m_Destroyed && mb.m_EnableCalled) PlayerLoop.CallLifecycle(mb, "OnGUI");
         }
