@@ -250,6 +250,8 @@ public class SoundUiTests
         ui.TweenDORotate(obj, 0, 90, 0, 0.2f, (int)Ease.Linear, "ui_rotate_done");
         ui.TweenToPosition(obj, 6, 0.2f);
         Transform cameraRoot = Camera.main.transform.parent;
+        Vector3 rootPosition = cameraRoot.position;
+        Quaternion rootRotation = cameraRoot.rotation;
         ui.TweenCameraDOPosition(new Vector3(0, 5, -10), new Vector3(30, 0, 0), 0.2f, "ui_camera_done", "arrived");
         Assert.Equal("", Game.Lua("return table.concat(ui_done, ',')"));
 
@@ -269,6 +271,8 @@ public class SoundUiTests
         Game.Frames(5);
         Assert.Equal(10f, ui.TweenValue);
         UnityEngine.Object.Destroy(obj);
+        cameraRoot.position = rootPosition;
+        cameraRoot.rotation = rootRotation;
     }
 
     [Fact]
@@ -277,6 +281,8 @@ public class SoundUiTests
         Game.Start();
         UIManager ui = new UIManager();
         Transform camera = Camera.main.transform;
+        Vector3 rootPosition = camera.parent.position;
+        Quaternion rootRotation = camera.parent.rotation;
         camera.parent.position = Vector3.zero;
         camera.parent.rotation = Quaternion.identity;
         camera.localPosition = Vector3.zero;
@@ -299,6 +305,8 @@ public class SoundUiTests
         Assert.Equal(new Vector2(-10, -20), ui.GlobalToLocal(0, 0));
         Assert.Equal(new Vector2(10, 20), ui.LocalToGlobal(0, 0));
         GRoot.inst.SetXY(0, 0);
+        camera.parent.position = rootPosition;
+        camera.parent.rotation = rootRotation;
     }
 
     [Fact]
