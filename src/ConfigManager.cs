@@ -34,7 +34,7 @@ public class ConfigManager : Singleton<ConfigManager>
     /// </summary>
     private void LoadConfigString()
     {
-        string __Path = PathHelper.AppResPath;
+        string __Path = PathHelper.AppResPath + "/";
         if (Define.IsEditorMode)
         {
             __Path = Path.Combine(PathHelper.DataPath, "Logic/");

@@ -27,6 +27,7 @@ public static class LuaBinder
 		FightMusicManagerWrap.Register(L);
 		ServerDataDictWrap.Register(L);
 		TriggerEventWrap.Register(L);
+		GameLoaderWrap.Register(L);
 		L.EndModule();
 	}
 }

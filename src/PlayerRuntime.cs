@@ -787,7 +787,7 @@ public class ABInfo
     /// <summary>
     /// 引用计数
     /// </summary>
-    public int RefCount { get; set; }
+    public int RefCount { get; set; } = 1;
 
     /// <summary>
     /// assetbundle对象

@@ -31,7 +31,8 @@ namespace UnityEngine
             {
                 List<KeyValuePair<JsonElement, GameObject>> nodes = new List<KeyValuePair<JsonElement, GameObject>>();
                 GameObject root = CreateNode(doc.RootElement, null, nodes);
-                root.name = name;
+                // Bundle entries are lower-cased; the root keeps its own "name" when only the case differs.
+                root.name = string.Equals(root.name, name, StringComparison.OrdinalIgnoreCase) ? root.name : name;
                 Context ctx = new Context { root = root, resolve = resolve };
                 List<Component> created = new List<Component>();
                 foreach (var kv in nodes) AddComponents(kv.Key, kv.Value, ctx, created);
