@@ -27,6 +27,9 @@ public static class LuaBinder
 		FightMusicManagerWrap.Register(L);
 		ServerDataDictWrap.Register(L);
 		TriggerEventWrap.Register(L);
+		MiddleApiWrap.Register(L);
+		GameSaveManagerWrap.Register(L);
+		LogWriteerWrap.Register(L);
 		L.EndModule();
 	}
 }
