@@ -28,6 +28,9 @@ public static class LuaBinder
 		ServerDataDictWrap.Register(L);
 		TriggerEventWrap.Register(L);
 		GameLoaderWrap.Register(L);
+		MiddleApiWrap.Register(L);
+		GameSaveManagerWrap.Register(L);
+		LogWriteerWrap.Register(L);
 		L.EndModule();
 	}
 }
