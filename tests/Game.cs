@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using LuaInterface;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -26,6 +27,8 @@ public static class Game
 
     public static void Setup()
     {
+        FrameThread();
+        running = false;
         PlayerLoop.Reset();
         Player = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
         Program.Setup(Program.FindAssets(), Player);
@@ -33,6 +36,7 @@ public static class Game
 
     public static void Start()
     {
+        FrameThread();
         if (running)
         {
             return;
@@ -52,9 +56,19 @@ public static class Game
 
     public static void Frames(int count)
     {
+        FrameThread();
         for (int i = 0; i < count; i++)
         {
             PlayerLoop.RunFrame();
+        }
+    }
+
+    // Like Unity's main thread: awaits resume on the frame loop's own context, not the test runner's.
+    private static void FrameThread()
+    {
+        if (SynchronizationContext.Current?.GetType().Assembly != typeof(PlayerLoop).Assembly)
+        {
+            SynchronizationContext.SetSynchronizationContext(null);
         }
     }
 

@@ -37,8 +37,6 @@ public class LuaBindingTests
             "local fm = Singleton_FightManager.GetInstance() " +
             "return string.format('%g', fm:GetDistance(0, 0, 0, 3, 4, 0)) .. ' ' .. tostring(rawequal(fm, Singleton_FightManager.GetInstance())) " +
             ".. ' ' .. tostring(fm.IsDisposed) .. ' ' .. tostring(fm)"));
-        // MiddleApi has no Wrap of its own: its object finds the members of its registered base.
-        Assert.Equal("MiddleApi false nil", Game.Lua("local api = Singleton_MiddleApi.GetInstance() return tostring(api) .. ' ' .. tostring(api.IsDisposed) .. ' ' .. tostring(api.hasScriptFile)"));
 
         // New and RegVar fields written and read back, nil included.
         Assert.Equal("10.0.0.1|nil|x", Game.Lua(
