@@ -27,6 +27,9 @@ public static class LuaBinder
 		FightMusicManagerWrap.Register(L);
 		ServerDataDictWrap.Register(L);
 		TriggerEventWrap.Register(L);
+		NetworkManagerWrap.Register(L);
+		HttpClentsWrap.Register(L);
+		SocketWrap.Register(L);
 		L.EndModule();
 	}
 }

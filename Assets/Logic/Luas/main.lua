@@ -125,6 +125,7 @@ end
 
 function update_game()
     update_count = (update_count or 0) + 1
+    Singleton_NetworkManager.GetInstance():Update()
     log.info("update_game", update_count)
 end
 
