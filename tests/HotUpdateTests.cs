@@ -15,6 +15,7 @@ public class HotUpdateTests
         Game.Quit();
         Game.Setup();
         Net.OnFrameThread();
+        Net.FreshHttpService();
         prepare?.Invoke(PathHelper.AppHotfixResPath);
         APP.GameInit = false;
         SceneManager.LoadScene("hot_update");

@@ -25,6 +25,12 @@ public static class Net
         return GameServer.Start();
     }
 
+    // No network service yet, as at the game's start (singletons outlive tests; WebSocket tests switch it).
+    public static void FreshHttpService()
+    {
+        typeof(NetworkManager).GetField("Service", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(APP.NetworkManager, null);
+    }
+
     public static bool Until(Func<bool> condition, int frames = 500)
     {
         for (int i = 0; i < frames; i++)
@@ -55,12 +61,6 @@ public class NetworkTests
     const string Failed = "callback_http_network_error_response";
     const string Message = "callback_websocket_network_message_response";
 
-    // An HTTP service as the game has it before Lua switches to WebSocket (singletons outlive tests).
-    static void FreshHttpService()
-    {
-        typeof(NetworkManager).GetField("Service", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(APP.NetworkManager, null);
-    }
-
     static JsonNode Reply(string mark)
     {
         Assert.True(Net.Until(() => Net.Logged(Ok, mark) != null), "no reply for " + mark);
@@ -72,7 +72,7 @@ public class NetworkTests
     {
         using (GameServer server = Net.StartGameAndServer())
         {
-            FreshHttpService();
+            Net.FreshHttpService();
             string url = server.Url;
             string mark = Guid.NewGuid().ToString("N");
             Game.Lua($@"local nm = Singleton_NetworkManager.GetInstance()
@@ -109,7 +109,7 @@ public class NetworkTests
     {
         using (GameServer server = Net.StartGameAndServer())
         {
-            FreshHttpService();
+            Net.FreshHttpService();
             string url = server.Url;
             string mark = Guid.NewGuid().ToString("N");
             Game.Lua($@"local nm = Singleton_NetworkManager.GetInstance()
