@@ -31,6 +31,9 @@ public static class LuaBinder
 		MiddleApiWrap.Register(L);
 		GameSaveManagerWrap.Register(L);
 		LogWriteerWrap.Register(L);
+		NetworkManagerWrap.Register(L);
+		HttpClentsWrap.Register(L);
+		SocketWrap.Register(L);
 		L.EndModule();
 	}
 }
