@@ -164,6 +164,6 @@ using UnityEngine.UI;
 
         public void Dispose()
         {
-            
+            GameLoop.onFixedUpdate -= FixedUpdate;
         }
     }

@@ -119,6 +119,28 @@ public class FightMember : IDisposable
         // The prefab's own Rigidbody is removed right after spawning; physics and movement here go
         // through tweens, triggers and the CharacterController instead.
         UnityEngine.Object.Destroy(member.GetComponent<Rigidbody>());
+        // The model's parts that animation, audio, flash, ghost trail, triggers and touch move use.
+        animator = member.GetComponentInChildren<Animator>();
+        if (animator)
+        {
+            aniCallBack = animator.gameObject.AddComponent<AnimationCallBack>();
+            aniCallBack.Init(id, animator);
+        }
+        audioSource = member.GetComponent<AudioSource>();
+        renderer = member.GetComponentInChildren<SkinnedMeshRenderer>();
+        colliderObj = GetMemberChild("Collider");
+        if (colliderObj)
+        {
+            triggerEvent = colliderObj.AddComponent<TriggerEvent>();
+            triggerEvent.id = id;
+            triggerEvent.onEnterAction = OnTriggerEnter;
+            triggerEvent.onStayAction = OnTriggerStay;
+        }
+        if (member.TryGetComponent(out cc))
+        {
+            ct = new CharacterCtrl(member);
+        }
+        InitWeapon();
         // Bowling mode is created only for models tagged "Bowling"; every Bowling method is a
         // no-op while bc is null.
         if (member.CompareTag("Bowling"))
@@ -320,6 +342,10 @@ public class FightMember : IDisposable
         if (ct != null)
         {
             ct.Dispose();
+        }
+        if (bc != null)
+        {
+            bc.Dispose();
         }
     }
     //设置人物行动速度
@@ -960,8 +986,8 @@ public class FightMember : IDisposable
         isNpc = isnpc;
         if (isNpc)
         {
-            // colliderObj is only assigned outside this file here; the tag sets whether others
-            // report this body as Player or Monster.
+            // colliderObj is the model's "Collider" child; the tag sets whether others report this
+            // body as Player or Monster.
             colliderObj.tag = "Monster";
         }
         else

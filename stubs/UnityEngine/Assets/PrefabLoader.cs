@@ -31,7 +31,8 @@ namespace UnityEngine
             {
                 List<KeyValuePair<JsonElement, GameObject>> nodes = new List<KeyValuePair<JsonElement, GameObject>>();
                 GameObject root = CreateNode(doc.RootElement, null, nodes);
-                root.name = name;
+                // Bundle entries are packed lower-cased; the prefab's own name keeps the asset's case.
+                if (!doc.RootElement.TryGetProperty("name", out _)) root.name = name;
                 Context ctx = new Context { root = root, resolve = resolve };
                 List<Component> created = new List<Component>();
                 foreach (var kv in nodes) AddComponents(kv.Key, kv.Value, ctx, created);
