@@ -39,12 +39,14 @@ public class FightProp : IDisposable
         }
 
         prop = GameObject.Instantiate(prefab, VectorHelper.ToVector3(x,y,z), Quaternion.identity);
+        GameLoop.onUpdate += Update;
         isFree = false;
     }
 
     //防止物体被释放了还一直被引用 对其进行重置
     public void ReInit(float x = 0, float y = 0, float z = 0) 
     {
+        GameLoop.onUpdate += Update;
         SetPosition(x, y, z);
         SetActive();
         isFree = false;
@@ -109,6 +111,7 @@ public class FightProp : IDisposable
         SetActive(false);
         moveTarget = null;
         lifeTime = 0;
+        GameLoop.onUpdate -= Update;
         // Kill is an extension method, so a null sequence does not throw here.
         sequence.Kill();
     }

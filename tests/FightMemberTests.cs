@@ -45,6 +45,21 @@ public class FightMemberTests
         Game.Frames((int)Math.Ceiling(seconds / PlayerLoop.frameTime) + 1);
     }
 
+    private static int Count(string text)
+    {
+        lock (Game.Log) return Game.Log.FindAll(line => line.Contains(text)).Count;
+    }
+
+    private static int Hooks()
+    {
+        return GameLoop.onUpdate == null ? 0 : GameLoop.onUpdate.GetInvocationList().Length;
+    }
+
+    private static void Release()
+    {
+        Game.Lua(FM + "fm:Release() return ''");
+    }
+
     [Fact]
     public void MembersCreatedFromLuaReportTheirTriggersToLua()
     {
@@ -81,8 +96,249 @@ public class FightMemberTests
         }
         finally
         {
-            Game.Lua(FM + "fm:Release() return ''");
+            Release();
         }
         Assert.Null(Manager.GetFightMember("71Bowling/Hero"));
+    }
+
+    [Fact]
+    public void MembersAreKeyedByIdAndModelJoinedAndDeletingUnhooksThem()
+    {
+        Game.Start();
+        int hooks = Hooks();
+        FightMember first = Member(73);
+        Assert.Equal("nil", Game.Lua(FM + "return tostring(fm:GetFightMember('73'))"));
+        FightMember second = Member(73);
+        Assert.Same(second, Manager.GetFightMember("73Bowling/Hero"));
+        Game.Lua(FM + "fm:DelFightMember('73Bowling/Hero') return ''");
+        Game.Frames(1);
+        Assert.Null(Manager.GetFightMember("73Bowling/Hero"));
+        Assert.Null(second.GetGameObject());
+        Assert.True(first.GetGameObject() != null);
+        first.Dispose();
+        Game.Frames(1);
+        Assert.Equal(hooks, Hooks());
+    }
+
+    [Fact]
+    public void TriggerReportsAreThrottledLockedAndSkipTheMemberItself()
+    {
+        Game.Start();
+        try
+        {
+            FightMember hero = Member(74);
+            FightMember monster = Member(75, 3, 0);
+            monster.SetNpcFlag(true);
+            FightObstacle gate = Manager.CreateTriggerObstacle("Bowling/Gate", 76, 0, 0, 2, 1, 1, 1);
+            GameObject body = hero.GetMemberChild("Collider");
+            Seconds(1);
+            body.SendMessage("OnTriggerEnter", BodyOf(monster));
+            body.SendMessage("OnTriggerStay", BodyOf(monster));
+            Assert.Equal(1, Count("callback_member_member_collision 74 75"));
+            body.SendMessage("OnTriggerEnter", gate.GetGameObject().GetComponent<Collider>());
+            Assert.Equal(1, Count("callback_member_obstacle_collision 74 76"));
+            Seconds(1);
+            body.SendMessage("OnTriggerStay", BodyOf(monster));
+            Assert.Equal(2, Count("callback_member_member_collision 74 75"));
+            hero.SetLockTrigger(1);
+            Seconds(1);
+            body.SendMessage("OnTriggerEnter", BodyOf(monster));
+            Assert.Equal(2, Count("callback_member_member_collision 74 75"));
+
+            GameObject weapon = hero.GetMemberChild("Weapon");
+            weapon.SendMessage("OnTriggerEnter", BodyOf(monster));
+            Assert.Equal(0, Count("callback_weapon_member_collision 74 75"));
+            hero.SetLockWeaponTrigger(0);
+            Assert.False(weapon.activeSelf);
+            hero.SetLockWeaponTrigger(1);
+            Assert.True(weapon.activeSelf);
+            weapon.SendMessage("OnTriggerEnter", BodyOf(hero));
+            weapon.SendMessage("OnTriggerEnter", BodyOf(monster));
+            weapon.SendMessage("OnTriggerStay", BodyOf(monster));
+            Assert.Equal(0, Count("callback_weapon_member_collision 74 74"));
+            Assert.Equal(1, Count("callback_weapon_member_collision 74 75"));
+            Seconds(0.5f);
+            weapon.SendMessage("OnTriggerStay", BodyOf(monster));
+            Assert.Equal(2, Count("callback_weapon_member_collision 74 75"));
+        }
+        finally
+        {
+            Release();
+        }
+    }
+
+    [Fact]
+    public void HitBackDieFlyAndSequencesMoveTheModel()
+    {
+        Game.Start();
+        try
+        {
+            FightMember hero = Member(77);
+            Transform model = hero.GetGameObject().transform;
+            hero.HitBack(0, 0, -1, 2);
+            hero.HitBack(0, 0, 5, 2);
+            Seconds(0.3f);
+            Near(new Vector3(0, 0, 2), model.position);
+
+            GameObject wall = new GameObject("Wall");
+            wall.tag = "Wall";
+            wall.AddComponent<BoxCollider>();
+            hero.HitBack(0, 0, 1, 4);
+            Game.Frames(2);
+            hero.GetMemberChild("Collider").SendMessage("OnTriggerEnter", wall.GetComponent<Collider>());
+            float stopped = model.position.z;
+            Seconds(0.3f);
+            Assert.True(stopped > 2 && stopped < 6);
+            Assert.Equal(stopped, model.position.z);
+            UnityEngine.Object.Destroy(wall);
+
+            FightMember body = Member(78);
+            Transform corpse = body.GetGameObject().transform;
+            body.SetDieFly(1, 0, 0, 2, 3, 5, 0.5f, 2);
+            float peak = 0;
+            for (int i = 0; i < 25; i++)
+            {
+                Game.Frames(1);
+                peak = Math.Max(peak, corpse.position.y);
+            }
+            Assert.True(peak >= 1.9f && peak <= 3f, "peak " + peak);
+            Near(new Vector3(-4, 0, 0), corpse.position);
+
+            body.InitSequence();
+            body.AddMove(1, 0, 0.2f, 3);
+            body.AddScale(2, 0.2f);
+            Seconds(0.5f);
+            Near(new Vector3(-4, 0, 0), corpse.position);
+            body.PlaySequence();
+            Seconds(0.5f);
+            Near(new Vector3(-1, 0, 0), corpse.position);
+            Near(new Vector3(2, 2, 2), body.GetScale());
+            body.DoJump(0, 0, 2, 0.3f, 1);
+            Seconds(0.4f);
+            Near(new Vector3(-1, 0, 2), corpse.position);
+        }
+        finally
+        {
+            Release();
+        }
+    }
+
+    [Fact]
+    public void TouchDragsDriveTheBowlingControlAndTheCharacterControl()
+    {
+        Game.Start();
+        try
+        {
+            FightMember bowler = Member(80, 0, 10, "Bowling/Ball");
+            Transform ball = bowler.GetGameObject().transform;
+            bowler.SetMaxLeftRight(3);
+            bowler.SetBowlingTouch(true, 0);
+            Vector3 at = Camera.main.WorldToScreenPoint(ball.position);
+            Input.SetTouches(new Touch { position = new Vector2(at.x, at.y) });
+            Game.Frames(2);
+            Assert.Equal(0, bowler.GetBowlingTouchState());
+            Input.SetTouches(new Touch { position = new Vector2(at.x + 100, at.y) });
+            Game.Frames(1);
+            Assert.Equal(1, bowler.GetBowlingTouchState());
+            Input.SetTouches(new Touch { position = new Vector2(at.x + 200, at.y) });
+            Game.Frames(10);
+            Assert.True(ball.position.x > 0 && ball.position.x <= 3.5f, "x " + ball.position.x);
+
+            bowler.SetBowlingTouch(true, 0);
+            at = Camera.main.WorldToScreenPoint(ball.position);
+            Input.SetTouches(new Touch { position = new Vector2(at.x, at.y) });
+            Game.Frames(2);
+            Input.SetTouches(new Touch { position = new Vector2(at.x, at.y - 60) });
+            Game.Frames(2);
+            Assert.Equal(2, bowler.GetBowlingTouchState());
+            Input.SetTouches(new Touch { position = new Vector2(at.x, at.y - 120) });
+            Game.Frames(2);
+            Assert.Equal(12f, ball.parent.localEulerAngles.x, 3);
+            bowler.SetBowlingTouch(false, 2);
+            bowler.SetBowlingTouch(true, 0);
+            at = Camera.main.WorldToScreenPoint(ball.position);
+            Input.SetTouches(new Touch { position = new Vector2(at.x, at.y) });
+            Game.Frames(2);
+            Input.SetTouches(new Touch { position = new Vector2(at.x + 100, at.y) });
+            Game.Frames(3);
+            Assert.Equal(0, bowler.GetBowlingTouchState());
+
+            FightMember hero = Member(81);
+            Transform model = hero.GetGameObject().transform;
+            hero.SetSpeed(6);
+            hero.TouchBegin(100, 0);
+            Game.Frames(10);
+            Assert.Equal(2f, model.position.x, 1);
+            Assert.True(hero.GetMemberChild("Character").transform.forward.x > 0.5f);
+            AudioSource audio = model.GetComponent<AudioSource>();
+            Assert.Equal("hero_walk", audio.clip.name);
+            Assert.True(audio.loop);
+            hero.TouchEnd();
+            float x = model.position.x;
+            Game.Frames(5);
+            Assert.Equal(x, model.position.x);
+            Assert.Null(audio.clip);
+        }
+        finally
+        {
+            Input.SetTouches();
+            Release();
+        }
+    }
+
+    [Fact]
+    public void ChildrenModelsNodesAimLineAndGhostTrail()
+    {
+        Game.Start();
+        try
+        {
+            FightMember hero = Member(82);
+            Transform character = hero.GetMemberChild("Character").transform;
+            hero.CreateNode("Hand", "Character");
+            Transform hand = character.Find("Hand");
+            Assert.NotNull(hand);
+            hero.CreateModel("Bowling/Coin", "Hand");
+            Transform coin = hand.Find("Coin(Clone)");
+            Assert.NotNull(coin);
+            hero.CreateModel("Bowling/Coin", "Hand");
+            Assert.Equal(1, hand.childCount);
+            hero.SetModelActive("Bowling/Coin", false, true);
+            hero.CreateModel("Bowling/Coin", "Hand");
+            Game.Frames(1);
+            Assert.Equal(1, hand.childCount);
+            Assert.NotSame(coin, hand.GetChild(0));
+
+            GameObject badge = new GameObject("Badge");
+            hero.AddChild(badge, "Bullet", false);
+            Assert.Same(hero.GetMemberChild("Bullet").transform, badge.transform.parent);
+            hero.RemoveChild(badge);
+            Assert.Null(badge.transform.parent);
+            hero.UpdateAroundChild();
+            Assert.Equal(135f, hero.GetMemberChild("Around").transform.GetChild(3).localEulerAngles.y, 3);
+
+            Manager.CreateFightObstacle(83, "Bowling/Pin", 0, 1.2f, 5);
+            hero.CreateAimLine("Bowling/AimLine", "Bullet", 100, 0.2f, "line");
+            LineRenderer line = hero.GetMemberChild("Bullet").GetComponentInChildren<LineRenderer>();
+            Assert.True(line.enabled);
+            Near(new Vector3(0, 1.2f, 0.4f), line.GetPosition(0));
+            Near(new Vector3(0, 1.2f, 4.8f), line.GetPosition(2));
+            hero.SetAimPosition(2, 0, 8);
+            hero.CreateAimLine("Bowling/AimLine", "Bullet", 100, 0.2f, "target");
+            Near(new Vector3(2, 0, 8), line.GetPosition(2));
+            hero.ClearAimLine();
+            Assert.False(line.enabled);
+
+            AboutVFXGhostTrail trail = hero.GetMemberChild("Body").GetComponent<AboutVFXGhostTrail>();
+            hero.SetGhostTrail(true);
+            Game.Frames(5);
+            Assert.NotEmpty(trail.ghosts);
+            hero.SetGhostTrail(false);
+            Game.Frames(1);
+            Assert.Empty(trail.ghosts);
+        }
+        finally
+        {
+            Release();
+        }
     }
 }
