@@ -320,8 +320,9 @@ public class FightMemberTests
             hero.CreateAimLine("Bowling/AimLine", "Bullet", 100, 0.2f, "line");
             LineRenderer line = hero.GetMemberChild("Bullet").GetComponentInChildren<LineRenderer>();
             Assert.True(line.enabled);
-            Near(new Vector3(0, 1.2f, 0.4f), line.GetPosition(0));
-            Near(new Vector3(0, 1.2f, 4.8f), line.GetPosition(2));
+            // The prefab's Rigidbody goes at the end of the first frame, after a physics step or two.
+            Near(new Vector3(0, 1.2f, 0.4f), line.GetPosition(0), 0.05f);
+            Near(new Vector3(0, 1.2f, 4.8f), line.GetPosition(2), 0.05f);
             hero.SetAimPosition(2, 0, 8);
             hero.CreateAimLine("Bowling/AimLine", "Bullet", 100, 0.2f, "target");
             Near(new Vector3(2, 0, 8), line.GetPosition(2));
@@ -340,5 +341,171 @@ public class FightMemberTests
         {
             Release();
         }
+    }
+
+    [Fact]
+    public void BallsAndObstaclesCreatedFromLuaReportTheirCollisionsToLua()
+    {
+        Game.Start();
+        try
+        {
+            FightBowling ball = LuaValue<FightBowling>(FM + @"
+                local ball = fm:CreateFightBowling(91, 'Bowling/Ball', 0, 1, 0)
+                fm:CreateFightObstacle(92, 'Bowling/Pin', 0, 0, 5, 0, 0, 0, 'BallBottle')
+                ball:SetMaxSpeed(6, 30)
+                ball:Drop(0, 0, 10)
+                return ball");
+            Assert.Same(ball, Manager.GetFightBowling(91));
+            GameObject pin = GameObject.Find("Pin(92)");
+            Assert.Equal("BallBottle", pin.tag);
+            Assert.Equal(10f, ball.GetRigidbodyVelocity().z);
+            Game.Frames(3);
+            Assert.Equal(6f, ball.GetRigidbodyVelocity().z);
+            Assert.True(ball.GetPosition().z > 0.3f);
+
+            ball.GetBowling().SendMessage("OnCollisionEnter", new Collision(pin.GetComponent<Collider>()));
+            Assert.True(Game.Logged("[lua] callback_bowling_ballbottle_collision 91 92"));
+            pin.SendMessage("OnCollisionEnter", new Collision(ball.GetBowling().GetComponent<Collider>()));
+            Assert.True(Game.Logged("[lua] callback_bowling_obstacle_collision 91 92"));
+
+            Game.Lua(FM + "fm:GetFightBowling(91):CreatePhantomBowling('Bowling/Ball') fm:GetFightBowling(91):SetPhantomBowlingFollow(true) return ''");
+            GameObject phantom = GameObject.Find("Ball(Clone)");
+            Assert.Equal(3f, Math.Abs(phantom.transform.position.x - ball.GetPosition().x), 3);
+            Assert.Equal(ball.GetRigidbodyVelocity(), phantom.GetComponent<Rigidbody>().velocity);
+        }
+        finally
+        {
+            Release();
+        }
+    }
+
+    [Fact]
+    public void ObstaclesTakeTagLayerTriggerIconAndMaterialAndReportGroundOnlyWhenAllowed()
+    {
+        Game.Start();
+        try
+        {
+            FightBowling ball = Manager.CreateFightBowling(94, "Bowling/Ball", 0, 0, 0);
+            ball.Drop(0, 0, 0);
+            Collider ballCollider = ball.GetBowling().GetComponent<Collider>();
+            FightObstacle gate = Manager.CreateTriggerObstacle("Bowling/Gate", 93, 0, 0, 8, 2, 2, 2);
+            GameObject gateObject = gate.GetGameObject();
+            Assert.True(gateObject.GetComponent<Collider>().isTrigger);
+            Assert.Equal(LayerMask.NameToLayer("Obstacle"), gateObject.layer);
+            Near(new Vector3(2, 2, 2), gateObject.transform.localScale);
+            gateObject.SendMessage("OnTriggerEnter", ballCollider);
+            Assert.True(Game.Logged("[lua] callback_bowling_obstacle_collision 94 93"));
+
+            FightObstacle pin = Manager.CreateFightObstacle(95, "Bowling/Pin", 0, 0, 5);
+            GameObject ground = new GameObject("Floor");
+            ground.tag = "Ground";
+            Collider floor = ground.AddComponent<BoxCollider>();
+            pin.GetGameObject().SendMessage("OnCollisionEnter", new Collision(floor));
+            Assert.False(Game.Logged("[lua] callback_bowling_obstacle_collision 0 95"));
+            pin.SetCanCollision(true);
+            pin.GetGameObject().SendMessage("OnCollisionEnter", new Collision(floor));
+            Assert.True(Game.Logged("[lua] callback_bowling_obstacle_collision 0 95"));
+            UnityEngine.Object.Destroy(ground);
+
+            GameObject icon = pin.CreateBallIcon("Bowling/Icon");
+            Assert.Equal("Icon(95)", icon.name);
+            Near(new Vector3(0, 5, 5), icon.transform.position);
+            pin.ChangeBallIcon(icon, "Bowling/star");
+            Assert.Equal("star", icon.GetComponent<SpriteRenderer>().sprite.name);
+            pin.ChangeBallMaterial("Bowling/Gold");
+            Assert.Equal(new Color(1, 0.8f, 0, 1), pin.GetGameObject().GetComponent<MeshRenderer>().sharedMaterial.color);
+            UnityEngine.Object.Destroy(icon);
+
+            Game.Lua(FM + "local go = fm:CreateGameObject('Bowling/Pin', 0, 0, 12) fm:CreateCustomFightObstacle(96, go) return ''");
+            GameObject rock = GameObject.Find("Pin(Clone)");
+            Assert.Equal("Obstacle", rock.tag);
+            Assert.Equal(96, rock.GetComponent<CollisionEvent>().id);
+            GameObject creator = new GameObject("Creator");
+            creator.AddComponent<ObstacleCreator>().obstacleIndex = "rock";
+            Game.Frames(1);
+            Assert.True(Game.Logged("[lua] callback_create_custom_obstacle rock"));
+            UnityEngine.Object.Destroy(creator);
+        }
+        finally
+        {
+            Release();
+        }
+    }
+
+    [Fact]
+    public void FreeCoinsAreReusedAndNewCoinsTakeTheNextId()
+    {
+        Game.Start();
+        try
+        {
+            FightCoin first = LuaValue<FightCoin>(FM + "return fm:CreateFightCoin('Bowling/Coin', 1, 0, 0)");
+            FightCoin second = LuaValue<FightCoin>(FM + "return fm:CreateFightCoin('Bowling/Coin', 2, 0, 0)");
+            int id = int.Parse(first.GetGameObject().name.Split('(', ')')[1]);
+            Assert.Equal("Coin(" + (id + 1) + ")", second.GetGameObject().name);
+            first.Dispose();
+            Assert.False(first.IsAvtive());
+            FightCoin again = LuaValue<FightCoin>(FM + "return fm:CreateFightCoin('Bowling/Coin', 5, 0, 0)");
+            Assert.Same(first, again);
+            Assert.True(again.IsAvtive());
+            Near(new Vector3(5, 0, 0), again.GetPosition());
+            FightCoin third = LuaValue<FightCoin>(FM + "return fm:CreateFightCoin('Bowling/Coin', 6, 0, 0)");
+            Assert.Equal("Coin(" + (id + 2) + ")", third.GetGameObject().name);
+
+            GameObject target = new GameObject("Pocket");
+            target.transform.position = new Vector3(2, 0, 4);
+            third.MoveToTarget(target, 0, 0, 0, 0.1f);
+            Seconds(0.6f);
+            Assert.True(third.CheckIsFree());
+            Assert.False(third.IsAvtive());
+
+            FightProp prop = Manager.CreateFightProp("Bowling/Coin", 0, 0, 0);
+            prop.MoveToTarget(target, 0, 0, 0, 0.1f);
+            Seconds(0.6f);
+            Near(target.transform.position, prop.GetPosition());
+            prop.Dispose();
+            Assert.True(prop.CheckIsFree());
+            prop.ReInit(1, 1, 1);
+            Assert.True(prop.IsAvtive());
+            Near(new Vector3(1, 1, 1), prop.GetPosition());
+            prop.Dispose();
+            UnityEngine.Object.Destroy(target);
+        }
+        finally
+        {
+            Release();
+        }
+    }
+
+    [Fact]
+    public void EffectsPlayOnceLoopOrOnTheCameraAndStopOrReleaseThemselves()
+    {
+        Game.Start();
+        FightEffect once = LuaValue<FightEffect>(FM + "return fm:CreateFightEffect('Bowling/Effect', 1, 2, 3, 0, 0, 0, 'once')");
+        Assert.True(once.IsPlaying());
+        Assert.Equal(0.5f, once.getDeleteTime());
+        Near(new Vector3(1, 2, 3), once.GetPosition());
+        once.setAutoRelease();
+        Seconds(0.6f);
+        Assert.Null(once.GetGameObject());
+
+        FightEffect loop = LuaValue<FightEffect>(FM + "return fm:CreateLoopEffect('Bowling/Effect', 0, 0, 0, 0, 0, 0)");
+        Assert.Equal(-1f, loop.getDeleteTime());
+        Assert.Same(loop, LuaValue<FightEffect>(FM + "return fm:CreateLoopEffect('Bowling/Effect', 4, 0, 0, 0, 0, 0)"));
+        Game.Lua(FM + "fm:StopLoopEffect('Bowling/Effect', false) return ''");
+        Seconds(0.6f);
+        Assert.False(loop.IsPlaying());
+        Assert.Same(loop, LuaValue<FightEffect>(FM + "return fm:CreateLoopEffect('Bowling/Effect', 0, 0, 0, 0, 0, 0)"));
+        Assert.True(loop.IsPlaying());
+        Game.Lua(FM + "fm:StopLoopEffect('Bowling/Effect', true) return ''");
+        Game.Frames(1);
+        Assert.Null(loop.GetGameObject());
+        FightEffect fresh = LuaValue<FightEffect>(FM + "return fm:CreateLoopEffect('Bowling/Effect', 0, 0, 0, 0, 0, 0)");
+        Assert.NotSame(loop, fresh);
+        Game.Lua(FM + "fm:StopLoopEffect('Bowling/Effect', true) return ''");
+
+        FightEffect onCamera = LuaValue<FightEffect>(FM + "return fm:CreateCameraEffect('Bowling/Effect', 0, 0, 2, 0, 0, 0, '')");
+        Assert.Same(Camera.main.transform, onCamera.GetGameObject().transform.parent);
+        Near(new Vector3(0, 0, 2), onCamera.GetPosition());
+        onCamera.Dispose();
     }
 }
