@@ -63,7 +63,7 @@ public static class Packer
             foreach (string file in Directory.GetFiles(folder, "*", SearchOption.AllDirectories))
             {
                 string entry = prefix + Path.GetRelativePath(folder, file).Replace('\\', '/') + suffix;
-                zip.CreateEntryFromFile(file, entry.ToLower());
+                zip.CreateEntryFromFile(file, entry);
             }
         }
     }

@@ -25,6 +25,8 @@ namespace UnityEngine
         static string s_DecryptKey;
 
         readonly Dictionary<string, byte[]> m_Entries = new Dictionary<string, byte[]>();
+        // Asset names are lower-cased as Unity gives them; an object keeps its file's own case.
+        readonly Dictionary<string, string> m_Files = new Dictionary<string, string>();
         readonly List<string> m_Order = new List<string>();
         readonly Dictionary<string, Object> m_Loaded = new Dictionary<string, Object>();
         string m_Path;
@@ -67,7 +69,9 @@ namespace UnityEngine
                     {
                         string n = e.FullName.Replace('\\', '/');
                         if (n.EndsWith("/")) continue;
+                        string file = n.Substring(n.LastIndexOf('/') + 1);
                         n = n.ToLowerInvariant();
+                        bundle.m_Files[n] = file;
                         using (Stream s = e.Open())
                         using (MemoryStream buf = new MemoryStream())
                         {
@@ -126,7 +130,7 @@ namespace UnityEngine
             if (m_Loaded.TryGetValue(entry, out Object cached) && IsAlive(cached)) return cached;
             if (!m_Entries.TryGetValue(entry, out byte[] data)) return null;
             string folder = entry.Contains("/") ? entry.Substring(0, entry.LastIndexOf('/')) : "";
-            Object o = AssetLoader.Load(entry.Substring(entry.LastIndexOf('/') + 1), data, rel =>
+            Object o = AssetLoader.Load(m_Files[entry], data, rel =>
             {
                 string target = AssetLoader.Combine(folder, rel).ToLowerInvariant();
                 return m_Entries.ContainsKey(target) ? LoadEntry(target) : null;
