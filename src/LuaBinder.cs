@@ -28,6 +28,8 @@ public static class LuaBinder
 		ServerDataDictWrap.Register(L);
 		TriggerEventWrap.Register(L);
 		GameLoaderWrap.Register(L);
+		UIManagerWrap.Register(L);
+		ABResourcesWrap.Register(L);
 		L.EndModule();
 	}
 }
