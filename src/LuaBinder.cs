@@ -34,6 +34,8 @@ public static class LuaBinder
 		NetworkManagerWrap.Register(L);
 		HttpClentsWrap.Register(L);
 		SocketWrap.Register(L);
+		UIManagerWrap.Register(L);
+		ABResourcesWrap.Register(L);
 		L.EndModule();
 	}
 }
