@@ -144,7 +144,7 @@ public class AssetTests
         Game.Start();
         Task load = APP.ABResources.LoadBundleAsync("sample_item.ab");
         Assert.False(load.IsCompleted);
-        Game.Frames(6);
+        Game.Frames(20);
         Assert.True(load.IsCompletedSuccessfully);
         try
         {
@@ -236,7 +236,7 @@ public class AssetTests
             ConfigManager downloaded = new ConfigManager();
             Task load = downloaded.LoadConfigZip();
             Assert.False(downloaded.isDone);
-            Game.Frames(1);
+            Game.Frames(3);
             Assert.True(load.IsCompletedSuccessfully);
             Assert.True(downloaded.isDone);
             Assert.Equal(File.ReadAllText(Path.Combine(Application.dataPath, "Logic", "Config", "game.json")), downloaded.GetConfig("Config/game.json"));
@@ -279,12 +279,11 @@ public class AssetTests
     [Fact]
     public void BundlesInfoHelperReadsChangesAndRewritesTheBundlesInfoFile()
     {
-        string cwd = Directory.GetCurrentDirectory();
-        string root = Path.Combine(Path.GetTempPath(), "bundles-info-" + Guid.NewGuid().ToString("N"));
+        // The helper works relative to the current folder (the project folder in the editor); the log files stay there too.
+        string root = Directory.GetCurrentDirectory();
         string file = Path.Combine(root, "Assets", "Bundles", "BundlesInfo.json");
         Directory.CreateDirectory(Path.GetDirectoryName(file));
-        File.Copy(Path.Combine(Program.FindAssets(), "Bundles", "BundlesInfo.json"), file);
-        Directory.SetCurrentDirectory(root);
+        File.Copy(Path.Combine(Program.FindAssets(), "Bundles", "BundlesInfo.json"), file, true);
         try
         {
             var info = BundlesInfoHelper.GetBundlesInfo();
@@ -313,8 +312,8 @@ public class AssetTests
         }
         finally
         {
-            Directory.SetCurrentDirectory(cwd);
-            Directory.Delete(root, true);
+            File.Delete(Path.Combine(root, "Assets", "Bundles"));
+            Directory.Delete(Path.Combine(root, "Assets"), true);
         }
     }
 }

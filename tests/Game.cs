@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using LuaInterface;
 using UnityEngine;
@@ -30,6 +31,17 @@ public static class Game
         FrameThread();
         running = false;
         PlayerLoop.Reset();
+        // A new player process starts with no GameLoop hooks and no singletons; those left by earlier tests point at destroyed objects.
+        GameLoop.onUpdate = null;
+        GameLoop.onFixedUpdate = null;
+        GameLoop.onLateUpdate = null;
+        foreach (Type type in typeof(GameInit).Assembly.GetTypes())
+        {
+            if (type.BaseType != null && type.BaseType.IsGenericType && type.BaseType.GetGenericTypeDefinition() == typeof(Singleton<>))
+            {
+                type.BaseType.GetField("_Singleton", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            }
+        }
         Player = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
         Program.Setup(Program.FindAssets(), Player);
     }
