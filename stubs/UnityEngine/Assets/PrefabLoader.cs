@@ -31,7 +31,8 @@ namespace UnityEngine
             {
                 List<KeyValuePair<JsonElement, GameObject>> nodes = new List<KeyValuePair<JsonElement, GameObject>>();
                 GameObject root = CreateNode(doc.RootElement, null, nodes);
-                root.name = name;
+                // Bundle entry names are lower-cased, so the prefab keeps the name it gives itself.
+                if (!doc.RootElement.TryGetProperty("name", out JsonElement _)) root.name = name;
                 Context ctx = new Context { root = root, resolve = resolve };
                 List<Component> created = new List<Component>();
                 foreach (var kv in nodes) AddComponents(kv.Key, kv.Value, ctx, created);

@@ -1,0 +1,245 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using FairyGUI;
+using LuaInterface;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The battle scene (FightManager from Lua), the camera and hall controllers, and the scene
+/// components run in the stand-in scene.
+/// </summary>
+public class FightSceneTests
+{
+    const string Fm = "local fm = Singleton_FightManager.GetInstance() ";
+
+    // The FightManager singleton outlives scene resets; a new one finds this scene's "CameraRoot".
+    static void StartFresh()
+    {
+        Game.Start();
+        typeof(Singleton<FightManager>).GetField("_Singleton", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+    }
+
+    static T LuaValue<T>(string chunk)
+    {
+        APP.LuaState.DoString("function __test_value() " + chunk + " end");
+        LuaFunction func = APP.LuaState.GetFunction("__test_value");
+        func.BeginPCall();
+        func.PCall();
+        T result = func.CheckValue<T>();
+        func.EndPCall();
+        func.Dispose();
+        return result;
+    }
+
+    static void AssertNear(Vector3 expected, Vector3 actual) => Assert.True(Vector3.Distance(expected, actual) < 1e-4f, expected + " != " + actual);
+
+    static Transform Child(Transform parent, string name) => parent.Cast<Transform>().FirstOrDefault(t => t.name == name);
+
+    [Fact]
+    public void LuaLoadsMapPiecesUnderMapBatchesThemByMaterialAndReleasesThem()
+    {
+        StartFresh();
+        string last = Game.Lua(Fm + @"
+            local paths = {'Map/Map01/Ground', 'Map/Map01/Wall'}
+            fm:LoadScene(paths)
+            fm:InitScene(paths)
+            local scene = fm:GetScene('Map/Map01/Ground')
+            fm:PlayAnimation(fm:GetSceneChild('Map/Map01/Ground', 'Door'), 'Open', 150)
+            door_animator = fm:GetSceneAnimator(scene, 'Do')
+            fm:SetGameState(2)
+            return fm:GetLastSceneName() .. ' ' .. fm:IsGameStart()");
+        Assert.Equal("Wall 2", last);
+
+        Transform map = GameObject.Find("Map").transform;
+        Transform ground = Child(map, "Ground(Clone)");
+        Assert.NotNull(Child(map, "Wall(Clone)"));
+        Assert.Same(APP.FightManager.GetScene("Map/Map01/Ground"), ground.gameObject);
+        Assert.NotNull(GameObject.Find("CombineMesh"));
+        MeshRenderer[] renderers = map.GetComponentsInChildren<MeshRenderer>();
+        Assert.Equal(4, renderers.Length);
+        Assert.All(renderers, r => Assert.True(r.isPartOfStaticBatch));
+        // Groups go to Combine one material at a time; the last one holds only the grass.
+        Assert.Single(StaticBatchingUtility.lastBatches);
+        Assert.Equal(new[] { "Ornament" }, StaticBatchingUtility.lastBatches[0].Value.Select(g => g.name));
+
+        Animator door = ground.Find("Door").GetComponent<Animator>();
+        Assert.Same(door, LuaValue<Animator>("return door_animator"));
+        Assert.True(door.GetCurrentAnimatorStateInfo(0).IsName("Open"));
+        Assert.Equal(1.5f, door.speed);
+
+        GameObject ornament = ground.Find("Ornament").gameObject;
+        Game.Lua(Fm + "fm:ReleaseScene({'Map/Map01/Ground'})");
+        Game.Frames(1);
+        Assert.False(ornament);
+        Assert.False(ground.gameObject);
+        Assert.NotNull(Child(map, "Wall(Clone)"));
+
+        Game.Lua(Fm + "fm:Release()");
+        Game.Frames(1);
+        Assert.Null(Child(map, "Wall(Clone)"));
+        Assert.Null(APP.FightManager.GetScene("Map/Map01/Wall"));
+    }
+
+    [Fact]
+    public void GetSceneChildAndAnimatorAnswerNullForWhatIsNotThere()
+    {
+        StartFresh();
+        Assert.Equal("nil nil true", Game.Lua(Fm + @"
+            fm:LoadScene({'Map/Map01/Wall'})
+            fm:InitScene({'Map/Map01/Wall'})
+            local wall = fm:GetScene('Map/Map01/Wall')
+            return tostring(fm:GetSceneChild('Map/Map01/Wall', 'Door')) .. ' '
+                .. tostring(fm:GetSceneChild('Map/Map01/Nowhere', 'Door')) .. ' '
+                .. tostring(fm:GetSceneAnimator(wall) == nil)"));
+        Game.Lua(Fm + "fm:Release()");
+    }
+
+    [Fact]
+    public void LuaCreatesPlacesParentsAndDestroysGameObjects()
+    {
+        StartFresh();
+        Assert.Equal("5.0", Game.Lua(Fm + @"
+            fm:LoadBundle('Sandbox')
+            made = fm:CreateGameObject('Sandbox/Forest1', 1, 2, 3, 0, 90, 0)
+            fm:SetParent('Map', made)
+            return string.format('%.1f', fm:GetDistance(0, 0, 0, 3, 4, 0))"));
+        GameObject made = LuaValue<GameObject>("return made");
+        Assert.Equal("Forest1(Clone)", made.name);
+        Assert.Equal("Map", made.transform.parent.name);
+        AssertNear(new Vector3(1, 2, 3), made.transform.position);
+        Assert.Equal(90f, made.transform.eulerAngles.y, 3);
+
+        Game.Lua(Fm + @"
+            other = fm:CreateGameObject('Sandbox/Desert1')
+            fm:SetParentByObj(made, other)
+            fm:SetGameObjectLocalPosition(other, 0, 0, 2)
+            fm:SetGameObjectRotation(made, 0, 0, 0)
+            fm:SetGameObjectPosition(made, 10, 0, 0)");
+        GameObject other = LuaValue<GameObject>("return other");
+        Assert.Same(made.transform, other.transform.parent);
+        AssertNear(new Vector3(10, 0, 2), other.transform.position);
+        Assert.Null(LuaValue<GameObject>(Fm + "return fm:CreateGameObject('Sandbox/Nothing')"));
+
+        Game.Lua(Fm + "fm:DestoryGameObject(other, 0.5) fm:DestoryGameObject(made)");
+        Game.Frames(1);
+        Assert.False(made);
+        Assert.False(other);
+
+        Game.Lua(Fm + "later = fm:CreateGameObject('Sandbox/Desert1') fm:DestoryGameObject(later, 0.5)");
+        GameObject later = LuaValue<GameObject>("return later");
+        Game.Frames(10);
+        Assert.True(later);
+        Game.Frames(10);
+        Assert.False(later);
+        Game.Lua(Fm + "fm:UnloadBundle('Sandbox')");
+    }
+
+    [Fact]
+    public void LoadBundleCountsEachNameOnceAndUnloadBundleOnlyWhatItLoaded()
+    {
+        StartFresh();
+        Game.Lua(Fm + "fm:LoadBundle('Sandbox') fm:LoadBundle('Sandbox') fm:UnloadBundle('Map')");
+        Assert.NotNull(APP.ABResources.GetAssetBundle("sandbox.ab"));
+        Game.Lua(Fm + "fm:UnloadBundle('Sandbox')");
+        Assert.Null(APP.ABResources.GetAssetBundle("sandbox.ab"));
+        // A second unload of the same name is not passed on (the bundle cache would throw).
+        Game.Lua(Fm + "fm:UnloadBundle('Sandbox')");
+    }
+
+    [Fact]
+    public void LuaTweensMoveShakeAndRotateSceneObjects()
+    {
+        StartFresh();
+        Assert.Equal("3.0 1.0 2.0", Game.Lua(Fm + @"
+            fm:LoadBundle('Sandbox')
+            box = fm:CreateGameObject('Sandbox/Forest1', 1, 0, 0, 0, 90, 0)
+            local t = fm:DoMoveToPosition(box, 1, 1, 2, 0.5, 0, 0, 2)
+            return string.format('%.1f %.1f %.1f', t.x, t.y, t.z)"));
+        Transform box = LuaValue<GameObject>("return box").transform;
+        AssertNear(new Vector3(1, 0, 0), box.position);
+        Game.Frames(8);
+        Assert.NotEqual(new Vector3(1, 0, 0), box.position);
+        Game.Frames(10);
+        AssertNear(new Vector3(3, 1, 2), box.position);
+
+        // Shakes snap to whole units here, so the strengths are large enough to show.
+        Game.Lua(Fm + "fm:DoShakePosition(box, 3, 3, 3, 0.5)");
+        Game.Frames(3);
+        Assert.NotEqual(new Vector3(3, 1, 2), box.position);
+        // A new shake first puts the object back, so it ends where the first one started.
+        Game.Lua(Fm + "fm:DoShakePosition(box, 3, 3, 3, 0.5, 20)");
+        Game.Frames(3);
+        Assert.NotEqual(new Vector3(3, 1, 2), box.position);
+        Game.Frames(15);
+        AssertNear(new Vector3(3, 1, 2), box.position);
+
+        Transform cam = Camera.main.transform;
+        Vector3 camStart = cam.localPosition;
+        Game.Lua(Fm + "fm:CameraShake(3, 3, 3, 1)");
+        Game.Frames(3);
+        Assert.NotEqual(camStart, cam.localPosition);
+        Game.Frames(28);
+        AssertNear(camStart, cam.localPosition);
+
+        Game.Lua(Fm + "rotated = 0 fm:DoRotate(box, 0, 0, 90, 0.2, 2, 1, function() rotated = rotated + 1 end)");
+        Game.Frames(9);
+        Assert.Equal("0", Game.Lua("return tostring(rotated)"));
+        Game.Frames(5);
+        Assert.Equal("1", Game.Lua("return tostring(rotated)"));
+        Assert.Equal(90f, box.localEulerAngles.y, 2);
+        Game.Lua(Fm + "fm:DestoryGameObject(box) fm:UnloadBundle('Sandbox')");
+    }
+
+    [Fact]
+    public void MouseToWorldPositionHitsOnlyTheNamedLayerThroughTheCameraRay()
+    {
+        StartFresh();
+        Game.Lua(Fm + @"
+            fm:LoadScene({'Map/Map01/Ground'})
+            fm:InitScene({'Map/Map01/Ground'})
+            fm:SetCameraPos(0, 10, -10)
+            fm:SetGameObjectRotation(fm:GetMainCameraRoot(), 45, 0, 0)");
+        Vector3 aim = new Vector3(2f, 0.5f, 3f);
+        Input.mousePosition = Camera.main.WorldToScreenPoint(aim);
+        string Pick(string layer) => Game.Lua(Fm + "local p = fm:MouseToWorldPosition('" + layer + "') return string.format('%.2f %.2f %.2f', p.x, p.y, p.z)");
+        Assert.Equal("2.00 0.50 3.00", Pick("Ground"));
+        Assert.Equal("0.00 0.00 0.00", Pick("Water"));
+        // The ray stops at 200 units.
+        Game.Lua(Fm + "fm:SetCameraPos(0, 300, -300)");
+        Input.mousePosition = Camera.main.WorldToScreenPoint(aim);
+        Assert.Equal("0.00 0.00 0.00", Pick("Ground"));
+        Input.mousePosition = Vector3.zero;
+        Game.Lua(Fm + "fm:SetCameraPos(0, 0, 0) fm:SetGameObjectRotation(fm:GetMainCameraRoot(), 0, 0, 0) fm:Release()");
+    }
+
+    [Fact]
+    public void OverlapMemberInSphereGivesIdsOfTaggedMembersWithTriggerEventsInsideOnly()
+    {
+        StartFresh();
+        GameObject Member(string tag, Vector3 at, int id)
+        {
+            GameObject go = new GameObject(tag + id);
+            go.tag = tag;
+            go.transform.position = at;
+            go.AddComponent<SphereCollider>();
+            if (id > 0) go.AddComponent<TriggerEvent>().id = id;
+            return go;
+        }
+        GameObject[] all =
+        {
+            Member("Monster", new Vector3(0, 0, 0), 7),
+            Member("Player", new Vector3(3.2f, 0, 0), 8),
+            Member("Monster", new Vector3(1, 0, 0), 0),
+            Member("Obstacle", new Vector3(0, 1, 0), 9),
+            Member("Monster", new Vector3(0, 0, 6), 10),
+        };
+        List<int> ids = LuaValue<List<int>>(Fm + "return fm:OverlapMemberInSphere(0, 0, 0, 3)");
+        Assert.Equal(new[] { 7, 8 }, ids.OrderBy(i => i));
+        LuaValue<List<int>>(Fm + "return fm:OverlapMemberInSphere(0, 0, 6, 1)");
+        Assert.Equal(new[] { 10 }, ids);
+        foreach (GameObject go in all) Object.Destroy(go);
+        Game.Frames(1);
+    }
+}
