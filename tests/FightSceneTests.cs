@@ -242,4 +242,165 @@ public class FightSceneTests
         foreach (GameObject go in all) Object.Destroy(go);
         Game.Frames(1);
     }
+
+    [Fact]
+    public void LuaDrivesTheCameraRootFollowShakeAndRenderSettings()
+    {
+        StartFresh();
+        Transform root = GameObject.Find("CameraRoot").transform;
+        Game.Lua(Fm + @"
+            fm:SetCameraPos(0, 0, 0)
+            fm:SetCameraOffset(0, 5, -10)
+            fm:SetCameraEulerAngles(30, 0, 0)
+            fm:SetCameraSpeed(3)
+            fm:SetCameraFollowVector({x = 4, y = 0, z = 20})");
+        Vector3 target = new Vector3(4, 5, 10);
+        float before = Vector3.Distance(root.position, target);
+        Game.Frames(10);
+        float after = Vector3.Distance(root.position, target);
+        Assert.InRange(after, 0.1f, before * 0.5f);
+        Game.Frames(120);
+        AssertNear(target, root.position);
+        Assert.Equal(30f, root.eulerAngles.x, 2);
+
+        // Speed 0 holds the root; SetCameraInitPos jumps straight onto the member plus offset.
+        Game.Lua(Fm + "fm:SetCameraSpeed(0) fm:SetCameraMemberPos({x = 0, y = 0, z = -5}) fm:SetCameraPos(1, 1, 1)");
+        Game.Frames(5);
+        AssertNear(new Vector3(1, 1, 1), root.position);
+        Game.Lua(Fm + "fm:SetCameraInitPos()");
+        AssertNear(new Vector3(0, 5, -15), root.position);
+        Game.Lua(Fm + "fm:SetCameraMemberPos({x = 0, y = 0, z = 0}) fm:SetCameraPos(0, 0, 0) fm:SetGameObjectRotation(fm:GetMainCameraRoot(), 0, 0, 0)");
+
+        Camera camera = APP.FightManager.GetCamera();
+        Assert.Same(Camera.main, camera);
+        Assert.Same(root.gameObject, APP.FightManager.GetMainCameraRoot());
+        Game.Lua(Fm + "fm:ShakeCamera()");
+        Game.Frames(3);
+        Assert.NotEqual(new Rect(0, 0, 1, 1), APP.FightManager.GetMainCamera());
+        Assert.InRange(camera.rect.x, -0.01f, 0.01f);
+        Game.Frames(20);
+        Assert.Equal(new Rect(0, 0, 1, 1), camera.rect);
+        Assert.False(CameraCtrl.isshakeCamera);
+
+        var urp = UnityEngine.Rendering.Universal.CameraExtensions.GetUniversalAdditionalCameraData(camera);
+        Game.Lua(Fm + "fm:CloseShadow() fm:CloseShadowProjector()");
+        Assert.False(urp.renderShadows);
+        Assert.Equal(1, urp.rendererIndex);
+        Assert.True(urp.renderPostProcessing);
+        Game.Lua(Fm + "fm:OpenShadow() fm:OpenShadowProjector()");
+        Assert.True(urp.renderShadows);
+        Assert.Equal(0, urp.rendererIndex);
+        Assert.False(urp.renderPostProcessing);
+        Assert.NotNull(APP.FightManager.GetCameraCtrl().GetBackgroundAS());
+    }
+
+    // The hall with its sandboxes, as the hall screen builds it from Lua.
+    static Transform OpenHall()
+    {
+        StartFresh();
+        UIPackage.AddPackage("FairyGUI/hall");
+        Singleton<UIManager>.GetInstance().CreateUIToPanel("hall");
+        Game.Lua(Fm + @"
+            fm:InitHallUICtrl('Sandbox')
+            hall_map_list = fm:InitSandbox({'Sandbox/Forest', 'Sandbox/Desert'})
+            fm:InitSandboxCamPos()");
+        // Over the 3D loader, so taps reach the hall's rays.
+        Input.mousePosition = new Vector3(Screen.width / 2, Screen.height / 2, 0);
+        return LuaValue<GameObject>("return hall_map_list").transform;
+    }
+
+    static void CloseHall(Transform mapList)
+    {
+        Input.mousePosition = Vector3.zero;
+        Singleton<UIManager>.GetInstance().HidePanel("hall", true);
+        APP.ABResources.UnloadBundle("ui_object.ab");
+        APP.ABResources.UnloadBundle("sandbox.ab");
+        Object.Destroy(mapList.parent.gameObject);
+        Game.Frames(1);
+    }
+
+    static void Tap(Vector3 world)
+    {
+        Input.SetTouches(new Touch { position = Camera.main.WorldToScreenPoint(world), phase = TouchPhase.Ended });
+        Game.Frames(1);
+        Input.SetTouches();
+    }
+
+    [Fact]
+    public void HallLaysSandboxesInARowAndATapOnOneTellsLua()
+    {
+        Transform mapList = OpenHall();
+        Assert.Equal("UI_Object", mapList.parent.name);
+        Transform forest = mapList.Find("Forest1"), desert = mapList.Find("Desert1");
+        AssertNear(new Vector3(-24.73f, 7.75f, -2.05f), forest.localPosition);
+        AssertNear(new Vector3(-24.73f, 7.75f, 10.95f), desert.localPosition);
+        Assert.Same(desert.gameObject, LuaValue<GameObject>(Fm + "return fm:GetSandbox(1)"));
+        AssertNear(new Vector3(-13.2f, 4.76f, -11.37f), Camera.main.transform.parent.localPosition);
+        Assert.Equal(30f, Camera.main.fieldOfView);
+
+        Tap(forest.position);
+        Assert.True(Game.Logged("[lua] callback_ui_out_in Forest1"));
+        Transform boat = mapList.Find("Boat");
+        Assert.True(boat.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("Walk"));
+        Game.Frames(35);
+        Assert.Equal(-18f, boat.localPosition.x, 3);
+        Assert.True(boat.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("Idle"));
+
+        // Until Lua lets sandboxes be touched again, taps on them go unanswered.
+        int outIn = Game.Log.Count(l => l.Contains("callback_ui_out_in"));
+        Tap(desert.position);
+        Game.Lua(Fm + "fm:SetSandboxCanTouch(true) fm:SetSandboxCanTouch('Sandbox/Desert', false)");
+        Game.Frames(35);
+        Assert.Equal(-22.26f, boat.localPosition.x, 3);
+        Tap(desert.position);
+        Assert.Equal(outIn, Game.Log.Count(l => l.Contains("callback_ui_out_in")));
+        Game.Lua(Fm + "fm:SetSandboxCanTouch('Sandbox/Desert', true) fm:SetMapMain(false)");
+        Tap(desert.position);
+        Assert.Equal(outIn, Game.Log.Count(l => l.Contains("callback_ui_out_in")));
+        // A tap over a hall button is the button's, not the map's.
+        Game.Lua(Fm + "fm:SetMapMain(true)");
+        Input.mousePosition = new Vector3(100, 20, 0);
+        Tap(desert.position);
+        Assert.Equal(outIn, Game.Log.Count(l => l.Contains("callback_ui_out_in")));
+        Input.mousePosition = new Vector3(Screen.width / 2, Screen.height / 2, 0);
+        Tap(desert.position);
+        Assert.True(Game.Logged("[lua] callback_ui_out_in Desert1"));
+        CloseHall(mapList);
+    }
+
+    [Fact]
+    public void TappingTheBoatCrossesToNightAndBack()
+    {
+        Transform mapList = OpenHall();
+        Transform boat = mapList.Find("Boat"), camRoot = Camera.main.transform.parent;
+        GComponent hall = GRoot.inst.GetChild("hall").asCom;
+        Tap(boat.position);
+        Assert.False(hall.GetChildByPath("bag_btn").visible);
+        Assert.False(hall.GetChildByPath("content_list.hall_map.start").visible);
+        Game.Frames(60);
+        Assert.Equal("0", Game.Lua(Fm + "return tostring(fm:GetMapDayOrNight())"));
+        Game.Frames(25);
+        Assert.Equal("1", Game.Lua(Fm + "return tostring(fm:GetMapDayOrNight())"));
+        Assert.True(Game.Logged("[lua] callback_ui_boat_switch Night"));
+        Assert.True(hall.GetChildByPath("bag_btn").visible);
+        AssertNear(new Vector3(13.1f, 4.76f, -11.37f), camRoot.localPosition);
+        // Taps while the boat is still sailing are ignored.
+        Tap(boat.position);
+        Game.Frames(60);
+        Assert.Equal(3.88f, boat.localPosition.x, 3);
+        Assert.Equal(180f, boat.localEulerAngles.y, 2);
+        Assert.Equal(0.7f, boat.GetComponentInChildren<Renderer>().material.GetFloat("boat_color"), 3);
+
+        Tap(boat.position);
+        Game.Frames(140);
+        Assert.Equal("0", Game.Lua(Fm + "return tostring(fm:GetMapDayOrNight())"));
+        Assert.True(Game.Logged("[lua] callback_ui_boat_switch DayTime"));
+        Assert.Equal(-22.26f, boat.localPosition.x, 3);
+        AssertNear(new Vector3(-13.2f, 4.76f, -11.37f), camRoot.localPosition);
+
+        Game.Lua(Fm + "fm:SetUIObjToGRoot()");
+        Game.Frames(4);
+        Assert.Same(hall.GetChildByPath("content_list.hall_map.map").displayObject.gameObject.transform, mapList.parent.parent);
+        CloseHall(mapList);
+    }
 }
