@@ -403,4 +403,76 @@ public class FightSceneTests
         Assert.Same(hall.GetChildByPath("content_list.hall_map.map").displayObject.gameObject.transform, mapList.parent.parent);
         CloseHall(mapList);
     }
+
+    static void SetLuaGlobal(string name, object value)
+    {
+        APP.LuaState.DoString("function __test_set(v) " + name + " = v end");
+        LuaFunction func = APP.LuaState.GetFunction("__test_set");
+        func.Call(value);
+        func.Dispose();
+    }
+
+    static int Logs(string text) => Game.Log.Count(l => l.Contains(text));
+
+    [Fact]
+    public void SceneEventComponentsReportTriggersCollisionsVisibilityAndClipEventsToLua()
+    {
+        Game.Start();
+        GameObject member = new GameObject("Member");
+        member.AddComponent<SphereCollider>();
+        TriggerEvent trigger = member.AddComponent<TriggerEvent>();
+        CollisionEvent collision = member.AddComponent<CollisionEvent>();
+        GameObject other = new GameObject("Other");
+        Collider otherCollider = other.AddComponent<BoxCollider>();
+        SetLuaGlobal("member_trigger", trigger);
+        Game.Lua(@"
+            member_trigger.id = 12
+            trigger_seen = ''
+            local function note(what) return function(other) trigger_seen = trigger_seen .. what .. member_trigger.id .. ' ' end end
+            member_trigger.onEnterAction = note('enter')
+            member_trigger.onStayAction = note('stay')
+            member_trigger.onExitAction = note('exit')
+            member_trigger.onHitAction = note('hit')");
+        List<string> collisions = new List<string>();
+        collision.onEnterAction = c => collisions.Add("enter " + c.gameObject.name);
+        collision.onExitAction = c => collisions.Add("exit " + c.gameObject.name);
+
+        member.SendMessage("OnTriggerEnter", otherCollider);
+        member.SendMessage("OnTriggerStay", otherCollider);
+        member.SendMessage("OnTriggerExit", otherCollider);
+        member.SendMessage("OnControllerColliderHit", new ControllerColliderHit(null, otherCollider, Vector3.zero, Vector3.up, Vector3.forward, 1));
+        other.tag = "Ground";
+        member.SendMessage("OnControllerColliderHit", new ControllerColliderHit(null, otherCollider, Vector3.zero, Vector3.up, Vector3.forward, 1));
+        member.SendMessage("OnCollisionEnter", new Collision(otherCollider));
+        member.SendMessage("OnCollisionStay", new Collision(otherCollider));
+        member.SendMessage("OnCollisionExit", new Collision(otherCollider));
+        Assert.Equal("enter12 stay12 exit12 hit12 ", Game.Lua("return trigger_seen"));
+        Assert.Equal(new[] { "enter Other", "exit Other" }, collisions);
+        Assert.Equal(12, trigger.id);
+
+        // Visibility: reported only when it changes.
+        Camera cam = Camera.main;
+        GameObject seen = new GameObject("Seen");
+        seen.transform.position = cam.transform.position + cam.transform.forward * 10;
+        seen.AddComponent<VisbleEvent>().id = 31;
+        Game.Frames(2);
+        Assert.Equal(0, Logs("visible 31"));
+        seen.transform.position = cam.transform.position + cam.transform.forward * 10 + cam.transform.right * 50;
+        Game.Frames(3);
+        Assert.Equal(1, Logs("[lua] callback_member_on_became_in_visible 31"));
+        seen.transform.position = cam.transform.position + cam.transform.forward * 10 + cam.transform.right;
+        Game.Frames(3);
+        Assert.Equal(1, Logs("[lua] callback_member_on_became_visible 31"));
+
+        // Clip events are redirected to the Lua animation callback with the member's id.
+        GameObject actor = new GameObject("Actor");
+        actor.AddComponent<Animator>().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController>("TestScene/Attack");
+        actor.AddComponent<TestAnimationEvent>();
+        int before = Logs("[lua] callback_member_animation 100");
+        Game.Frames(31);
+        Assert.Equal(before + 2, Logs("[lua] callback_member_animation 100"));
+
+        foreach (GameObject go in new[] { member, other, seen, actor }) Object.Destroy(go);
+        Game.Frames(1);
+    }
 }
