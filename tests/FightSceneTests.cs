@@ -475,4 +475,114 @@ public class FightSceneTests
         foreach (GameObject go in new[] { member, other, seen, actor }) Object.Destroy(go);
         Game.Frames(1);
     }
+
+    [Fact]
+    public void RoleShootsOnItsWalkClipMovesByDragAndAMonsterDiesOnTheThirdHit()
+    {
+        Game.Start();
+        GameObject bulletPrefab = new GameObject("Bullet");
+        bulletPrefab.AddComponent<Bulet>().Speed = 5;
+        bulletPrefab.tag = "PlayerBullet";
+        GameObject monster = new GameObject("Monster");
+        monster.transform.position = new Vector3(0, 0, 10);
+        monster.AddComponent<BoxCollider>();
+        monster.AddComponent<Animator>().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController>("TestScene/Role");
+        GameObject deadEffect = new GameObject("DeadEffect");
+        monster.AddComponent<TestMonster>().DeadEff = deadEffect;
+
+        GameObject role = new GameObject("Role");
+        role.AddComponent<ReferenceCollector>();
+        role.AddComponent<CharacterController>();
+        role.AddComponent<Animator>().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController>("TestScene/Role");
+        GameObject shootPoint = new GameObject("ShootPoint");
+        shootPoint.transform.SetParent(role.transform);
+        shootPoint.transform.localPosition = new Vector3(0, 1, 1);
+        RoleEvent roleEvent = role.AddComponent<RoleEvent>();
+        roleEvent.Bulet = bulletPrefab;
+        roleEvent.shootPoint = shootPoint.transform;
+        roleEvent.SetTarget(monster.transform);
+        GameObject manager = new GameObject("TestManager");
+        manager.AddComponent<TestManager>().Role = roleEvent;
+
+        int fired = Game.Log.Count(l => l == "FireBullet");
+        Game.Frames(16);
+        Assert.True(role.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("Walk"));
+        Assert.Equal(fired + 1, Game.Log.Count(l => l == "FireBullet"));
+        GameObject bullet = GameObject.Find("Bullet(Clone)");
+        AssertNear(new Vector3(0, 1, 1), bullet.transform.position);
+        // Shots wait shootSpace (2 s) even though the clip's event comes every second.
+        Game.Frames(45);
+        Assert.Equal(fired + 1, Game.Log.Count(l => l == "FireBullet"));
+        Game.Frames(30);
+        Assert.Equal(fired + 2, Game.Log.Count(l => l == "FireBullet"));
+        Assert.True(bullet);
+        Game.Frames(15);
+        Assert.False(bullet);
+
+        // A drag sends the axis difference as the move; letting go stops it.
+        Input.SetAxis("Mouse X", 0);
+        Input.SetMouseButton(0, true);
+        Game.Frames(1);
+        Input.SetAxis("Mouse X", 3);
+        Game.Frames(3);
+        Input.SetMouseButton(0, false);
+        Game.Frames(2);
+        Input.SetAxis("Mouse X", 0);
+        AssertNear(new Vector3(10f * PlayerLoop.frameTime * 3, 0, 0), role.transform.position);
+        Assert.Null(roleEvent.target);
+
+        // Bullets hurt the monster; the third hit kills it, and it comes back 3 s later.
+        Collider shot = bulletPrefab.GetComponent<Collider>() ?? bulletPrefab.AddComponent<SphereCollider>();
+        monster.SendMessage("OnTriggerEnter", shot);
+        Assert.True(monster.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("Monster_hit"));
+        monster.SendMessage("OnTriggerEnter", role.GetComponent<Collider>());
+        monster.SendMessage("OnTriggerEnter", shot);
+        Assert.True(monster.activeSelf);
+        monster.SendMessage("OnTriggerEnter", shot);
+        Assert.False(monster.activeSelf);
+        Game.Frames(1);
+        AssertNear(new Vector3(0, 1, 10), GameObject.Find("DeadEffect(Clone)").transform.position);
+        Game.Frames(92);
+        Assert.True(monster.activeSelf);
+        monster.SendMessage("OnTriggerEnter", shot);
+        Assert.True(monster.activeSelf);
+
+        foreach (GameObject go in new[] { bulletPrefab, monster, deadEffect, role, manager }) Object.Destroy(go);
+        Game.Frames(1);
+    }
+
+    [Fact]
+    public void BulletKeepsItsTargetAtItsLocalOffsetAndNpcSwitchesToAttackAfterThreeSeconds()
+    {
+        Game.Start();
+        GameObject bullet = new GameObject("Bullet");
+        Bulet bulet = bullet.AddComponent<Bulet>();
+        bulet.target = new GameObject("Mark").transform;
+        bulet.offset_x = 1;
+        bulet.offset_y = 2;
+        bulet.offset_z = 3;
+        bullet.transform.position = new Vector3(10, 0, 0);
+        bullet.transform.eulerAngles = new Vector3(0, 90, 0);
+        Game.Frames(1);
+        AssertNear(new Vector3(13, 2, -1), bulet.target.position);
+
+        string scripts = System.IO.Path.Combine(Application.streamingAssetsPath, "script", "npc");
+        System.IO.Directory.CreateDirectory(scripts);
+        foreach (string file in System.IO.Directory.GetFiles(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(Program.FindAssets()), "tests", "Data", "npc")))
+        {
+            string to = System.IO.Path.Combine(scripts, System.IO.Path.GetFileName(file));
+            if (!System.IO.File.Exists(to)) System.IO.File.Copy(file, to);
+        }
+        GameObject npc = new GameObject("Npc");
+        NpcBase npcBase = npc.AddComponent<NpcBase>();
+        Game.Frames(2);
+        Assert.Equal("idle", npcBase.stateSystem.CurrState.StateName);
+        Game.Frames(90);
+        Assert.Equal("attack", npcBase.stateSystem.CurrState.StateName);
+        Assert.True(Game.Logged("npc exit idle after"));
+        Assert.True(Game.Logged("npc enter attack"));
+
+        foreach (GameObject go in new[] { bullet, bulet.target.gameObject, npc }) Object.Destroy(go);
+        Game.Frames(1);
+    }
 }
