@@ -18,8 +18,11 @@ public class FightSceneTests
     static void StartFresh()
     {
         Game.Start();
-        typeof(Singleton<FightManager>).GetField("_Singleton", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+        ResetSingleton<FightManager>();
     }
+
+    static void ResetSingleton<T>() where T : new()
+        => typeof(Singleton<T>).GetField("_Singleton", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
 
     static T LuaValue<T>(string chunk)
     {
@@ -583,6 +586,196 @@ public class FightSceneTests
         Assert.True(Game.Logged("npc enter attack"));
 
         foreach (GameObject go in new[] { bullet, bulet.target.gameObject, npc }) Object.Destroy(go);
+        Game.Frames(1);
+    }
+
+    static GameObject Make(string name, Vector3 at, Transform parent = null)
+    {
+        GameObject go = new GameObject(name);
+        if (parent != null) go.transform.SetParent(parent, false);
+        go.transform.position = at;
+        return go;
+    }
+
+    [Fact]
+    public void TestBehavioursFollowLookRaycastAndDrawInAStandInScene()
+    {
+        Game.Start();
+        Transform cam = Camera.main.transform;
+        List<GameObject> made = new List<GameObject>();
+        GameObject follower = Make("Follower", new Vector3(1, 0, 0));
+        follower.transform.eulerAngles = new Vector3(0, 90, 0);
+        TestCase testCase = follower.AddComponent<TestCase>();
+        testCase.target = Make("FollowMark", Vector3.zero).transform;
+        testCase.offsetx = 2;
+        testCase.offsetz = 3;
+        GameObject looked = Make("Looked", cam.position + cam.forward * 5);
+        looked.AddComponent<TestCameraVisble>();
+        GameObject friend = Make("Friend", cam.position + cam.forward * 8);
+        friend.layer = LayerMask.NameToLayer("Friend");
+        friend.AddComponent<BoxCollider>();
+        GameObject wall = Make("Wall", cam.position + cam.forward * 4 + cam.right * 3);
+        wall.AddComponent<BoxCollider>();
+        GameObject clicker = Make("Clicker", Vector3.zero);
+        clicker.AddComponent<TestRaycast>();
+        clicker.AddComponent<TestBtn>();
+        made.AddRange(new[] { follower, testCase.target.gameObject, looked, friend, wall, clicker });
+
+        GameObject panel = Make("CommandPanel", Vector3.zero);
+        Make("commandInput", Vector3.zero, panel.transform).AddComponent<UnityEngine.UI.InputField>().text = "add_coin 5";
+        UnityEngine.UI.Button send = Make("commandBtn", Vector3.zero, panel.transform).AddComponent<UnityEngine.UI.Button>();
+        panel.AddComponent<TestComand>();
+        made.Add(panel);
+
+        Game.Frames(2);
+        AssertNear(new Vector3(4, 0, -2), testCase.target.position);
+        Assert.True(Game.Logged("isLook True"));
+        Assert.Contains(GUI.controls, c => c.kind == "Button" && c.text == "开始" && c.rect.x == Screen.width / 2);
+        looked.transform.position = cam.position + cam.forward * 5 + cam.right * 40;
+        Game.Frames(1);
+        Assert.True(Game.Logged("isLook False"));
+
+        send.Press();
+        Assert.True(Game.Logged("SendCommandadd_coin 5"));
+
+        // Clicks hit only the Friend layer, through anything else in the way.
+        Input.mousePosition = Camera.main.WorldToScreenPoint(friend.transform.position);
+        Input.SetMouseButton(0, true);
+        Game.Frames(1);
+        Input.SetMouseButton(0, false);
+        Game.Frames(1);
+        Assert.True(Game.Logged("click object name is Friend"));
+        Input.mousePosition = Camera.main.WorldToScreenPoint(wall.transform.position);
+        int clicks = Logs("click object name is");
+        Input.SetMouseButton(0, true);
+        Game.Frames(1);
+        Input.SetMouseButton(0, false);
+        Game.Frames(1);
+        Assert.Equal(clicks, Logs("click object name is"));
+        Input.mousePosition = Vector3.zero;
+
+        // The frame-rate overlay of the Init scene shows only between ShowFps and HideFps.
+        Assert.Equal(120, Application.targetFrameRate);
+        Singleton<UIManager>.GetInstance().ShowFps();
+        System.Threading.Thread.Sleep(600);
+        Game.Frames(2);
+        Assert.Contains(GUI.controls, c => c.kind == "Label" && c.text.StartsWith("FPS: ") && c.text != "FPS: 0" && c.rect.x == Screen.width / 2 + 40);
+        Singleton<UIManager>.GetInstance().HideFps();
+        Game.Frames(1);
+        Assert.DoesNotContain(GUI.controls, c => c.kind == "Label");
+
+        foreach (GameObject go in made) Object.Destroy(go);
+        Game.Frames(1);
+    }
+
+    [Fact]
+    public void TestBehavioursTweenShakeFlashFlyAndReloadConfigsOnTheirTimers()
+    {
+        Game.Start();
+        List<GameObject> made = new List<GameObject>();
+        int timed = Game.Log.Count(l => l.EndsWith("毫秒"));
+        // The config scene runs alone: its own config load, no game loader to take the result.
+        GameObject loader = GameObject.Find("GameLoader");
+        loader.SetActive(false);
+        ResetSingleton<ConfigManager>();
+        GameObject config = Make("Config", Vector3.zero);
+        config.AddComponent<TestCase_Config>();
+        made.Add(config);
+        try
+        {
+            for (int i = 0; i < 200 && !config.GetComponent<TestCase_Config>().isDone; i++)
+            {
+                Game.Frames(1);
+                System.Threading.Thread.Sleep(5);
+            }
+        }
+        finally
+        {
+            loader.SetActive(true);
+        }
+        Assert.True(Singleton<ConfigManager>.GetInstance().isDone);
+        Assert.NotNull(Singleton<ConfigManager>.GetInstance().GetConfig("Config/game.json"));
+        Assert.Equal(timed + 1, Game.Log.Count(l => l.EndsWith("毫秒")));
+
+        GameObject shaker = Make("Shaker", new Vector3(5, 0, 5));
+        shaker.AddComponent<TestShake>();
+        GameObject flasher = Make("Flasher", Vector3.zero);
+        MeshRenderer flashRenderer = flasher.AddComponent<MeshRenderer>();
+        flashRenderer.sharedMaterial = new Material(Shader.Find("Standard"));
+        flasher.AddComponent<TestMaterial>().renderer = flashRenderer;
+        made.AddRange(new[] { shaker, flasher, Make("Bow", new Vector3(0, 0, 4)) });
+        GameObject flyer = Make("Flyer", Vector3.zero);
+        flyer.AddComponent<TestDieFly>();
+        made.Add(flyer);
+
+        Game.Frames(57);
+        AssertNear(new Vector3(5, 0, 5), shaker.transform.position);
+        Game.Frames(8);
+        Vector3 shaken = shaker.transform.position;
+        Assert.NotEqual(new Vector3(5, 0, 5), shaken);
+        Assert.Equal(0f, shaken.y);
+
+        // Three seconds in, the flyer tumbles to 10 units beyond the Bow's side and the material flashes.
+        Game.Frames(32);
+        Assert.InRange(flashRenderer.material.GetFloat("_Fresnel"), 0.5f, 1f);
+        Assert.True(flyer.transform.position.y > 0.5f);
+        AssertNear(new Vector3(0, 0, -6), GameObject.Find("Cube(Flyer)").transform.position);
+        Game.Frames(30);
+        AssertNear(new Vector3(5, 0, 5), shaker.transform.position);
+        AssertNear(new Vector3(0, 0, -6), flyer.transform.position);
+        Assert.Equal(0f, flashRenderer.material.GetFloat("_Fresnel"), 3);
+        Assert.Equal(timed + 1, Game.Log.Count(l => l.EndsWith("毫秒")));
+
+        made.Add(GameObject.Find("Cube(Flyer)"));
+        foreach (GameObject go in made) Object.Destroy(go);
+        Game.Frames(1);
+    }
+
+    [Fact]
+    public void TestAnimatorJumpsTargetsAndPlaysItsHitReaction()
+    {
+        Game.Start();
+        GameObject member = Make("Member", Vector3.zero);
+        GameObject character = Make("Character", Vector3.zero, member.transform);
+        character.AddComponent<MeshRenderer>().sharedMaterial = new Material(Shader.Find("Standard"));
+        GameObject target = Make("JumpTarget", new Vector3(10, 0, 10));
+        GameObject host = Make("AnimatorTest", Vector3.zero);
+        TestAnimator test = host.AddComponent<TestAnimator>();
+        test.member = member;
+
+        test.DoJump(target.transform);
+        Game.Frames(8);
+        Assert.True(target.transform.position.y > 0.5f);
+        Game.Frames(25);
+        Vector3 landed = target.transform.position;
+        Assert.Equal(0f, landed.y, 3);
+        Assert.InRange(landed.x, 5f, 14f);
+        Assert.InRange(landed.z, 5f, 14f);
+        Game.Frames(15);
+        AssertNear(landed, target.transform.position);
+        Assert.NotEqual(0f, target.transform.localEulerAngles.y);
+
+        // The reaction shakes the character for 3 s, then knocks the member 2 back; a hit meanwhile is ignored.
+        test.Hitback(0, 0, 1, 2);
+        Game.Frames(30);
+        test.Hitback(0, 0, 1, 5);
+        AssertNear(Vector3.zero, member.transform.position);
+        Game.Frames(70);
+        AssertNear(new Vector3(0, 0, -2), member.transform.position);
+        AssertNear(Vector3.zero, character.transform.localPosition);
+
+        // The "blue" button gives the member's renderer its own blue material.
+        Material shared = character.GetComponent<MeshRenderer>().sharedMaterial;
+        Input.mousePosition = new Vector3(150, Screen.height - 150, 0);
+        Input.SetMouseButton(0, true);
+        Game.Frames(1);
+        Input.SetMouseButton(0, false);
+        Game.Frames(1);
+        Input.mousePosition = Vector3.zero;
+        Assert.Equal(new Color(0f, 0.25f, 1f), character.GetComponent<MeshRenderer>().sharedMaterial.color);
+        Assert.NotEqual(new Color(0f, 0.25f, 1f), shared.color);
+
+        foreach (GameObject go in new[] { member, target, host }) Object.Destroy(go);
         Game.Frames(1);
     }
 }
