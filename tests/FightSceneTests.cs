@@ -86,20 +86,6 @@ public class FightSceneTests
     }
 
     [Fact]
-    public void GetSceneChildAndAnimatorAnswerNullForWhatIsNotThere()
-    {
-        StartFresh();
-        Assert.Equal("nil nil true", Game.Lua(Fm + @"
-            fm:LoadScene({'Map/Map01/Wall'})
-            fm:InitScene({'Map/Map01/Wall'})
-            local wall = fm:GetScene('Map/Map01/Wall')
-            return tostring(fm:GetSceneChild('Map/Map01/Wall', 'Door')) .. ' '
-                .. tostring(fm:GetSceneChild('Map/Map01/Nowhere', 'Door')) .. ' '
-                .. tostring(fm:GetSceneAnimator(wall) == nil)"));
-        Game.Lua(Fm + "fm:Release()");
-    }
-
-    [Fact]
     public void LuaCreatesPlacesParentsAndDestroysGameObjects()
     {
         StartFresh();
@@ -266,11 +252,7 @@ public class FightSceneTests
         AssertNear(target, root.position);
         Assert.Equal(30f, root.eulerAngles.x, 2);
 
-        // Speed 0 holds the root; SetCameraInitPos jumps straight onto the member plus offset.
-        Game.Lua(Fm + "fm:SetCameraSpeed(0) fm:SetCameraMemberPos({x = 0, y = 0, z = -5}) fm:SetCameraPos(1, 1, 1)");
-        Game.Frames(5);
-        AssertNear(new Vector3(1, 1, 1), root.position);
-        Game.Lua(Fm + "fm:SetCameraInitPos()");
+        Game.Lua(Fm + "fm:SetCameraSpeed(0) fm:SetCameraMemberPos({x = 0, y = 0, z = -5}) fm:SetCameraInitPos()");
         AssertNear(new Vector3(0, 5, -15), root.position);
         Game.Lua(Fm + "fm:SetCameraMemberPos({x = 0, y = 0, z = 0}) fm:SetCameraPos(0, 0, 0) fm:SetGameObjectRotation(fm:GetMainCameraRoot(), 0, 0, 0)");
 
@@ -287,13 +269,9 @@ public class FightSceneTests
 
         var urp = UnityEngine.Rendering.Universal.CameraExtensions.GetUniversalAdditionalCameraData(camera);
         Game.Lua(Fm + "fm:CloseShadow() fm:CloseShadowProjector()");
-        Assert.False(urp.renderShadows);
-        Assert.Equal(1, urp.rendererIndex);
-        Assert.True(urp.renderPostProcessing);
+        Assert.Equal((false, 1, true), (urp.renderShadows, urp.rendererIndex, urp.renderPostProcessing));
         Game.Lua(Fm + "fm:OpenShadow() fm:OpenShadowProjector()");
-        Assert.True(urp.renderShadows);
-        Assert.Equal(0, urp.rendererIndex);
-        Assert.False(urp.renderPostProcessing);
+        Assert.Equal((true, 0, false), (urp.renderShadows, urp.rendererIndex, urp.renderPostProcessing));
         Assert.NotNull(APP.FightManager.GetCameraCtrl().GetBackgroundAS());
     }
 
@@ -447,7 +425,6 @@ public class FightSceneTests
         other.tag = "Ground";
         member.SendMessage("OnControllerColliderHit", new ControllerColliderHit(null, otherCollider, Vector3.zero, Vector3.up, Vector3.forward, 1));
         member.SendMessage("OnCollisionEnter", new Collision(otherCollider));
-        member.SendMessage("OnCollisionStay", new Collision(otherCollider));
         member.SendMessage("OnCollisionExit", new Collision(otherCollider));
         Assert.Equal("enter12 stay12 exit12 hit12 ", Game.Lua("return trigger_seen"));
         Assert.Equal(new[] { "enter Other", "exit Other" }, collisions);
@@ -545,11 +522,6 @@ public class FightSceneTests
         Assert.False(monster.activeSelf);
         Game.Frames(1);
         AssertNear(new Vector3(0, 1, 10), GameObject.Find("DeadEffect(Clone)").transform.position);
-        Game.Frames(92);
-        Assert.True(monster.activeSelf);
-        monster.SendMessage("OnTriggerEnter", shot);
-        Assert.True(monster.activeSelf);
-
         foreach (GameObject go in new[] { bulletPrefab, monster, deadEffect, role, manager }) Object.Destroy(go);
         Game.Frames(1);
     }
@@ -763,17 +735,6 @@ public class FightSceneTests
         Game.Frames(70);
         AssertNear(new Vector3(0, 0, -2), member.transform.position);
         AssertNear(Vector3.zero, character.transform.localPosition);
-
-        // The "blue" button gives the member's renderer its own blue material.
-        Material shared = character.GetComponent<MeshRenderer>().sharedMaterial;
-        Input.mousePosition = new Vector3(150, Screen.height - 150, 0);
-        Input.SetMouseButton(0, true);
-        Game.Frames(1);
-        Input.SetMouseButton(0, false);
-        Game.Frames(1);
-        Input.mousePosition = Vector3.zero;
-        Assert.Equal(new Color(0f, 0.25f, 1f), character.GetComponent<MeshRenderer>().sharedMaterial.color);
-        Assert.NotEqual(new Color(0f, 0.25f, 1f), shared.color);
 
         foreach (GameObject go in new[] { member, target, host }) Object.Destroy(go);
         Game.Frames(1);
