@@ -541,21 +541,14 @@ public class FightSceneTests
         Game.Frames(1);
         AssertNear(new Vector3(13, 2, -1), bulet.target.position);
 
-        string scripts = System.IO.Path.Combine(Application.streamingAssetsPath, "script", "npc");
-        System.IO.Directory.CreateDirectory(scripts);
-        foreach (string file in System.IO.Directory.GetFiles(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(Program.FindAssets()), "tests", "Data", "npc")))
-        {
-            string to = System.IO.Path.Combine(scripts, System.IO.Path.GetFileName(file));
-            if (!System.IO.File.Exists(to)) System.IO.File.Copy(file, to);
-        }
         GameObject npc = new GameObject("Npc");
         NpcBase npcBase = npc.AddComponent<NpcBase>();
         Game.Frames(2);
         Assert.Equal("idle", npcBase.stateSystem.CurrState.StateName);
         Game.Frames(90);
         Assert.Equal("attack", npcBase.stateSystem.CurrState.StateName);
-        Assert.True(Game.Logged("npc exit idle after"));
-        Assert.True(Game.Logged("npc enter attack"));
+        Assert.True(Game.Logged("[npc] exit idle"));
+        Assert.True(Game.Logged("[npc] enter attack"));
 
         foreach (GameObject go in new[] { bullet, bulet.target.gameObject, npc }) Object.Destroy(go);
         Game.Frames(1);
