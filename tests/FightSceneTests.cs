@@ -675,13 +675,17 @@ public class FightSceneTests
 
         Game.Frames(57);
         AssertNear(new Vector3(5, 0, 5), shaker.transform.position);
-        Game.Frames(8);
-        Vector3 shaken = shaker.transform.position;
-        Assert.NotEqual(new Vector3(5, 0, 5), shaken);
-        Assert.Equal(0f, shaken.y);
+        // Snapped offsets of strength 1 often round to zero, so the shake is looked for over its frames.
+        bool moved = false;
+        for (int i = 0; i < 40; i++)
+        {
+            Game.Frames(1);
+            moved |= shaker.transform.position != new Vector3(5, 0, 5);
+            Assert.Equal(0f, shaker.transform.position.y);
+        }
+        Assert.True(moved);
 
         // Three seconds in, the flyer tumbles to 10 units beyond the Bow's side and the material flashes.
-        Game.Frames(32);
         Assert.InRange(flashRenderer.material.GetFloat("_Fresnel"), 0.5f, 1f);
         Assert.True(flyer.transform.position.y > 0.5f);
         AssertNear(new Vector3(0, 0, -6), GameObject.Find("Cube(Flyer)").transform.position);

@@ -46,12 +46,12 @@ public static class Game
         Program.Setup(Program.FindAssets(), Player);
     }
 
+    /// <summary>Starts a fresh game for each test, as a new player process would.</summary>
     public static void Start()
     {
-        FrameThread();
         if (running)
         {
-            return;
+            Quit();
         }
         Setup();
         SceneManager.LoadScene("Init");

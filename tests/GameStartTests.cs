@@ -8,7 +8,6 @@ public class GameStartTests
     [Fact]
     public void InitSceneStartsLuaRunsEveryFrameAndReleasesTheVmOnQuit()
     {
-        Game.Quit();
         Game.Start();
         Assert.True(Game.Logged("[lua] init_game 1"));
         int before = int.Parse(Game.Lua("return tostring(update_count)"));

@@ -92,7 +92,8 @@ public class PlatformTests
                 Game.Setup();
                 int start = LogCount();
                 SceneManager.LoadScene("hot_update");
-                FramesUntil(() => LoggedSince(start, "[lua] init_game"));
+                // Uploads are sent without waiting, so the server may record the last one a little later.
+                FramesUntil(() => LoggedSince(start, "[lua] init_game") && server.LogUploads.Any(u => Records(u).Any(r => r.Contains(";1014;"))));
 
                 List<LogUpload> uploads = server.LogUploads;
                 Assert.All(uploads, u => Assert.Equal("client", u.Query["table_name"]));

@@ -242,8 +242,6 @@ public class SoundUiTests
     [Fact]
     public void TweensCallTheNamedLuaFunctionWhenDone()
     {
-        // A fresh scene: the camera tween must not race a camera follow left by another test.
-        Game.Quit();
         Game.Start();
         UIManager ui = new UIManager();
         LuaRun("ui_done = {} function ui_rotate_done() ui_done[#ui_done + 1] = 'rotate' end" +
