@@ -42,6 +42,10 @@ public static class Game
                 type.BaseType.GetField("_Singleton", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             }
         }
+        if (Player != null && Directory.Exists(Player))
+        {
+            Directory.Delete(Player, true);
+        }
         Player = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
         Program.Setup(Program.FindAssets(), Player);
     }
