@@ -105,4 +105,13 @@ public static class Game
         func.Dispose();
         return result;
     }
+
+    /// <summary>Defines a global Lua function from source and calls it with one C# value.</summary>
+    public static void CallLua<T>(string name, string source, T arg)
+    {
+        APP.LuaState.DoString(source, name);
+        LuaFunction func = APP.LuaState.GetFunction(name);
+        func.Call<T>(arg);
+        func.Dispose();
+    }
 }

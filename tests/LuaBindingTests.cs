@@ -16,15 +16,6 @@ public class LuaBindingTests
         "AssetManager", "FightBowling", "FightManager", "FightMusicManager", "ServerDataDict", "TriggerEvent",
     };
 
-    // Defines a global Lua function from source and calls it with one C# value.
-    static void CallLua<T>(string name, string source, T arg)
-    {
-        APP.LuaState.DoString(source, name);
-        LuaFunction func = APP.LuaState.GetFunction(name);
-        func.Call<T>(arg);
-        func.Dispose();
-    }
-
     [Fact]
     public void LuaDrivesTheCSharpApiThroughTheWraps()
     {
@@ -45,18 +36,18 @@ public class LuaBindingTests
 
         // A C# object handed to Lua comes back to C# as the same object; Vector3 tables both ways.
         GameObject go = new GameObject("LuaMoved");
-        CallLua("t_take", "function t_take(go) t_go = go end", go);
+        Game.CallLua("t_take", "function t_take(go) t_go = go end", go);
         Assert.Equal("1 2 4", Game.Lua(
             "local fm = Singleton_FightManager.GetInstance() fm:SetGameObjectPosition(t_go, 1, 2, 3) " +
             "local v = fm:SetDoMoveToPosition(t_go, 1, 2, 3, 0, 0, 1) return string.format('%g %g %g', v.x, v.y, v.z)"));
         Assert.Equal(new Vector3(1, 2, 3), go.transform.position);
-        CallLua("t_take2", "function t_take2(go) t_again = go end", go);
+        Game.CallLua("t_take2", "function t_take2(go) t_again = go end", go);
         Assert.Equal("true", Game.Lua("return tostring(rawequal(t_go, t_again))"));
 
         FightManager fm = Singleton<FightManager>.GetInstance();
         Game.Lua("local fm = Singleton_FightManager.GetInstance() fm:SetCameraOffset(0, 0, 0) fm:SetCameraFollowVector({x = 4, y = 5, z = 6}) fm:SetCameraInitPos() return ''");
         Assert.Equal(new Vector3(4, 5, 6), fm.GetCameraCtrl().transform.position);
-        CallLua("t_root", "function t_root(go) t_rootgo = go end", fm.GetCameraCtrl().gameObject);
+        Game.CallLua("t_root", "function t_root(go) t_rootgo = go end", fm.GetCameraCtrl().gameObject);
         Assert.Equal("true", Game.Lua("return tostring(rawequal(Singleton_FightManager.GetInstance():GetMainCameraRoot(), t_rootgo))"));
     }
 
@@ -67,20 +58,20 @@ public class LuaBindingTests
         GameObject go = new GameObject("Trigger");
         TriggerEvent trigger = go.AddComponent<TriggerEvent>();
         Collider other = new GameObject("Other").AddComponent<BoxCollider>();
-        CallLua("t_trigger", "function t_trigger(te) t_te = te t_hits = {} t_enter = function(c) t_hits[#t_hits + 1] = c end " +
+        Game.CallLua("t_trigger", "function t_trigger(te) t_te = te t_hits = {} t_enter = function(c) t_hits[#t_hits + 1] = c end " +
             "te.onEnterAction = t_enter te.id = 7 end", trigger);
         Assert.Equal(7, trigger.id);
         Assert.Equal("true 7", Game.Lua("return tostring(t_te.onEnterAction == t_enter) .. ' ' .. t_te.id"));
 
         go.SendMessage("OnTriggerEnter", other);
         go.SendMessage("OnTriggerEnter", other);
-        CallLua("t_other", "function t_other(c) t_c = c end", other);
+        Game.CallLua("t_other", "function t_other(c) t_c = c end", other);
         Assert.Equal("2 true", Game.Lua("return #t_hits .. ' ' .. tostring(rawequal(t_hits[1], t_c) and rawequal(t_hits[2], t_c))"));
         Game.Lua("t_te.onEnterAction = nil return ''");
         Assert.Null(trigger.onEnterAction);
 
         // DoRotate's completion callback is a Lua function run by the tween when it ends.
-        CallLua("t_spin", "function t_spin(go) t_done = 0 Singleton_FightManager.GetInstance():DoRotate(go, 0, 90, 0, 0.1, 1, 1, function() t_done = t_done + 1 end) end", go);
+        Game.CallLua("t_spin", "function t_spin(go) t_done = 0 Singleton_FightManager.GetInstance():DoRotate(go, 0, 90, 0, 0.1, 1, 1, function() t_done = t_done + 1 end) end", go);
         Assert.Equal("0", Game.Lua("return tostring(t_done)"));
         Game.Frames(6);
         Assert.Equal("1", Game.Lua("return tostring(t_done)"));

@@ -10,14 +10,6 @@ using Xunit;
 /// </summary>
 public class LuaWrapTests
 {
-    static void CallLua<T>(string name, string source, T arg)
-    {
-        APP.LuaState.DoString(source, name);
-        LuaFunction func = APP.LuaState.GetFunction(name);
-        func.Call<T>(arg);
-        func.Dispose();
-    }
-
     [Fact]
     public void LuaLoadsReadsAndUnloadsBundlesThroughABResources()
     {
@@ -57,7 +49,7 @@ public class LuaWrapTests
         GRoot.inst.SetXY(0, 0);
 
         GameObject obj = new GameObject("LuaTweened");
-        CallLua("lw_take", "function lw_take(go) lw_go = go lw_done = 0 end", obj);
+        Game.CallLua("lw_take", "function lw_take(go) lw_go = go lw_done = 0 end", obj);
         Game.Lua("function lw_rotated() lw_done = lw_done + 1 end " +
                  "Singleton_UIManager.GetInstance():TweenDORotate(lw_go, 0, 90, 0, 0.2, " + (int)Ease.Linear + ", 'lw_rotated') return ''");
         Assert.Equal("0", Game.Lua("return tostring(lw_done)"));
