@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Reflection;
+using System.Text.Json.Nodes;
 using System.Threading;
 using LuaInterface;
 using UnityEngine;
@@ -48,6 +50,7 @@ public static class Game
         }
         Player = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
         Program.Setup(Program.FindAssets(), Player);
+        PackTestBundles();
     }
 
     /// <summary>Starts a fresh game for each test, as a new player process would.</summary>
@@ -113,5 +116,33 @@ public static class Game
         LuaFunction func = APP.LuaState.GetFunction(name);
         func.Call<T>(arg);
         func.Dispose();
+    }
+
+    // The test bundles under tests/Data go beside the game's, and into its manifest.
+    private static void PackTestBundles()
+    {
+        string data = Path.Combine(Path.GetDirectoryName(Program.FindAssets()), "tests", "Data");
+        foreach (string folder in Directory.GetDirectories(data, "*.ab"))
+        {
+            ZipFile.CreateFromDirectory(folder, Path.Combine(Application.streamingAssetsPath, Path.GetFileName(folder)));
+        }
+        using (ZipArchive manifest = ZipFile.Open(Path.Combine(Application.streamingAssetsPath, "StreamingAssets"), ZipArchiveMode.Update))
+        {
+            ZipArchiveEntry entry = manifest.Entries.Single(e => e.Name.EndsWith(".manifest"));
+            JsonNode json;
+            using (Stream stream = entry.Open())
+            {
+                json = JsonNode.Parse(stream);
+            }
+            foreach (var bundle in JsonNode.Parse(File.ReadAllText(Path.Combine(data, "bundles.json"))).AsObject())
+            {
+                json["bundles"][bundle.Key] = bundle.Value.DeepClone();
+            }
+            entry.Delete();
+            using (StreamWriter writer = new StreamWriter(manifest.CreateEntry("assets/AssetBundleManifest.manifest").Open()))
+            {
+                writer.Write(json.ToJsonString());
+            }
+        }
     }
 }
