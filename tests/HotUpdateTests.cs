@@ -14,8 +14,6 @@ public class HotUpdateTests
     {
         Game.Quit();
         Game.Setup();
-        Net.OnFrameThread();
-        Net.FreshHttpService();
         prepare?.Invoke(PathHelper.AppHotfixResPath);
         APP.GameInit = false;
         SceneManager.LoadScene("hot_update");

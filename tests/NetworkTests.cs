@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using System.Security.Cryptography;
 using System.Text;
 using System.Text.Json.Nodes;
@@ -11,24 +10,10 @@ using Xunit;
 /// <summary>Shared by the network and hot update tests: the started game on its frame thread, and waits.</summary>
 public static class Net
 {
-    // Like Unity, async continuations come back on the frame thread (the test runner's context would run them elsewhere).
-    public static void OnFrameThread()
-    {
-        SynchronizationContext.SetSynchronizationContext(null);
-        Game.Frames(1);
-    }
-
     public static GameServer StartGameAndServer()
     {
         Game.Start();
-        OnFrameThread();
         return GameServer.Start();
-    }
-
-    // No network service yet, as at the game's start (singletons outlive tests; WebSocket tests switch it).
-    public static void FreshHttpService()
-    {
-        typeof(NetworkManager).GetField("Service", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(APP.NetworkManager, null);
     }
 
     public static bool Until(Func<bool> condition, int frames = 500)
@@ -72,7 +57,6 @@ public class NetworkTests
     {
         using (GameServer server = Net.StartGameAndServer())
         {
-            Net.FreshHttpService();
             string url = server.Url;
             string mark = Guid.NewGuid().ToString("N");
             Game.Lua($@"local nm = Singleton_NetworkManager.GetInstance()
@@ -109,7 +93,6 @@ public class NetworkTests
     {
         using (GameServer server = Net.StartGameAndServer())
         {
-            Net.FreshHttpService();
             string url = server.Url;
             string mark = Guid.NewGuid().ToString("N");
             Game.Lua($@"local nm = Singleton_NetworkManager.GetInstance()

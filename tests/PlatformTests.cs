@@ -81,59 +81,49 @@ public class PlatformTests
     [Fact]
     public void DownloaderStartsAnalyticsAndEachUploadSendsTheNewRecordsOnce()
     {
-        // The game's awaits resume on the frame thread, as in the player, not on the runner's context.
-        SynchronizationContext runner = SynchronizationContext.Current;
-        SynchronizationContext.SetSynchronizationContext(null);
-        try
+        using (GameServer server = GameServer.Start())
         {
-            using (GameServer server = GameServer.Start())
+            Game.Quit();
+            Game.Setup();
+            int start = LogCount();
+            SceneManager.LoadScene("hot_update");
+            // Uploads are sent without waiting, so the server may record the last one a little later.
+            FramesUntil(() => LoggedSince(start, "[lua] init_game") && server.LogUploads.Any(u => Records(u).Any(r => r.Contains(";1014;"))));
+
+            List<LogUpload> uploads = server.LogUploads;
+            Assert.All(uploads, u => Assert.Equal("client", u.Query["table_name"]));
+            Assert.Equal(APP.AppMidManager.Device_GetUDID(), uploads[0].Query["uuid"]);
+            // A sent batch is cleared: no record travels twice, and each new record goes in its own upload.
+            List<string> records = uploads.SelectMany(Records).ToList();
+            Assert.Equal(records.Count, records.Distinct().Count());
+            int active = uploads.FindIndex(u => Records(u).Any(r => r.Contains(";1001;")));
+            int update = uploads.FindIndex(u => Records(u).Any(r => r.Contains(";1014;")));
+            Assert.True(active >= 0 && update > active);
+
+            // date;uid;udid;time;channel;name.code;time;count then the record's own fields.
+            string[] first = Records(uploads[active]).Last().TrimEnd('\n').Split(';');
+            Assert.Equal(DateTime.Now.ToString("yyyy-MM-dd"), first[0]);
+            Assert.Equal("0", first[1]);
+            Assert.Equal(APP.GlobalConfigComponent.LocalVerInfo.resVer.channelId.ToString(), first[4]);
+            Assert.Equal("1", first[7]);
+            Assert.Equal(new[] { "1001", "1" }, first.Skip(8).Take(2));
+
+            string[] second = Assert.Single(Records(uploads[update])).TrimEnd('\n').Split(';');
+            Assert.Equal("2", second[7]);
+            Assert.Equal(new[] { "1014", "1.0.2", "0" }, second.Skip(8));
+            Assert.Equal(3, APP.GrowingManager.ClientCountId);
+            using (JsonDocument prefs = JsonDocument.Parse(File.ReadAllText(Path.Combine(Application.persistentDataPath, "PlayerPrefs.json"))))
             {
-                Game.Quit();
-                Game.Setup();
-                int start = LogCount();
-                SceneManager.LoadScene("hot_update");
-                // Uploads are sent without waiting, so the server may record the last one a little later.
-                FramesUntil(() => LoggedSince(start, "[lua] init_game") && server.LogUploads.Any(u => Records(u).Any(r => r.Contains(";1014;"))));
-
-                List<LogUpload> uploads = server.LogUploads;
-                Assert.All(uploads, u => Assert.Equal("client", u.Query["table_name"]));
-                Assert.Equal(APP.AppMidManager.Device_GetUDID(), uploads[0].Query["uuid"]);
-                // A sent batch is cleared: no record travels twice, and each new record goes in its own upload.
-                List<string> records = uploads.SelectMany(Records).ToList();
-                Assert.Equal(records.Count, records.Distinct().Count());
-                int active = uploads.FindIndex(u => Records(u).Any(r => r.Contains(";1001;")));
-                int update = uploads.FindIndex(u => Records(u).Any(r => r.Contains(";1014;")));
-                Assert.True(active >= 0 && update > active);
-
-                // date;uid;udid;time;channel;name.code;time;count then the record's own fields.
-                string[] first = Records(uploads[active]).Last().TrimEnd('\n').Split(';');
-                Assert.Equal(DateTime.Now.ToString("yyyy-MM-dd"), first[0]);
-                Assert.Equal("0", first[1]);
-                Assert.Equal(APP.GlobalConfigComponent.LocalVerInfo.resVer.channelId.ToString(), first[4]);
-                Assert.Equal("1", first[7]);
-                Assert.Equal(new[] { "1001", "1" }, first.Skip(8).Take(2));
-
-                string[] second = Assert.Single(Records(uploads[update])).TrimEnd('\n').Split(';');
-                Assert.Equal("2", second[7]);
-                Assert.Equal(new[] { "1014", "1.0.2", "0" }, second.Skip(8));
-                Assert.Equal(3, APP.GrowingManager.ClientCountId);
-                using (JsonDocument prefs = JsonDocument.Parse(File.ReadAllText(Path.Combine(Application.persistentDataPath, "PlayerPrefs.json"))))
-                {
-                    Assert.Equal(3, prefs.RootElement.GetProperty("ints").GetProperty("eventtime").GetInt32());
-                }
-
-                // LogErrorCatch is hooked now; errors and exceptions still log and send nothing.
-                int errorsStart = LogCount();
-                Debug.LogError("broken " + errorsStart);
-                Debug.LogException(new InvalidOperationException("thrown " + errorsStart));
-                Game.Frames(3);
-                Assert.True(LoggedSince(errorsStart, "broken " + errorsStart));
-                Assert.Equal(uploads.Count, server.LogUploads.Count);
+                Assert.Equal(3, prefs.RootElement.GetProperty("ints").GetProperty("eventtime").GetInt32());
             }
-        }
-        finally
-        {
-            SynchronizationContext.SetSynchronizationContext(runner);
+
+            // LogErrorCatch is hooked now; errors and exceptions still log and send nothing.
+            int errorsStart = LogCount();
+            Debug.LogError("broken " + errorsStart);
+            Debug.LogException(new InvalidOperationException("thrown " + errorsStart));
+            Game.Frames(3);
+            Assert.True(LoggedSince(errorsStart, "broken " + errorsStart));
+            Assert.Equal(uploads.Count, server.LogUploads.Count);
         }
     }
 
