@@ -94,7 +94,8 @@ public class UIManager : Singleton<UIManager>
     }
 
     /// <summary>
-    /// Panels are cached by name and reused, and the package and component share that name. Layer 5
+    /// Panels are cached by name and reused, and the package (added from FairyGUI/ when not loaded
+    /// yet) and component share that name. Layer 5
     /// is Unity's built-in UI layer.
     /// </summary>
     public GComponent CreateUIToPanel(string panelName)
@@ -106,6 +107,8 @@ public class UIManager : Singleton<UIManager>
             return uiPanel.ui;
         }
 
+        if (UIPackage.GetByName(panelName) == null && Resources.Load("FairyGUI/" + panelName + "_fui") != null)
+            UIPackage.AddPackage("FairyGUI/" + panelName);
         uiPanel = new GameObject(panelName){layer = 5}.AddComponent<UIPanel>();
         uiPanel.packageName = panelName;
         uiPanel.componentName = panelName;

@@ -279,9 +279,8 @@ public class FightSceneTests
     static Transform OpenHall()
     {
         StartFresh();
-        UIPackage.AddPackage("FairyGUI/hall");
-        Singleton<UIManager>.GetInstance().CreateUIToPanel("hall");
         Game.Lua(Fm + @"
+            Singleton_UIManager.GetInstance():CreateUIToPanel('hall')
             fm:InitHallUICtrl('Sandbox')
             hall_map_list = fm:InitSandbox({'Sandbox/Forest', 'Sandbox/Desert'})
             fm:InitSandboxCamPos()");

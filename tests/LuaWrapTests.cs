@@ -32,7 +32,6 @@ public class LuaWrapTests
     public void LuaBuildsPanelsConvertsPointsAndGetsTweenCallbacksThroughUIManager()
     {
         Game.Start();
-        UIPackage.AddPackage("FairyGUI/Main");
         Assert.Equal("true", Game.Lua(
             "local ui = Singleton_UIManager.GetInstance() lw_main = ui:CreateUIToPanel('Main') " +
             "ui:HidePanel('Main', false) return tostring(rawequal(lw_main, ui:CreateUIToPanel('Main')))"));

@@ -153,7 +153,6 @@ public class SoundUiTests
     {
         Game.Start();
         Assert.Equal("false", Game.Lua("return tostring(Singleton_UIManager.GetInstance().IsDisposed)"));
-        UIPackage.AddPackage("FairyGUI/Main");
         UIManager ui = new UIManager();
         GComponent main = ui.CreateUIToPanel("Main");
         Assert.Same(GRoot.inst, main.parent);
@@ -173,13 +172,13 @@ public class SoundUiTests
         ui.HidePanel("Unknown", true);
         ui.HidePanel("Main", true);
         Game.Frames(1);
+        Assert.Null(ui.CreateUIToPanel("NoPackage"));
     }
 
     [Fact]
     public void RegisteredLoadersFillPackageLoadersFromBundles()
     {
         Game.Start();
-        UIPackage.AddPackage("FairyGUI/Main");
         UIManager ui = new UIManager();
         GComponent main = ui.CreateUIToPanel("Main");
 
@@ -321,7 +320,6 @@ public class SoundUiTests
         Game.Frames(1);
         Assert.DoesNotContain(GUI.controls, c => c.kind == "Label" && c.text.StartsWith("FPS: "));
 
-        UIPackage.AddPackage("FairyGUI/Main");
         GComponent main = ui.CreateUIToPanel("Main");
         GList list = main.GetChild("list").asList;
         list.scrollPane.posX = 190;
