@@ -4,7 +4,7 @@ using ICSharpCode.SharpZipLib.Zip;
 
 /// <summary>
 /// The player build's packing step: turns the bundle sources under Assets/ into the StreamingAssets
-/// folder the game reads. A folder named like a bundle ("StreamingAssets", "*.ab") becomes one zip
+/// folder the game reads, over the files of an earlier start (saves and hot-update files stay). A folder named like a bundle ("StreamingAssets", "*.ab") becomes one zip
 /// file, the Lua scripts become luas_lua.ab, the configs become the password zip cfg.zip, and
 /// everything else is copied.
 /// </summary>
@@ -14,10 +14,6 @@ public static class Packer
 
     public static void Pack(string assetsPath, string streamingAssetsPath)
     {
-        if (Directory.Exists(streamingAssetsPath))
-        {
-            Directory.Delete(streamingAssetsPath, true);
-        }
         Directory.CreateDirectory(streamingAssetsPath);
         string sources = Path.Combine(assetsPath, "StreamingAssets");
         foreach (string dir in Directory.GetDirectories(sources, "*", SearchOption.AllDirectories))
@@ -58,6 +54,7 @@ public static class Packer
     private static void ZipFolder(string folder, string zipPath, string prefix, string suffix)
     {
         Directory.CreateDirectory(Path.GetDirectoryName(zipPath));
+        File.Delete(zipPath);
         using (ZipArchive zip = System.IO.Compression.ZipFile.Open(zipPath, ZipArchiveMode.Create))
         {
             foreach (string file in Directory.GetFiles(folder, "*", SearchOption.AllDirectories))

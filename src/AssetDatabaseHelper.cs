@@ -2,22 +2,22 @@ using UnityEngine;
 using System;
 
 /// <summary>
-/// Every method returns null, so callers must handle null results.
+/// Reads through the editor's asset database.
 /// </summary>
 public static class AssetDatabaseHelper
 {
     public static string[] GetAssetBundleDependencies(string assetBundleName, bool recursive)
     {
-        return null;
+        return UnityEditor.AssetDatabase.GetAssetBundleDependencies(assetBundleName, recursive);
     }
 
     public static string[] GetAssetPathsFromAssetBundle(string assetBundleName)
     {
-        return null;
+        return UnityEditor.AssetDatabase.GetAssetPathsFromAssetBundle(assetBundleName);
     }
 
     public static UnityEngine.Object LoadAssetAtPath(string assetName)
     {
-        return null;
+        return UnityEditor.AssetDatabase.LoadAssetAtPath<UnityEngine.Object>(assetName);
     }
 }

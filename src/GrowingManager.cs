@@ -153,7 +153,7 @@ public class GrowingManager : Singleton<GrowingManager>
 	                     $";{APP.AppMidManager.Device_GetApnType()}" +
 	                     $";{scene}" +
 	                     $";{errorMsg}";
-	    
+	    AddGrowingData(activeData);
     }
     
     public void HotUpdate(string id,string upToVersion,string isNeedUpdate)
@@ -176,6 +176,7 @@ public class GrowingManager : Singleton<GrowingManager>
 	    var errorData = $";9999" +
 	                    $";{scene}"+
 	                    $";{errorMsg}";
+	    AddGrowingData(errorData);
     }
 
     public int GetActiveCount()

@@ -144,7 +144,6 @@ public class LogWriteer : Singleton<LogWriteer>
             using (StreamWriter wr = new StreamWriter(fs))
             {
                 string s = string.Empty;
-                // Warnings match no case, so they are written as an empty line.
                 switch (type)
                 {
                     case LogType.Log:
@@ -153,6 +152,7 @@ public class LogWriteer : Singleton<LogWriteer>
                     case LogType.Exception:
                     case LogType.Assert:
                     case LogType.Error:
+                    case LogType.Warning:
                         if (string.IsNullOrEmpty(stackTrace))
                         {
                             s = string.Format("{0}：{1}\n{2}\n", type, condition, Environment.StackTrace);

@@ -79,7 +79,7 @@ public class NetworkManager : Singleton<NetworkManager>
                 headers.Add(headersKey, headersValue);
             }
 
-            httpClents = new HttpClents(Service, headers);
+            httpClents = new HttpClents(Service as HService ?? new HService { Parent = this }, headers);
             return httpClents;
         }
 

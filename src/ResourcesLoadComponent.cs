@@ -159,7 +159,7 @@ public class ABResources : Singleton<ABResources>, IDisposable
     public void LoadOneBundle(string assetBundleName)
     {
         // An already loaded bundle only gains a reference; its assets are not read again.
-        if (this.bundles.TryGetValue(assetBundleName, out ABInfo abInfo))
+        if (this.bundles.TryGetValue(AssetBundleHelper.BundleNameToLower(assetBundleName), out ABInfo abInfo))
         {
             ++abInfo.RefCount;
             return;
@@ -213,7 +213,7 @@ public class ABResources : Singleton<ABResources>, IDisposable
             }
 
             abInfo = new ABInfo() {Name = assetBundleName, AssetBundle = assetBundle};
-            this.bundles[assetBundleName] = abInfo;
+            this.bundles[AssetBundleHelper.BundleNameToLower(assetBundleName)] = abInfo;
             return;
         }
 
@@ -239,7 +239,7 @@ public class ABResources : Singleton<ABResources>, IDisposable
             }
 
             abInfo = new ABInfo() {Name = assetBundleName, AssetBundle = null};
-            this.bundles[assetBundleName] = abInfo;
+            this.bundles[AssetBundleHelper.BundleNameToLower(assetBundleName)] = abInfo;
         }
     }
 
@@ -263,7 +263,7 @@ public class ABResources : Singleton<ABResources>, IDisposable
     public async Task LoadOneBundleAsync(string assetBundleName)
     {
         // An already loaded bundle only gains a reference.
-        if (this.bundles.TryGetValue(assetBundleName, out ABInfo abInfo))
+        if (this.bundles.TryGetValue(AssetBundleHelper.BundleNameToLower(assetBundleName), out ABInfo abInfo))
         {
             ++abInfo.RefCount;
             return;
@@ -307,7 +307,7 @@ public class ABResources : Singleton<ABResources>, IDisposable
             }
 
             abInfo = new ABInfo() { Name = assetBundleName, AssetBundle = assetBundle };
-            this.bundles[assetBundleName] = abInfo;
+            this.bundles[AssetBundleHelper.BundleNameToLower(assetBundleName)] = abInfo;
             return;
         }
 
@@ -330,7 +330,7 @@ public class ABResources : Singleton<ABResources>, IDisposable
             }
 
             abInfo = new ABInfo() { Name = assetBundleName, AssetBundle = null };
-            this.bundles[assetBundleName] = abInfo;
+            this.bundles[AssetBundleHelper.BundleNameToLower(assetBundleName)] = abInfo;
         }
     }
 

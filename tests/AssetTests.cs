@@ -63,6 +63,7 @@ public class AssetTests
         Game.Start();
         Assert.Equal(new[] { "sample_base.ab" }, ABResources.AssetBundleManifestObject.GetAllDependencies("sample_item.ab"));
         Assert.Equal("ABResources", Game.Lua("return tostring(Singleton_ABResources.GetInstance())"));
+        Assert.NotNull(APP.ABResources.GetAssetBundle("StreamingAssets"));
 
         Assert.Equal(new[] { "sample_base.ab", "sample_item.ab" }, DependenciesHelper.GetSortedDependencies("sample_item.ab"));
         APP.ABResources.LoadBundle("Sample_Item.ab");
@@ -113,6 +114,26 @@ public class AssetTests
         Assert.Null(Count("sample_base.ab"));
         Exception e = Assert.Throws<Exception>(() => APP.ABResources.UnloadBundle("sample_item.ab"));
         Assert.Equal("not found assetBundle: sample_base.ab", e.Message);
+    }
+
+    [Fact]
+    public void WithBundlesNotBuiltLoadBundleReadsTheBundleSourceFolder()
+    {
+        Game.Start();
+        Define.IsAsync = false;
+        try
+        {
+            APP.ABResources.LoadBundle("Bowling.ab");
+            Assert.Equal("1", Count("bowling.ab"));
+            Assert.Equal("Gold", Assert.IsType<Material>(APP.ABResources.GetAsset("bowling.ab", "Gold")).name);
+            Assert.IsType<GameObject>(APP.ABResources.GetAsset("bowling.ab", "Ball"));
+            APP.ABResources.UnloadBundle("bowling.ab");
+            Assert.Null(Count("bowling.ab"));
+        }
+        finally
+        {
+            Define.IsAsync = true;
+        }
     }
 
     [Fact]
@@ -298,6 +319,8 @@ public class AssetTests
             BundlesInfoHelper.ChangeBundlesPathFromBundelsInfo("Item", "Icon", "Assets/moved.prefab");
             item = BundlesInfoHelper.GetBundlesInfo()["Sample"]["Item"];
             Assert.Equal(new[] { "Assets/moved.prefab", item[1].path, "Assets/moved.prefab" }, item.ConvertAll(o => o.path));
+            BundlesInfoHelper.ChangeBundlesPathFromBundelsInfo("Item", "Info", "Assets/Logic/Config/game.json");
+            Assert.Equal(File.ReadAllText(Path.Combine(Application.dataPath, "Logic", "Config", "game.json")), ((TextAsset)BundlesInfoHelper.GetBundlesObject("Item", "Info")).text);
 
             BundlesInfoHelper.RemoveBundle("Item", "Icon");
             item = BundlesInfoHelper.GetBundlesInfo()["Sample"]["Item"];

@@ -124,8 +124,11 @@ public class NetworkTests
                 sock = nm:CreateSocket('127.0.0.1:{server.Port}', '{id}')
                 sock:SetClientSvrToken('{server.Settings.ClientToken}', '{server.Settings.ServerToken}')
                 sock:Connect()
+                nm:CreateServer('Http')
+                nm:CreateHttp():GetContentAsync('{server.Url}echo?m={id}')
                 return ''");
             Assert.True(Net.Until(() => Game.Lua("return tostring(sock:isConnected())") == "true"));
+            Assert.Equal(id, (string)Reply(id)["query"]["m"]);
             Game.Lua($@"sock:Send([[{{""F"":""Auth"",""D"":{{""id"":""{id}""}}}}]]) sock:Ping('ping') return ''");
             Assert.True(Net.Until(() => Net.Logged(Message, "\"Auth\"") != null && Game.Logged("[lua] callback_network_pong pong")));
             string session = (string)JsonNode.Parse(Net.Logged(Message, "\"Auth\""))["D"]["session"];
@@ -164,8 +167,11 @@ public class NetworkTests
                 sock = nm:CreateSocket('127.0.0.1:{server.Port}', '{id}')
                 sock:SetClientSvrToken('{server.Settings.ClientToken}', 'not-the-server-token')
                 sock:Connect()
+                nm:CreateServer('Http')
+                nm:CreateHttp():GetContentAsync('{server.Url}echo?m={id}')
                 return ''");
             Assert.True(Net.Until(() => Game.Lua("return tostring(sock:isConnected())") == "true"));
+            Assert.Equal(id, (string)Reply(id)["query"]["m"]);
             Game.Lua($@"sock:Send([[{{""F"":""Echo"",""D"":""{id}""}}]]) return ''");
             Assert.True(Net.Until(() => Game.Logged("message sign inconsistency")));
             Assert.Null(Net.Logged(Message, id));

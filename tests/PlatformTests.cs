@@ -117,13 +117,14 @@ public class PlatformTests
                 Assert.Equal(3, prefs.RootElement.GetProperty("ints").GetProperty("eventtime").GetInt32());
             }
 
-            // LogErrorCatch is hooked now; errors and exceptions still log and send nothing.
-            int errorsStart = LogCount();
-            Debug.LogError("broken " + errorsStart);
-            Debug.LogException(new InvalidOperationException("thrown " + errorsStart));
-            Game.Frames(3);
-            Assert.True(LoggedSince(errorsStart, "broken " + errorsStart));
-            Assert.Equal(uploads.Count, server.LogUploads.Count);
+            // LogErrorCatch is hooked now: errors, exceptions and failed HTTP calls go out in the next uploads.
+            Debug.LogError("broken");
+            Debug.LogException(new InvalidOperationException("thrown"));
+            APP.HttpClent.GetContentAsync(server.Url + "error_500");
+            Func<List<string>> later = () => server.LogUploads.Skip(uploads.Count).SelectMany(Records).ToList();
+            FramesUntil(() => later().Any(r => r.Contains(";1021;")));
+            Assert.Contains(later(), r => r.Contains(";9999;") && r.Contains("Error：broken*"));
+            Assert.Contains(later(), r => r.Contains(";9999;") && r.Contains("Exception：InvalidOperationException: thrown"));
         }
     }
 
@@ -134,11 +135,13 @@ public class PlatformTests
         string marker = Guid.NewGuid().ToString("N");
         string logPath = Game.Lua("local w = Singleton_LogWriteer.GetInstance() w:OnLogBehaviorLog('kick " + marker + "') return w.logPath");
         Debug.Log("plain " + marker);
+        Debug.LogWarning("warned " + marker);
 
         Assert.Equal("Output/Log/", logPath);
         string[] files = Directory.GetFiles(logPath);
         Assert.Contains(files, f => Path.GetFileName(f).StartsWith("行为日志") && File.ReadAllText(f).Contains("kick " + marker + "\n"));
         Assert.Contains(files, f => Path.GetFileName(f).StartsWith("普通日志") && File.ReadAllText(f).Contains("Log：plain " + marker + "\n"));
+        Assert.Contains(files, f => Path.GetFileName(f).StartsWith("普通日志") && File.ReadAllText(f).Contains("Warning：warned " + marker));
     }
 
     [Fact]
@@ -196,6 +199,9 @@ public class PlatformTests
             string device = Game.Lua("local s = Singleton_GameSaveManager.GetInstance() " +
                                      "return table.concat({ s:LoadGame('save/', 'slot.json'), tostring(s:SaveGame('{\"lv\":3}', '../save/', 'slot.json')), s:LoadGame('save/', 'slot.json') }, '|')");
             Assert.Equal("{}|true|{\"lv\":3}", device);
+            // The next start of the same player packs its files again and keeps the save.
+            Program.Setup(Program.FindAssets(), Game.Player);
+            Assert.Equal("{\"lv\":3}", Game.Lua("return Singleton_GameSaveManager.GetInstance():LoadGame('save/', 'slot.json')"));
 
             Define.IsEditorMode = true;
             GameSaveManager saves = Singleton<GameSaveManager>.GetInstance();

@@ -167,16 +167,16 @@ namespace DG.Tweening
             {
                 if (i > 1) dir = Turn(-dir, randomness);
                 float decay = fadeOut ? (float)(n - i) / n : 1f;
-                Vector3 offset = Vector3.Scale(dir, strength) * decay;
-                if (snapping) offset = new Vector3((float)Math.Round(offset.x), (float)Math.Round(offset.y), (float)Math.Round(offset.z));
-                points[i] = offset;
+                points[i] = Vector3.Scale(dir, strength) * decay;
             }
             Vector3 start = Vector3.zero;
             Tweener t = Make(target, duration, () => start = target.localPosition, p =>
             {
                 float s = Math.Min(Math.Max(p, 0f), 1f) * n;
                 int i = Math.Min((int)s, n - 1);
-                target.localPosition = start + Vector3.LerpUnclamped(points[i], points[i + 1], s - i);
+                Vector3 v = start + Vector3.LerpUnclamped(points[i], points[i + 1], s - i);
+                if (snapping) v = new Vector3((float)Math.Round(v.x), (float)Math.Round(v.y), (float)Math.Round(v.z));
+                target.localPosition = v;
             });
             t.ease = Ease.Linear;
             return t;
