@@ -205,6 +205,12 @@ namespace LuaInterface
             PushObject(L, obj);
         }
 
+        // Arrays go as userdata of the System.Array class LuaState registers (Length, items 0-based).
+        public static void Push(IntPtr L, Array array)
+        {
+            PushObject(L, array);
+        }
+
         public static void Push(IntPtr L, Delegate d)
         {
             if (d == null)
