@@ -36,6 +36,11 @@ public static class LuaBinder
 		SocketWrap.Register(L);
 		UIManagerWrap.Register(L);
 		ABResourcesWrap.Register(L);
+		FightMemberWrap.Register(L);
+		FightObstacleWrap.Register(L);
+		FightCoinWrap.Register(L);
+		FightPropWrap.Register(L);
+		FightEffectWrap.Register(L);
 		L.EndModule();
 	}
 }

@@ -98,6 +98,43 @@ public class FightMemberTests
     }
 
     [Fact]
+    public void LuaMovesTurnsAnimatesHitsBackAndDisposesAMemberThroughItsOwnMethods()
+    {
+        Game.Start();
+        try
+        {
+            FightMember hero = LuaValue<FightMember>(FM + "lua_hero = fm:CreateFightMember(21, 'Bowling/Hero', 0, 0, 0, 0, 90, 0) " +
+                "lua_hero:SetPosition(1, 0, 2) lua_hero:SetEulerAngles(0, 45, 0) lua_hero:PlayAnimation('attack', 200) return lua_hero");
+            Transform model = hero.GetGameObject().transform;
+            Near(new Vector3(1, 0, 2), model.parent.position);
+            Assert.Equal(135f, model.eulerAngles.y, 3);
+            Assert.Equal(2f, model.GetComponentInChildren<Animator>().speed);
+            Assert.Equal(FormattableString.Invariant($"4 {hero.GetColliderRect()[3].x:F3}"), Game.Lua("local r = lua_hero:GetColliderRect() return string.format('%d %.3f', r.Length, r[3].x)"));
+
+            FightMember monster = Member(22, 3, 0);
+            monster.SetNpcFlag(true);
+            GameObject weapon = hero.GetMemberChild("Weapon");
+            weapon.SendMessage("OnTriggerEnter", BodyOf(monster));
+            Assert.Equal(0, Count("callback_weapon_member_collision 21 22"));
+            Game.Lua("lua_hero:SetLockWeaponTrigger(1) return ''");
+            weapon.SendMessage("OnTriggerEnter", BodyOf(monster));
+            Assert.Equal(1, Count("callback_weapon_member_collision 21 22"));
+
+            Vector3 before = model.position;
+            Game.Lua("lua_hero:HitBack(1, 0, 0, 2) return ''");
+            Seconds(0.3f);
+            Near(before + new Vector3(0, 0, 2), model.position);
+            Game.Lua("lua_hero:Dispose() return ''");
+            Game.Frames(1);
+            Assert.Null(hero.GetGameObject());
+        }
+        finally
+        {
+            Release();
+        }
+    }
+
+    [Fact]
     public void MembersAreKeyedByIdAndModelJoinedAndDeletingUnhooksThem()
     {
         Game.Start();
@@ -390,22 +427,21 @@ public class FightMemberTests
             gateObject.SendMessage("OnTriggerEnter", ballCollider);
             Assert.True(Game.Logged("[lua] callback_bowling_obstacle_collision 94 93"));
 
-            FightObstacle pin = Manager.CreateFightObstacle(95, "Bowling/Pin", 0, 0, 5);
+            FightObstacle pin = LuaValue<FightObstacle>(FM + "lua_pin = fm:CreateFightObstacle(95, 'Bowling/Pin', 0, 0, 5) return lua_pin");
             GameObject ground = new GameObject("Floor");
             ground.tag = "Ground";
             Collider floor = ground.AddComponent<BoxCollider>();
             pin.GetGameObject().SendMessage("OnCollisionEnter", new Collision(floor));
             Assert.False(Game.Logged("[lua] callback_bowling_obstacle_collision 0 95"));
-            pin.SetCanCollision(true);
+            Game.Lua("lua_pin:SetCanCollision(true) return ''");
             pin.GetGameObject().SendMessage("OnCollisionEnter", new Collision(floor));
             Assert.True(Game.Logged("[lua] callback_bowling_obstacle_collision 0 95"));
             UnityEngine.Object.Destroy(ground);
 
-            GameObject icon = pin.CreateBallIcon("Bowling/Icon");
-            Assert.Equal("Icon(95)", icon.name);
-            pin.ChangeBallIcon(icon, "Bowling/star");
+            Assert.Equal("Icon(95) (UnityEngine.GameObject)", Game.Lua("lua_icon = lua_pin:CreateBallIcon('Bowling/Icon') return tostring(lua_icon)"));
+            GameObject icon = GameObject.Find("Icon(95)");
+            Game.Lua("lua_pin:ChangeBallIcon(lua_icon, 'Bowling/star') lua_pin:ChangeBallMaterial('Bowling/Gold') return ''");
             Assert.Equal("star", icon.GetComponent<SpriteRenderer>().sprite.name);
-            pin.ChangeBallMaterial("Bowling/Gold");
             Assert.Equal(new Color(1, 0.8f, 0, 1), pin.GetGameObject().GetComponent<MeshRenderer>().sharedMaterial.color);
             UnityEngine.Object.Destroy(icon);
 
@@ -431,12 +467,11 @@ public class FightMemberTests
         Game.Start();
         try
         {
-            FightCoin first = LuaValue<FightCoin>(FM + "return fm:CreateFightCoin('Bowling/Coin', 1, 0, 0)");
+            FightCoin first = LuaValue<FightCoin>(FM + "lua_coin = fm:CreateFightCoin('Bowling/Coin', 1, 0, 0) return lua_coin");
             FightCoin second = LuaValue<FightCoin>(FM + "return fm:CreateFightCoin('Bowling/Coin', 2, 0, 0)");
             int id = int.Parse(first.GetGameObject().name.Split('(', ')')[1]);
             Assert.Equal("Coin(" + (id + 1) + ")", second.GetGameObject().name);
-            first.Dispose();
-            Assert.False(first.IsAvtive());
+            Assert.Equal("false", Game.Lua("lua_coin:Dispose() return tostring(lua_coin:IsAvtive())"));
             FightCoin again = LuaValue<FightCoin>(FM + "return fm:CreateFightCoin('Bowling/Coin', 5, 0, 0)");
             Assert.Same(first, again);
             Near(new Vector3(5, 0, 0), again.GetPosition());
@@ -450,15 +485,12 @@ public class FightMemberTests
             Assert.True(third.CheckIsFree());
             Assert.False(third.IsAvtive());
 
-            FightProp prop = Manager.CreateFightProp("Bowling/Coin", 0, 0, 0);
+            FightProp prop = LuaValue<FightProp>(FM + "lua_prop = fm:CreateFightProp('Bowling/Coin', 0, 0, 0) return lua_prop");
             prop.MoveToTarget(target, 0, 0, 0, 0.1f);
             Seconds(0.6f);
             Near(target.transform.position, prop.GetPosition());
-            prop.Dispose();
-            Assert.True(prop.CheckIsFree());
-            prop.ReInit(1, 1, 1);
-            Assert.True(prop.IsAvtive());
-            Near(new Vector3(1, 1, 1), prop.GetPosition());
+            Assert.Equal("true true 1 1 1", Game.Lua("lua_prop:Dispose() local free = lua_prop:CheckIsFree() lua_prop:ReInit(1, 1, 1) " +
+                "local p = lua_prop:GetPosition() return string.format('%s %s %g %g %g', tostring(free), tostring(lua_prop:IsAvtive()), p.x, p.y, p.z)"));
             prop.Dispose();
             UnityEngine.Object.Destroy(target);
         }
@@ -472,13 +504,13 @@ public class FightMemberTests
     public void EffectsPlayOnceLoopOrOnTheCameraAndStopOrReleaseThemselves()
     {
         Game.Start();
-        FightEffect once = LuaValue<FightEffect>(FM + "return fm:CreateFightEffect('Bowling/Effect', 1, 2, 3, 0, 0, 0, 'once')");
+        FightEffect once = LuaValue<FightEffect>(FM + "lua_once = fm:CreateFightEffect('Bowling/Effect', 1, 2, 3, 0, 0, 0, 'once') return lua_once");
         Assert.True(once.IsPlaying());
         Assert.Equal(0.5f, once.getDeleteTime());
         Near(new Vector3(1, 2, 3), once.GetPosition());
-        once.setAutoRelease();
+        Game.Lua("lua_once:setAutoRelease() return ''");
         Seconds(0.6f);
-        Assert.Null(once.GetGameObject());
+        Assert.Equal("nil", Game.Lua("return tostring(lua_once:GetGameObject())"));
 
         FightEffect loop = LuaValue<FightEffect>(FM + "return fm:CreateLoopEffect('Bowling/Effect', 0, 0, 0, 0, 0, 0)");
         Assert.Equal(-1f, loop.getDeleteTime());
