@@ -41,6 +41,14 @@ public static class LuaBinder
 		FightCoinWrap.Register(L);
 		FightPropWrap.Register(L);
 		FightEffectWrap.Register(L);
+		L.BeginModule("System");
+		L.BeginModule("Collections");
+		L.BeginModule("Generic");
+		System_Collections_Generic_List_intWrap.Register(L);
+		System_Collections_Generic_List_stringWrap.Register(L);
+		L.EndModule();
+		L.EndModule();
+		L.EndModule();
 		L.EndModule();
 	}
 }

@@ -211,7 +211,7 @@ public class AssetTests
         string text = File.ReadAllText(Path.Combine(Application.dataPath, "Logic", "Config", "game.json"));
         Assert.Equal(text, Game.Lua("return Singleton_GameLoader.GetInstance():LoadFileString('Config/game.json')"));
         Assert.Equal("nil", Game.Lua("return tostring(Singleton_GameLoader.GetInstance():LoadFileString('Config/none.json'))"));
-        Assert.Equal(new List<string> { text }, Singleton<GameLoader>.GetInstance().LoadFilesString("Config/"));
+        Assert.Equal("1 " + text, Game.Lua("local texts = Singleton_GameLoader.GetInstance():LoadFilesString('Config/') return texts.Count .. ' ' .. texts[0]"));
         Assert.Null(APP.ConfigManager.GetConfigs("Other/"));
         Assert.Null(APP.ConfigManager.GetConfig("Other/game.json"));
     }

@@ -224,10 +224,9 @@ public class FightSceneTests
             Member("Obstacle", new Vector3(0, 1, 0), 9),
             Member("Monster", new Vector3(0, 0, 6), 10),
         };
-        List<int> ids = LuaValue<List<int>>(Fm + "return fm:OverlapMemberInSphere(0, 0, 0, 3)");
-        Assert.Equal(new[] { 7, 8 }, ids.OrderBy(i => i));
-        LuaValue<List<int>>(Fm + "return fm:OverlapMemberInSphere(0, 0, 6, 1)");
-        Assert.Equal(new[] { 10 }, ids);
+        Assert.Equal("2 7 8", Game.Lua(Fm + "local ids = fm:OverlapMemberInSphere(0, 0, 0, 3) " +
+            "return ids.Count .. ' ' .. math.min(ids[0], ids[1]) .. ' ' .. math.max(ids[0], ids[1])"));
+        Assert.Equal("1 10", Game.Lua(Fm + "local ids = fm:OverlapMemberInSphere(0, 0, 6, 1) return ids.Count .. ' ' .. ids[0]"));
         foreach (GameObject go in all) Object.Destroy(go);
         Game.Frames(1);
     }
