@@ -41,6 +41,15 @@ public static class LuaBinder
 		FightCoinWrap.Register(L);
 		FightPropWrap.Register(L);
 		FightEffectWrap.Register(L);
+		L.BeginModule("DG");
+		L.BeginModule("Tweening");
+		DG_Tweening_TweenWrap.Register(L);
+		L.EndModule();
+		L.EndModule();
+		L.BeginModule("FairyGUI");
+		FairyGUI_GObjectWrap.Register(L);
+		FairyGUI_GComponentWrap.Register(L);
+		L.EndModule();
 		L.BeginModule("System");
 		L.BeginModule("Collections");
 		L.BeginModule("Generic");

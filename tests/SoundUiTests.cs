@@ -261,15 +261,14 @@ public class SoundUiTests
         Assert.Equal(6f, obj.transform.localPosition.z, 3);
         Assert.True(Vector3.Distance(new Vector3(0, 5, -10), cameraRoot.position) < 1e-3f);
 
-        ui.TweenValue = 0;
-        Tween value = ui.TweenDOValue(10, 0.2f);
+        LuaRun("local ui = Singleton_UIManager.GetInstance() ui.TweenValue = 0 ui_value = ui:TweenDOValue(10, 0.2)");
         Game.Frames(3);
-        Assert.Equal(0f, ui.TweenValue);
-        value.Play();
+        Assert.Equal(0f, UIManager.GetInstance().TweenValue);
+        LuaRun("ui_value:Play()");
         Game.Frames(3);
-        Assert.Equal(5f, ui.TweenValue, 3);
+        Assert.Equal(5f, UIManager.GetInstance().TweenValue, 3);
         Game.Frames(5);
-        Assert.Equal(10f, ui.TweenValue);
+        Assert.Equal(10f, UIManager.GetInstance().TweenValue);
         UnityEngine.Object.Destroy(obj);
         cameraRoot.position = rootPosition;
         cameraRoot.rotation = rootRotation;
@@ -322,16 +321,17 @@ public class SoundUiTests
         Assert.DoesNotContain(GUI.controls, c => c.kind == "Label" && c.text.StartsWith("FPS: "));
 
         UIPackage.AddPackage("FairyGUI/Main");
-        GComponent main = ui.CreateUIToPanel("Main");
-        GList list = main.GetChild("list").asList;
+        string First(string name) => Game.Lua("local ui = Singleton_UIManager.GetInstance() " +
+            "return tostring(ui:GetFirstChildInGList(ui:CreateUIToPanel('Main'):GetChild('" + name + "').asList))");
+        GList list = UIManager.GetInstance().CreateUIToPanel("Main").GetChild("list").asList;
         list.scrollPane.posX = 190;
-        Assert.Equal(2, ui.GetFirstChildInGList(list));
+        Assert.Equal("2", First("list"));
         list.layout = ListLayoutType.SingleColumn;
-        Assert.Equal(2, ui.GetFirstChildInGList(list));
+        Assert.Equal("2", First("list"));
         list.scrollPane.posX = 149;
-        Assert.Equal(1, ui.GetFirstChildInGList(list));
-        Assert.Equal(-1, ui.GetFirstChildInGList(main.GetChild("empty_list").asList));
-        ui.HidePanel("Main", true);
+        Assert.Equal("1", First("list"));
+        Assert.Equal("-1", First("empty_list"));
+        UIManager.GetInstance().HidePanel("Main", true);
         Game.Frames(1);
     }
 }
