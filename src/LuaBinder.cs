@@ -36,6 +36,28 @@ public static class LuaBinder
 		SocketWrap.Register(L);
 		UIManagerWrap.Register(L);
 		ABResourcesWrap.Register(L);
+		FightMemberWrap.Register(L);
+		FightObstacleWrap.Register(L);
+		FightCoinWrap.Register(L);
+		FightPropWrap.Register(L);
+		FightEffectWrap.Register(L);
+		L.BeginModule("DG");
+		L.BeginModule("Tweening");
+		DG_Tweening_TweenWrap.Register(L);
+		L.EndModule();
+		L.EndModule();
+		L.BeginModule("FairyGUI");
+		FairyGUI_GObjectWrap.Register(L);
+		FairyGUI_GComponentWrap.Register(L);
+		L.EndModule();
+		L.BeginModule("System");
+		L.BeginModule("Collections");
+		L.BeginModule("Generic");
+		System_Collections_Generic_List_intWrap.Register(L);
+		System_Collections_Generic_List_stringWrap.Register(L);
+		L.EndModule();
+		L.EndModule();
+		L.EndModule();
 		L.EndModule();
 	}
 }
