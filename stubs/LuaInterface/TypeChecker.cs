@@ -1,6 +1,5 @@
 // Stand-in for ToLua's TypeChecker: tells whether the Lua values from a stack position fit C# types (overload choice).
 using System;
-using UnityEngine;
 
 namespace LuaInterface
 {
@@ -25,24 +24,12 @@ namespace LuaInterface
             return true;
         }
 
-        public static bool CheckType(IntPtr L, Type t, int pos)
+        static bool CheckType(IntPtr L, Type t, int pos)
         {
             int lt = LuaDLL.lua_type(L, pos);
-            if (t == typeof(object))
-            {
-                return true;
-            }
-            if (t == typeof(bool))
-            {
-                return lt == LuaDLL.LUA_TBOOLEAN;
-            }
-            if (t.IsPrimitive || t.IsEnum)
+            if (t.IsPrimitive)
             {
                 return lt == LuaDLL.LUA_TNUMBER;
-            }
-            if (t == typeof(Vector3))
-            {
-                return lt == LuaDLL.LUA_TTABLE || ToLua.ToObject(L, pos) is Vector3;
             }
             if (lt == LuaDLL.LUA_TNIL)
             {
@@ -51,10 +38,6 @@ namespace LuaInterface
             if (t == typeof(string))
             {
                 return lt == LuaDLL.LUA_TSTRING;
-            }
-            if (lt == LuaDLL.LUA_TFUNCTION)
-            {
-                return typeof(Delegate).IsAssignableFrom(t);
             }
             return lt == LuaDLL.LUA_TUSERDATA && t.IsInstanceOfType(ToLua.ToObject(L, pos));
         }
