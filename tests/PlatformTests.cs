@@ -122,7 +122,9 @@ public class PlatformTests
             Debug.LogException(new InvalidOperationException("thrown"));
             APP.HttpClent.GetContentAsync(server.Url + "error_500");
             Func<List<string>> later = () => server.LogUploads.Skip(uploads.Count).SelectMany(Records).ToList();
-            FramesUntil(() => later().Any(r => r.Contains(";1021;")));
+            Func<string, bool> sent = text => later().Any(r => r.Contains(text));
+            FramesUntil(() => sent(";1021;") && sent("Error：broken*") && sent("Exception：InvalidOperationException: thrown"));
+            Assert.Contains(later(), r => r.Contains(";1021;"));
             Assert.Contains(later(), r => r.Contains(";9999;") && r.Contains("Error：broken*"));
             Assert.Contains(later(), r => r.Contains(";9999;") && r.Contains("Exception：InvalidOperationException: thrown"));
         }
