@@ -124,7 +124,6 @@ public class PlatformTests
             Func<List<string>> later = () => server.LogUploads.Skip(uploads.Count).SelectMany(Records).ToList();
             Func<string, bool> sent = text => later().Any(r => r.Contains(text));
             FramesUntil(() => sent(";1021;") && sent("Error：broken*") && sent("Exception：InvalidOperationException: thrown"));
-            Assert.Contains(later(), r => r.Contains(";1021;"));
             Assert.Contains(later(), r => r.Contains(";9999;") && r.Contains("Error：broken*"));
             Assert.Contains(later(), r => r.Contains(";9999;") && r.Contains("Exception：InvalidOperationException: thrown"));
         }
