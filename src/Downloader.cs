@@ -225,6 +225,7 @@ public class Downloader : MonoBehaviour
                 gProgress.value = displayProgress;
                 yield return new WaitForEndOfFrame();
             }
+            yield return null;
         }
         toProgress = 100;
         while (displayProgress < toProgress)

@@ -80,8 +80,9 @@ public class GlobalConfigComponent
     /// </summary>
     public static GlobalConfigComponent Instance { get; private set; } = new GlobalConfigComponent();
     private LocalVerInfo _localVerInfo;
+    private GlobalProto _globalProto;
     /// <summary>
-    /// Parsed anew on every read, so reads pick up a changed hotfix file.
+    /// Parsed anew on every read until one is set, so reads pick up a changed hotfix file.
     /// </summary>
     public GlobalProto GlobalProto
     {
@@ -89,11 +90,11 @@ public class GlobalConfigComponent
         {
             
             // Bad or missing config throws from GetGlobal with the load error inside.
-            return JsonHelper.FromJson<GlobalProto>(GetGlobal());
+            return _globalProto ?? JsonHelper.FromJson<GlobalProto>(GetGlobal());
         }
         set
         {
-            GlobalProto = value;
+            _globalProto = value;
         }
     }
 

@@ -55,8 +55,8 @@ public class LogWriteer : Singleton<LogWriteer>
 
     public void InitWriter(string logName)
     {
-        // m_logPath is set only for the Windows player and the editors; on other platforms it
-        // stays null and the path combining below throws.
+        // The Windows player and the editors log to Output/Log/ under the working folder; other
+        // platforms to Output/Log/ under the persistent data folder.
         GetLogPath();
         usuallyLogPath = Path.Combine(m_logPath, "普通日志" + logName);
         behaviorPath = Path.Combine(m_logPath, "行为日志" + logName);
@@ -74,6 +74,9 @@ public class LogWriteer : Singleton<LogWriteer>
             case RuntimePlatform.OSXEditor:
             case RuntimePlatform.WindowsEditor:
                 m_logPath = "Output/Log/";
+                return;
+            default:
+                m_logPath = Application.persistentDataPath + "/Output/Log/";
                 return;
         }
     }
@@ -170,7 +173,10 @@ public class LogWriteer : Singleton<LogWriteer>
         }
         else
         {
+            // Unsubscribed while this error is logged, so it does not come back to this handler.
+            Application.logMessageReceived -= OnLogCallBack;
             Debug.LogError(string.Format("not Exists File = {0} ！", usuallyLogPath));
+            Application.logMessageReceived += OnLogCallBack;
         }
     }
 

@@ -327,7 +327,7 @@ public static class GameObjectHelper
 
             GameObject go = APP.ABResources.GetAsset(AssetBundleHelper.StringToAB(abName), realAbName) as GameObject;
             T          cl = null;
-            for (int i = 0; i < paths.Length; i++)
+            for (int i = 0; i < paths.Length && cl == null; i++)
             {
                 cl = go.GetComponent<ReferenceCollector>().Get<T>(paths[i]);
                 // In editor mode, a key missing from the collector falls back to the path recorded
@@ -539,6 +539,7 @@ public class LuaHelper
     public static string GetLuaString(string filePath)
     {
         var txt = new WWW(UnityEngine.Application.streamingAssetsPath + filePath);
+        while (!txt.isDone) { }
         return txt.text;
     }
 }

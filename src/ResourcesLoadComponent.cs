@@ -299,10 +299,18 @@ public class ABResources : Singleton<ABResources>, IDisposable
                     assets = await assetsLoaderAsync.LoadAllAssetsAsync();
                 }
 
-                // Every asset here, Lua scripts included, is keyed by its object name.
+                // Every asset here is keyed by its object name, and Lua scripts also by their path
+                // as in LoadOneBundle.
                 foreach (UnityEngine.Object asset in assets)
                 {
                     AddResource(assetBundleName, asset.name, asset);
+                }
+                foreach (string name in assetBundle.GetAllAssetNames())
+                {
+                    if (Path.GetFileNameWithoutExtension(name).IndexOf(".lua") != -1)
+                    {
+                        AddResource(assetBundleName, name.Replace(".txt", "").Replace("assets/luas/", ""), assetBundle.LoadAsset(name));
+                    }
                 }
             }
 

@@ -179,6 +179,13 @@ public class AssetTests
             APP.ABResources.UnloadBundle("sample_item.ab");
         }
 
+        // Lua scripts are keyed by their path as the sync loader keys them.
+        WriteZip(Path.Combine(Application.streamingAssetsPath, "luas_more.ab"), null, "assets/luas/game/more.lua.txt", "return 'more'");
+        load = APP.ABResources.LoadBundleAsync("luas_more.ab");
+        Game.Frames(20);
+        Assert.True(load.IsCompletedSuccessfully);
+        Assert.Equal("return 'more'", ((TextAsset)APP.ABResources.GetAsset("luas_more.ab", "game/more.lua")).text);
+
         Task missing = APP.ABResources.LoadBundleAsync("nothing.ab");
         Game.Frames(2);
         Assert.True(missing.IsFaulted);
@@ -196,6 +203,7 @@ public class AssetTests
             GameObject icon = GameObjectHelper.GetObjectInABPaths("Sample/Item", new[] { "Icon" });
             GameObject item = (GameObject)APP.ABResources.GetAsset("sample_item.ab", "Item");
             Assert.Same(item.transform.Find("Icon").gameObject, icon);
+            Assert.Same(icon, GameObjectHelper.GetObjectInABPaths("Sample/Item", new[] { "Icon", "None" }));
             Assert.Equal("item info", GameObjectHelper.GetTextAsset(item, "Info").text);
             Assert.Null(GameObjectHelper.GetTextAsset(item, "Icon"));
             Assert.Null(GameObjectHelper.GetObjectInABPaths("Sample/Other", new[] { "Icon" }));

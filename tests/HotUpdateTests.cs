@@ -94,6 +94,18 @@ public class HotUpdateTests
             ui.GetChild("download_btn").onClick.Call();
             Assert.True(Net.Until(() => APP.GameInit));
             Assert.Equal($"{(string)ServerDict(server)["hot_update"]["name"]}.{(int)ServerDict(server)["hot_update"]["code"]}", APP.ClientVersion);
+
+            // A GlobalProto set by the game is where the query goes.
+            APP.GlobalConfigComponent.GlobalProto = new GlobalProto { ConfigKey = "bowling", Address = "127.0.0.1:1" };
+            try
+            {
+                ui = StartFirstScene();
+                Assert.True(Net.Until(() => Shows(ui, "服务器地址获取失败，请重试", "重 试"), 300));
+            }
+            finally
+            {
+                APP.GlobalConfigComponent.GlobalProto = null;
+            }
         }
         Game.Quit();
     }

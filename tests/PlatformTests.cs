@@ -143,6 +143,34 @@ public class PlatformTests
         Assert.Contains(files, f => Path.GetFileName(f).StartsWith("行为日志") && File.ReadAllText(f).Contains("kick " + marker + "\n"));
         Assert.Contains(files, f => Path.GetFileName(f).StartsWith("普通日志") && File.ReadAllText(f).Contains("Log：plain " + marker + "\n"));
         Assert.Contains(files, f => Path.GetFileName(f).StartsWith("普通日志") && File.ReadAllText(f).Contains("Warning：warned " + marker));
+
+        // A plain log file removed while the game runs is reported, and the report does not come back to the writer.
+        string plain = files.First(f => Path.GetFileName(f).StartsWith("普通日志") && File.ReadAllText(f).Contains("Log：plain " + marker + "\n"));
+        File.Delete(plain);
+        Debug.Log("gone " + marker);
+        File.Create(plain).Close();
+        Assert.True(Game.Logged("not Exists File = " + plain));
+    }
+
+    [Fact]
+    public void LogWriteerOnOtherPlatformsWritesUnderThePersistentDataFolder()
+    {
+        Game.Start();
+        string persistent = Application.persistentDataPath;
+        // A folder that outlives this player's, as the writer stays subscribed to the log.
+        Application.persistentDataPath = Path.GetFullPath("Persistent");
+        Application.platform = RuntimePlatform.Android;
+        try
+        {
+            string logPath = Game.Lua("return Singleton_LogWriteer.GetInstance().logPath");
+            Assert.Equal(Application.persistentDataPath + "/Output/Log/", logPath);
+            Assert.Contains(Directory.GetFiles(logPath), f => Path.GetFileName(f).StartsWith("行为日志"));
+        }
+        finally
+        {
+            Application.persistentDataPath = persistent;
+            Application.platform = RuntimePlatform.WindowsEditor;
+        }
     }
 
     [Fact]
