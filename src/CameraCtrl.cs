@@ -38,7 +38,7 @@ public class CameraCtrl : MonoBehaviour
         backgroundAudioSource = cam.gameObject.GetComponentInChildren<AudioSource>();
 		if (backgroundAudioSource == null)
         {
-            this.transform.Find("Camera").gameObject.AddComponent<AudioSource>();
+            backgroundAudioSource = this.transform.Find("Camera").gameObject.AddComponent<AudioSource>();
         }
     }
 
@@ -145,7 +145,7 @@ public class CameraCtrl : MonoBehaviour
         var pos = this.gameObject.transform.position;
         var eulerAngles = this.gameObject.transform.eulerAngles;
         this.gameObject.transform.position = Vector3.Lerp(pos, new Vector3(memberPos.x + offsetX, memberPos.y + offsetY, memberPos.z + offsetZ), Time.deltaTime * camera_speed);
-        this.gameObject.transform.eulerAngles = Vector3.Lerp(eulerAngles, new Vector3(rotOffsetX, rotOffsetY, rotOffsetZ), Time.deltaTime * camera_speed);
+        this.gameObject.transform.rotation = Quaternion.Lerp(Quaternion.Euler(eulerAngles), Quaternion.Euler(rotOffsetX, rotOffsetY, rotOffsetZ), Time.deltaTime * camera_speed);
     }
 
 	public void SetCameraOffset(float offsetX, float offsetY, float offsetZ)

@@ -159,8 +159,8 @@ public class HallUICtrl : MonoBehaviour
                         return;
                     }
                     touchPos = Input.mousePosition;
-                    // The boat is tested before the sandbox; both raycasts store into the shared
-                    // hit field.
+                    // The boat is tested before the sandbox; only the boat's raycast stores into the
+                    // shared hit field that its crossing reads.
                     BoatRay(touchPos);
                     if (switchSandbox)
                     {
@@ -291,7 +291,7 @@ public class HallUICtrl : MonoBehaviour
             return;
         }
         ray = cam.ScreenPointToRay(pos);
-        if (Physics.Raycast(ray, out hit))
+        if (Physics.Raycast(ray, out RaycastHit hit))
         {
             if (hit.collider.gameObject.tag == "Sandbox")
             {

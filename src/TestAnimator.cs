@@ -20,9 +20,9 @@ public class TestAnimator : MonoBehaviour
         // OutBack reads as a bounce.
         seq.Append(target.DOJump(targetPos, 2, 1, 0.5f).SetEase(Ease.Linear));
         seq.Append(target.DOJump(targetPos, 0.5f, 1, 0.5f).SetEase(Ease.OutBack));
-        // The endless spin is appended last, so it starts only after both 0.5 s jumps have
-        // finished.
-        seq.Append(target.DOLocalRotate(rotateVec, 2, RotateMode.FastBeyond360).SetLoops(-1));
+        // The endless spin starts when the sequence completes, so only after both 0.5 s jumps have
+        // finished; nested in the sequence it would spin once only.
+        seq.OnComplete(() => target.DOLocalRotate(rotateVec, 2, RotateMode.FastBeyond360).SetLoops(-1));
     }
     public void OnClick(string str) {
         AddShake();

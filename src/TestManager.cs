@@ -32,7 +32,7 @@ public class TestManager : MonoBehaviour
         {
             TouchEnd();
         }
-        // These are Mouse X and Mouse Y axis deltas, not screen positions. While they differ,
+        // These are the pointer's screen positions at the press and now. While they differ,
         // their difference is sent as the move every frame.
         if (updatePos != startPos)//start 和update不一致的时候就是触摸，把差值传进去
         {
@@ -46,14 +46,14 @@ public class TestManager : MonoBehaviour
     void TouchStart()
     {
         Debug.Log("TouchStart");
-        startPos = new Vector2(Input.GetAxis("Mouse X"), Input.GetAxis("Mouse Y"));
+        startPos = Input.mousePosition;
     }
     /// <summary>
     /// 触摸移动
     /// </summary>
     void TouchMove()
     {
-        updatePos = new Vector2(Input.GetAxis("Mouse X"), Input.GetAxis("Mouse Y"));
+        updatePos = Input.mousePosition;
         Debug.Log("TouchMove:  "+startPos.ToString()+"  "+ updatePos.ToString());
     }
     /// <summary>

@@ -143,7 +143,7 @@ public class UIManager : Singleton<UIManager>
 
     /// <summary>
     /// The model is instantiated at the origin. It is parented to the named node only if the object
-    /// has a ReferenceCollector, then its local position and rotation are zeroed.
+    /// has a ReferenceCollector holding that node, then its local position and rotation are zeroed.
     /// </summary>
     public void CreateModelToUIObject(GameObject gameObject, string gameModel, string node)
     {
@@ -164,6 +164,7 @@ public class UIManager : Singleton<UIManager>
             if (nodeGO == null)
             {
                 Debug.LogWarning("FightMember.GetMemberChild " + node + " 为空");
+                return;
             }
             member.transform.SetParent(nodeGO.transform);
         }
@@ -180,6 +181,7 @@ public class UIManager : Singleton<UIManager>
             if (nodeGO == null)
             {
                 Debug.LogWarning("FightMember.GetMemberChild " + node + " 为空");
+                return;
             }
             // GetComponentsInChildren also returns the node itself. The name check keeps it and
             // destroys everything else beneath it.
@@ -217,7 +219,8 @@ public class UIManager : Singleton<UIManager>
 
     /// <summary>
     /// Returns -1 for an empty list. Otherwise the scroll position is divided by item width plus
-    /// gap. For example, posX 190 with 100-wide items and a 25 gap gives 1.52, which rounds to 2.
+    /// gap (posY by item height plus line gap for a single column). For example, posX 190 with
+    /// 100-wide items and a 25 gap gives 1.52, which rounds to 2.
     /// </summary>
     public int GetFirstChildInGList(GList list)
     {
@@ -228,15 +231,17 @@ public class UIManager : Singleton<UIManager>
         }
 
         float itemsize = currObj.width;
+        float pos = list.scrollPane.posX;
         if (list.layout == ListLayoutType.SingleColumn)
         {
-            itemsize += list.lineGap;
+            itemsize = currObj.height + list.lineGap;
+            pos = list.scrollPane.posY;
         }
         else if (list.layout == ListLayoutType.SingleRow)
         {
             itemsize += list.columnGap;
         }
-        return Convert.ToInt32(Math.Round((decimal)(list.scrollPane.posX / itemsize), 0, MidpointRounding.AwayFromZero));
+        return Convert.ToInt32(Math.Round((decimal)(pos / itemsize), 0, MidpointRounding.AwayFromZero));
     }
 
     public void ShowFps()

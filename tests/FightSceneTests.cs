@@ -250,6 +250,10 @@ public class FightSceneTests
         Game.Frames(120);
         AssertNear(target, root.position);
         Assert.Equal(30f, root.eulerAngles.x, 2);
+        // An angle below zero is reached the short way round, through 0 to 350.
+        Game.Lua(Fm + "fm:SetCameraEulerAngles(-10, 0, 0)");
+        Game.Frames(120);
+        Assert.Equal(350f, root.eulerAngles.x, 1);
 
         Game.Lua(Fm + "fm:SetCameraSpeed(0) fm:SetCameraMemberPos({x = 0, y = 0, z = -5}) fm:SetCameraInitPos()");
         AssertNear(new Vector3(0, 5, -15), root.position);
@@ -272,6 +276,11 @@ public class FightSceneTests
         Game.Lua(Fm + "fm:OpenShadow() fm:OpenShadowProjector()");
         Assert.Equal((true, 0, false), (urp.renderShadows, urp.rendererIndex, urp.renderPostProcessing));
         Assert.NotNull(APP.FightManager.GetCameraCtrl().GetBackgroundAS());
+        // A camera without an audio source gets one for the background music.
+        Object.Destroy(camera.GetComponent<AudioSource>());
+        Game.Frames(1);
+        AudioSource added = root.gameObject.AddComponent<CameraCtrl>().GetBackgroundAS();
+        Assert.Same(camera.GetComponent<AudioSource>(), added);
     }
 
     // The hall with its sandboxes, as the hall screen builds it from Lua.
@@ -363,8 +372,9 @@ public class FightSceneTests
         Assert.True(Game.Logged("[lua] callback_ui_boat_switch Night"));
         Assert.True(hall.GetChildByPath("bag_btn").visible);
         AssertNear(new Vector3(13.1f, 4.76f, -11.37f), camRoot.localPosition);
-        // Taps while the boat is still sailing are ignored.
+        // Taps while the boat is still sailing are ignored, on the boat or on empty water.
         Tap(boat.position);
+        Tap(boat.position + Vector3.up * 20);
         Game.Frames(60);
         Assert.Equal(3.88f, boat.localPosition.x, 3);
         Assert.Equal(180f, boat.localEulerAngles.y, 2);
@@ -441,6 +451,9 @@ public class FightSceneTests
         seen.transform.position = cam.transform.position + cam.transform.forward * 10 + cam.transform.right;
         Game.Frames(3);
         Assert.Equal(1, Logs("[lua] callback_member_on_became_visible 31"));
+        seen.transform.position = cam.transform.position - cam.transform.forward * 10;
+        Game.Frames(3);
+        Assert.Equal(2, Logs("[lua] callback_member_on_became_in_visible 31"));
 
         // Clip events are redirected to the Lua animation callback with the member's id.
         GameObject actor = new GameObject("Actor");
@@ -497,15 +510,15 @@ public class FightSceneTests
         Game.Frames(15);
         Assert.False(bullet);
 
-        // A drag sends the axis difference as the move; letting go stops it.
-        Input.SetAxis("Mouse X", 0);
+        // A drag sends the pointer's offset from the press as the move, also while it is held still; letting go stops it.
+        Input.mousePosition = Vector3.zero;
         Input.SetMouseButton(0, true);
         Game.Frames(1);
-        Input.SetAxis("Mouse X", 3);
+        Input.mousePosition = new Vector3(3, 0, 0);
         Game.Frames(3);
         Input.SetMouseButton(0, false);
         Game.Frames(2);
-        Input.SetAxis("Mouse X", 0);
+        Input.mousePosition = Vector3.zero;
         AssertNear(new Vector3(10f * PlayerLoop.frameTime * 3, 0, 0), role.transform.position);
         Assert.Null(roleEvent.target);
 
@@ -597,6 +610,9 @@ public class FightSceneTests
         looked.transform.position = cam.position + cam.forward * 5 + cam.right * 40;
         Game.Frames(1);
         Assert.True(Game.Logged("isLook False"));
+        looked.transform.position = cam.position - cam.forward * 5;
+        Game.Frames(1);
+        Assert.Equal("isLook False", Game.Log.Last(l => l.StartsWith("isLook")));
 
         send.Press();
         Assert.True(Game.Logged("SendCommandadd_coin 5"));
@@ -730,6 +746,10 @@ public class FightSceneTests
         Game.Frames(70);
         AssertNear(new Vector3(0, 0, -2), member.transform.position);
         AssertNear(Vector3.zero, character.transform.localPosition);
+        // The spin goes on past its first two-second turn.
+        float spin = target.transform.localEulerAngles.y;
+        Game.Frames(1);
+        Assert.NotEqual(spin, target.transform.localEulerAngles.y);
 
         foreach (GameObject go in new[] { member, target, host }) Object.Destroy(go);
         Game.Frames(1);

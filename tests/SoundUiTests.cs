@@ -231,6 +231,10 @@ public class SoundUiTests
         Assert.Equal(5f * Time.fixedDeltaTime / rb.mass, ui.GetVelocityMagnitude(ball), 4);
         Assert.Equal(-1f, ui.GetVelocityMagnitude(stage));
 
+        // A node the collector does not hold is reported and left alone.
+        ui.CreateModelToUIObject(stage, "UIModel/Ball", "missing");
+        ui.RemoveModelFromUIObject(stage, "missing");
+        Assert.Equal(1, node.childCount);
         ui.RemoveModelFromUIObject(stage, "node");
         Game.Frames(1);
         Assert.Equal(0, node.childCount);
@@ -325,8 +329,12 @@ public class SoundUiTests
         list.scrollPane.posX = 190;
         Assert.Equal("2", First("list"));
         list.layout = ListLayoutType.SingleColumn;
+        list.GetChildAt(0).height = 100;
+        list.lineGap = 25;
+        list.scrollPane.posX = 0;
+        list.scrollPane.posY = 190;
         Assert.Equal("2", First("list"));
-        list.scrollPane.posX = 149;
+        list.scrollPane.posY = 149;
         Assert.Equal("1", First("list"));
         Assert.Equal("-1", First("empty_list"));
         UIManager.GetInstance().HidePanel("Main", true);

@@ -38,6 +38,7 @@ namespace FairyGUI
     public class ScrollPane
     {
         public float posX { get; set; }
+        public float posY { get; set; }
     }
 
     public class GList : GComponent
