@@ -109,6 +109,7 @@ public class FightBowling : IDisposable
         // The rigidbody stays null if the prefab has none; Update skips physics then, but Drop,
         // AddForce and the velocity getters do not check for it.
         bullet.TryGetComponent(out rigidbody);
+        InitChild();
         effects = new GameObject();
         effects.name = bullet.name + "_effect_list";
 
@@ -186,13 +187,17 @@ public class FightBowling : IDisposable
 
 
     /// <summary>
-    /// Each call adds another CollisionEvent to the rigidbody's object, so calling Drop twice
-    /// reports every collision twice.
+    /// The rigidbody's object gets one CollisionEvent, reused by later drops, so each collision is
+    /// reported once.
     /// </summary>
     public void Drop(float x, float y, float z)
     {
         collisionCount = 0;
-        CollisionEvent collision =  rigidbody.gameObject.AddComponent<CollisionEvent>();
+        CollisionEvent collision = rigidbody.gameObject.GetComponent<CollisionEvent>();
+        if (collision == null)
+        {
+            collision = rigidbody.gameObject.AddComponent<CollisionEvent>();
+        }
         collision.id = this.id;
         collision.onEnterAction = OnCollisionEnter;
         collision.onStayAction = OnCollisionStay;
@@ -289,11 +294,11 @@ public class FightBowling : IDisposable
                     rigidbody.freezeRotation = false;
                 }
             }
-            // A child whose name contains both "Bowling" and "Effect" is added twice under the
-            // same key, and the second Add throws.
+            // A child whose name contains both "Bowling" and "Effect" is already listed under
+            // the same key and keeps its entry.
             if (childName.Contains("Effect"))
             {
-                childList.Add(childName, child.gameObject);
+                childList[childName] = child.gameObject;
             }
         }
     }
@@ -350,9 +355,7 @@ public class FightBowling : IDisposable
                     // within 0.2 units of the gutter's centre sideways.
                     if (Vector3.Distance(VectorHelper.ToVector3(bullet.transform.position.x, 0, 0), VectorHelper.ToVector3(collision.collider.transform.position.x, 0, 0)) <= 0.2f)
                     {
-                        // Set works on a copy of the position, so this line does not move the
-                        // ball.
-                        bullet.transform.position.Set(collision.collider.transform.position.x, bullet.transform.position.y, bullet.transform.position.z);
+                        bullet.transform.position = VectorHelper.ToVector3(collision.collider.transform.position.x, bullet.transform.position.y, bullet.transform.position.z);
                         if (collisionCount == 0)
                         {
                             dieType = 0;
@@ -668,8 +671,8 @@ public class FightBowling : IDisposable
     }
 
     /// <summary>
-    /// Removes the game-loop hook before destroying the ball, so Update never runs on a destroyed
-    /// object. The effects holder is not destroyed here.
+    /// Removes the game-loop hook before destroying the ball and the effects holder, so Update
+    /// never runs on a destroyed object.
     /// </summary>
     public void Dispose()
     {
@@ -683,6 +686,7 @@ public class FightBowling : IDisposable
         GameLoop.onUpdate -= Update;
         SetActive(false);
         GameObject.Destroy(bullet);
+        GameObject.Destroy(effects);
         if (phantomLetf)
         {
             phantomLetf.SetActive(false);
@@ -723,7 +727,7 @@ public class FightBowling : IDisposable
     public void MoveLookAtPosition(float x, float y, float z, float speed)
     {
         LookAtTarget(x, y, z);
-        bullet.transform.Translate(bullet.transform.forward * Time.deltaTime * speed);
+        bullet.transform.Translate(bullet.transform.forward * Time.deltaTime * speed, Space.World);
     }
 
     public void MoveLookAtTarget(float x, float y, float z, float speed)

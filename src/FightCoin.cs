@@ -13,6 +13,7 @@ public class FightCoin : System.IDisposable
     private float angleSpeed = 4;
     private GameObject moveTarget;
     private Sequence sequence;
+    private Tween delay;
     private int id;
     private float release_dis = 1.0f;
     private Vector3 moveOffset = Vector3.zero;
@@ -124,8 +125,9 @@ public class FightCoin : System.IDisposable
     }
 
     /// <summary>
-    /// This returns the coin to the pool; the GameObject and any running tween are kept. It is also
-    /// called from Update once the coin reaches its target.
+    /// This returns the coin to the pool; the GameObject and any running jump are kept, and a move
+    /// still waiting for its delay is cancelled. It is also called from Update once the coin
+    /// reaches its target.
     /// </summary>
     public void Dispose()
     {
@@ -134,6 +136,7 @@ public class FightCoin : System.IDisposable
         moveTarget = null;
         lifeTime = 0;
         GameLoop.onUpdate -= Update;
+        delay.Kill();
     }
     public void DoJump(float endx, float endy, float endz, float duration, float jumpPower = 1)
     {
@@ -169,7 +172,7 @@ public class FightCoin : System.IDisposable
             return;
         }
         float timer = 0;
-        DOTween.To(() => timer, (x) => timer = x, 1, callback_time).OnComplete(() =>
+        delay = DOTween.To(() => timer, (x) => timer = x, 1, callback_time).OnComplete(() =>
         {
             // Kills the jump so it does not keep moving the coin during the flight. sequence is
             // null if DoJump was never called.
@@ -179,7 +182,7 @@ public class FightCoin : System.IDisposable
                 moveOffset = new Vector3(offset_x, offset_y, offset_z);
             }
             moveTarget = target;
-            float distance = Vector3.Distance(coin.transform.position, target.transform.position);
+            float distance = Vector3.Distance(coin.transform.position, target.transform.position + moveOffset);
             // speed is a distance per frame, worked out from the current frame time, so the flight
             // takes flyTime seconds. Distance 3 with flyTime 0.3 at 0.02 s per frame gives 0.2 per
             // frame.
@@ -198,10 +201,9 @@ public class FightCoin : System.IDisposable
             {
                 speed = 1f;
             }
-            coin.transform.position = Vector3.MoveTowards(coin.transform.position, moveTarget.transform.position, speed);
-            // The coin is released within release_dis of the target. moveOffset is never applied
-            // to the destination.
-            if (Vector3.Distance(moveTarget.transform.position, coin.transform.position) < release_dis)
+            coin.transform.position = Vector3.MoveTowards(coin.transform.position, moveTarget.transform.position + moveOffset, speed);
+            // The coin is released within release_dis of the target plus moveOffset.
+            if (Vector3.Distance(moveTarget.transform.position + moveOffset, coin.transform.position) < release_dis)
             {
                 Dispose();
             }

@@ -94,13 +94,14 @@ public class FightObstacle : IDisposable
 
     /// <summary>
     /// Without a Rigidbody, the first Collider on the root or a child decides the mode: a trigger
-    /// gets TriggerEvent, and anything else gets CollisionEvent. With a Rigidbody, a
-    /// CapsuleCollider on the root is required, and the error log does not stop the following line
-    /// from using it.
+    /// gets TriggerEvent, any other collider gets CollisionEvent, and with no collider nothing is
+    /// attached. With a Rigidbody, a CapsuleCollider on the root is required; without it only an
+    /// error is logged and no event is attached.
     /// </summary>
     private void AddColliderOrTrigger()
     {
         obstacle.TryGetComponent(out obstacleRigidbody);
+        obstacle.TryGetComponent(out boxCollider);
         if (!obstacleRigidbody)
         {
             Collider colider = obstacle.GetComponent<Collider>();
@@ -112,7 +113,7 @@ public class FightObstacle : IDisposable
                 triggerEvent.id = id;
                 triggerEvent.onEnterAction = this.OnTriggerEnter;
             }
-            else
+            else if (colider)
             {
                 collisionEvent = colider.gameObject.AddComponent<CollisionEvent>();
                 collisionEvent.id = id;
@@ -124,6 +125,7 @@ public class FightObstacle : IDisposable
             if (!obstacle.TryGetComponent(out capsuleCollider))
             {
                 Debug.LogError("刚体碰撞缺少碰撞器capsuleCollider");
+                return;
             }
             collisionEvent = capsuleCollider.gameObject.AddComponent<CollisionEvent>();
             collisionEvent.id = id;
@@ -343,8 +345,8 @@ public class FightObstacle : IDisposable
     }
 
     /// <summary>
-    /// Returns the four bottom corners of the box collider in world space, using the object's axes.
-    /// If no box collider is assigned, it returns four zero vectors.
+    /// Returns the four bottom corners of the root's box collider in world space, using the
+    /// object's axes. Without a box collider on the root, it returns four zero vectors.
     /// </summary>
     public Vector3[] GetColliderRect() 
     {

@@ -23,6 +23,7 @@ public class FightProp : IDisposable
     private float flyTime = 0.3f;//飞行时间 一秒内飞行若要达到 flyTime 则需要每帧移动是多少 一秒除以需要时间
 
     private Sequence sequence;//动画序列
+    private Tween delay;//延时
     int id = 0;
     private bool isFree = false;
 
@@ -112,8 +113,9 @@ public class FightProp : IDisposable
         moveTarget = null;
         lifeTime = 0;
         GameLoop.onUpdate -= Update;
-        // Kill is an extension method, so a null sequence does not throw here.
+        // Kill is an extension method, so a null sequence or delay does not throw here.
         sequence.Kill();
+        delay.Kill();
     }
 
     //物体运动方法（弹跳方式）
@@ -147,7 +149,7 @@ public class FightProp : IDisposable
         // The dummy tween only delays the start by callback_time seconds. The target and speed are
         // captured when it completes.
         float timer = 0;
-        DOTween.To(() => { return timer; }, (x) => { timer = x; }, 1, callback_time).OnComplete(() => 
+        delay = DOTween.To(() => { return timer; }, (x) => { timer = x; }, 1, callback_time).OnComplete(() => 
         {
             //停止之前的动画序列
             DG.Tweening.TweenExtensions.Kill(sequence);
@@ -159,11 +161,12 @@ public class FightProp : IDisposable
             }
 
             moveTarget = target;
+            lifeTime = 0;
 
             //计算运动速度
             if (prop) 
             {
-                float distance = Vector3.Distance(prop.transform.position, target.transform.position);
+                float distance = Vector3.Distance(prop.transform.position, target.transform.position + moveOffset);
                 // The step per frame is the distance divided by the frame count. For example, 6
                 // units with a flyTime of 0.3 and deltaTime 0.02 gives 15 frames, so 0.4 units per
                 // frame.
@@ -184,7 +187,7 @@ public class FightProp : IDisposable
             {
                 speed = 1;
             }
-            prop.transform.position = Vector3.MoveTowards(prop.transform.position, moveTarget.transform.position,speed);
+            prop.transform.position = Vector3.MoveTowards(prop.transform.position, moveTarget.transform.position + moveOffset,speed);
         }
     }
     

@@ -397,12 +397,23 @@ public class FightMemberTests
 
             ball.GetBowling().SendMessage("OnCollisionEnter", new Collision(pin.GetComponent<Collider>()));
             Assert.True(Game.Logged("[lua] callback_bowling_ballbottle_collision 91 92"));
+            Game.Lua(FM + "fm:GetFightBowling(91):Drop(0, 0, 0) return ''");
+            ball.GetBowling().SendMessage("OnCollisionEnter", new Collision(pin.GetComponent<Collider>()));
+            Assert.Equal(2, Count("[lua] callback_bowling_ballbottle_collision 91 92"));
             pin.SendMessage("OnCollisionEnter", new Collision(ball.GetBowling().GetComponent<Collider>()));
             Assert.True(Game.Logged("[lua] callback_bowling_obstacle_collision 91 92"));
 
             Game.Lua(FM + "fm:GetFightBowling(91):CreatePhantomBowling('Bowling/Ball') fm:GetFightBowling(91):SetPhantomBowlingFollow(true) return ''");
             GameObject phantom = GameObject.Find("Ball(Clone)");
             Assert.Equal(3f, Math.Abs(phantom.transform.position.x - ball.GetPosition().x), 3);
+
+            Assert.Equal("BowlingMesh (UnityEngine.GameObject)", Game.Lua(FM + "local ball = fm:GetFightBowling(91) ball:SetColor(1, 0, 0, 0) return tostring(ball:GetChild('BowlingMesh'))"));
+            Game.Frames(1);
+            Assert.Equal(new Color(1, 0, 0, 1), ball.GetChild("BowlingMesh").GetComponent<MeshRenderer>().material.GetColor("_MainColor"));
+            Vector3 from = ball.GetPosition();
+            Game.Lua(FM + string.Format("fm:GetFightBowling(91):MoveLookAtPosition({0}, {1}, {2}, 50) return ''", from.x + 10, from.y, from.z + 10));
+            Vector3 step = ball.GetPosition() - from;
+            Assert.True(step.x > 0 && Math.Abs(step.x - step.z) < 1e-3f, "step " + step);
         }
         finally
         {
@@ -449,6 +460,10 @@ public class FightMemberTests
             GameObject rock = GameObject.Find("Pin(Clone)");
             Assert.Equal("Obstacle", rock.tag);
             Assert.Equal(96, rock.GetComponent<CollisionEvent>().id);
+            Assert.Equal("0.2 -0.75 5.2", Game.Lua("local r = lua_pin:GetColliderRect() return string.format('%g %g %g', r[0].x, r[0].y, r[0].z)"));
+            Assert.Equal("97 98", Game.Lua(FM + "local bare = fm:CreateCustomFightObstacle(97, fm:CreateGameObject('Bowling/Coin', 0, 0, 14)) " +
+                "local ball = fm:CreateCustomFightObstacle(98, fm:CreateGameObject('Bowling/Ball', 0, 0, 16)) return bare:GetId() .. ' ' .. ball:GetId()"));
+            Assert.True(Game.Logged("刚体碰撞缺少碰撞器capsuleCollider"));
             GameObject creator = new GameObject("Creator");
             creator.AddComponent<ObstacleCreator>().obstacleIndex = "rock";
             Game.Frames(1);
@@ -484,13 +499,24 @@ public class FightMemberTests
             Seconds(0.6f);
             Assert.True(third.CheckIsFree());
             Assert.False(third.IsAvtive());
+            again.MoveToTarget(target, 0, 0, 0, 0.1f);
+            again.Dispose();
+            Assert.Same(again, Manager.CreateFightCoin("Bowling/Coin", 7, 0, 0));
+            Seconds(0.6f);
+            Assert.True(again.IsAvtive());
 
             FightProp prop = LuaValue<FightProp>(FM + "lua_prop = fm:CreateFightProp('Bowling/Coin', 0, 0, 0) return lua_prop");
             prop.MoveToTarget(target, 0, 0, 0, 0.1f);
             Seconds(0.6f);
             Near(target.transform.position, prop.GetPosition());
+            prop.MoveToTarget(target, 0, 1, 0, 0.1f);
+            Seconds(0.6f);
+            Near(target.transform.position + Vector3.up, prop.GetPosition());
+            prop.MoveToTarget(target, 0, 0, 0, 0.1f);
             Assert.Equal("true true 1 1 1", Game.Lua("lua_prop:Dispose() local free = lua_prop:CheckIsFree() lua_prop:ReInit(1, 1, 1) " +
                 "local p = lua_prop:GetPosition() return string.format('%s %s %g %g %g', tostring(free), tostring(lua_prop:IsAvtive()), p.x, p.y, p.z)"));
+            Seconds(0.6f);
+            Near(new Vector3(1, 1, 1), prop.GetPosition());
             prop.Dispose();
             UnityEngine.Object.Destroy(target);
         }
