@@ -89,9 +89,9 @@ public class FightEffect : IDisposable
         particle.transform.SetParent(parent.transform);
         particle.transform.localPosition = VectorHelper.ToVector3(x, y, z);
         particle.transform.localEulerAngles = VectorHelper.ToVector3(face_x, face_y, face_z);
-        // In this overload the delete time comes from the caller and effectState is never stored,
-        // so setAutoRelease does nothing for effects created here.
+        // In this overload the delete time comes from the caller.
         deleteTime = time;
+        m_effectState = effectState;
         Play();
     }
 

@@ -57,9 +57,10 @@ public class FightManager : Singleton<FightManager>
 
     public GameObject InitSandbox(string[] map_path_list)
     {
-        GameObject go = GameObject.Instantiate(GameObjectHelper.GetObjectInABPaths(StringHelper.GetSplitAB("UI_Object"), "UI_Object".Split('/')));
+        GameObject prefab = GameObjectHelper.GetObjectInABPaths(StringHelper.GetSplitAB("UI_Object"), "UI_Object".Split('/'));
+        if (prefab == null) return null;
+        GameObject go = GameObject.Instantiate(prefab);
         go.name = "UI_Object";
-        if (go == null) return null;
         hallUICtrl = go.GetComponent<HallUICtrl>();
         if (hallUICtrl)
         {
@@ -111,7 +112,7 @@ public class FightManager : Singleton<FightManager>
             // Instantiate appends "(Clone)" to the name. Stripping it leaves the prefab name of
             // the last piece loaded.
             lastSceneName = go.name.Replace("(Clone)", string.Empty);
-            SceneDict.Add(path, go);
+            SceneDict[path] = go;
         }
         // This gathers renderers under the whole Map node, including pieces instantiated by
         // earlier calls, not just the paths given here.
@@ -193,7 +194,7 @@ public class FightManager : Singleton<FightManager>
         {
             // Unity treats a destroyed object as false, so an entry already destroyed is skipped.
             // Entries stay in SceneDict until Release clears it.
-            if (SceneDict[path])
+            if (SceneDict.ContainsKey(path) && SceneDict[path])
             {
                 // The "Ornament" child found through the helper is destroyed as its own object
                 // before its scene root.

@@ -155,10 +155,11 @@ public class FightMember : IDisposable
             {
                 Debug.LogError("FightMember.Initialize: game_model:" + game_model + " 为空");
             }
-            // Instantiate still runs when the aim line prefab failed to load, after the error is
-            // logged.
-            aimLine = GameObject.Instantiate(aimLineObj);
-            aimLine.transform.position = VectorHelper.ToVector3(0f, 0.2f, 20f);
+            else
+            {
+                aimLine = GameObject.Instantiate(aimLineObj);
+                aimLine.transform.position = VectorHelper.ToVector3(0f, 0.2f, 20f);
+            }
         }
         // Registers Update on the game loop; Dispose must unregister it, or the loop keeps calling
         // into a destroyed member.
@@ -229,6 +230,7 @@ public class FightMember : IDisposable
         {
             audioSource.clip = Resources.Load("Audio/" + audioName) as AudioClip;
             audioSource.loop = isLoop;
+            playTime = 0f;
             audioSource.Play();
         }
     }
@@ -256,9 +258,7 @@ public class FightMember : IDisposable
             // for a null clip.
             if (audioSource.isPlaying && !audioSource.loop)
             {
-                // Time is summed with fixedDeltaTime even though this runs every frame, so the
-                // counter only matches real time when frame time equals the fixed step.
-                playTime += Time.fixedDeltaTime;
+                playTime += Time.deltaTime;
                 if (playTime >= audioSource.clip.length)
                 {
                     playTime = 0f;
@@ -337,6 +337,13 @@ public class FightMember : IDisposable
         // Clears the knock-back flag so no CharacterController move runs against the destroyed
         // object.
         SetHitBackFlag(false);
+        // The root made in Initialize, the effect container and the aim line go with the model.
+        if (member)
+        {
+            GameObject.Destroy(member.transform.parent.gameObject);
+        }
+        GameObject.Destroy(effects);
+        GameObject.Destroy(aimLine);
         GameObject.Destroy(member);
         member = null;
         if (ct != null)
@@ -482,8 +489,7 @@ public class FightMember : IDisposable
             temp.z = centerObj.transform.position.z;
             return temp;
         }
-        // Reached only when member is gone, where this dereference throws.
-        return member.transform.position;
+        return lastestPos;
     }
 
     /// <summary>
@@ -1036,9 +1042,7 @@ public class FightMember : IDisposable
 
             if (weapon)
             {
-                // SortingLayer.GetLayerValueFromName returns a sorting layer value, not a physics
-                // layer index, yet it is written to the physics layer here.
-                weapon.layer = SortingLayer.GetLayerValueFromName("Body");
+                weapon.layer = LayerMask.NameToLayer("Body");
                 weapon.tag = "MonsterWeapon";
                 if (!weapon.TryGetComponent<BoxCollider>(out weaponBoxCollider))
                 {
@@ -1302,9 +1306,8 @@ public class FightMember : IDisposable
         GameObject obj = GetMemberChild(AroundName);
         if (obj && obj.transform.childCount > 0)
         {
-            // Integer division: 180 / childCount spreads children over half a turn; 4 children
-            // gives 45 degrees, 7 gives 25, not 25.7.
-            float angle = 180 / obj.transform.childCount;
+            // 180 / childCount spreads children over half a turn; 4 children give 45 degrees.
+            float angle = 180f / obj.transform.childCount;
             for (int i = 0; i < obj.transform.childCount; i++)
             {
                 obj.transform.GetChild(i).localEulerAngles = new Vector3(0, i * angle, 0);
@@ -1344,9 +1347,10 @@ public class FightMember : IDisposable
             APP.ABResources.LoadBundle(AssetBundleHelper.StringToAB(StringHelper.GetSplitAB(aim_model)));
             // When lineRenderer is already set, aimObj stays null here, so AddChild below does
             // nothing and the existing line keeps its parent.
-            aimObj = GameObject.Instantiate(GameObjectHelper.GetObjectInABPaths(StringHelper.GetSplitAB(aim_model), StringHelper.StringToSplit(aim_model)));
+            aimObj = GameObjectHelper.GetObjectInABPaths(StringHelper.GetSplitAB(aim_model), StringHelper.StringToSplit(aim_model));
             if (aimObj != null)
             {
+                aimObj = GameObject.Instantiate(aimObj);
                 lineRenderer = aimObj.GetComponent<LineRenderer>();
             }
         }
@@ -1364,7 +1368,7 @@ public class FightMember : IDisposable
         {
             // Hits on "Penetrating" are skipped and keep the old line; a miss also leaves it as it
             // was.
-            ray = new Ray(startPos, GetMemberChild(startNode).transform.forward);
+            ray = new Ray(startPos, GetMemberChild(startNode) != null ? GetMemberChild(startNode).transform.forward : GetForward());
             if (Physics.Raycast(ray, out hit))
             {
                 if (hit.transform.tag == "Penetrating")

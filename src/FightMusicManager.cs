@@ -165,7 +165,7 @@ public class FightMusicManager :Singleton<FightMusicManager>
                 freeSources.Enqueue(busySources[i]);
                 busySources[i].clip = null;
                 busySources.RemoveAt(i);
-                
+                i--;
             }
         }
     }

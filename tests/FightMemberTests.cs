@@ -114,6 +114,7 @@ public class FightMemberTests
             FightMember monster = Member(22, 3, 0);
             monster.SetNpcFlag(true);
             GameObject weapon = hero.GetMemberChild("Weapon");
+            Assert.Equal(LayerMask.NameToLayer("Body"), weapon.layer);
             weapon.SendMessage("OnTriggerEnter", BodyOf(monster));
             Assert.Equal(0, Count("callback_weapon_member_collision 21 22"));
             Game.Lua("lua_hero:SetLockWeaponTrigger(1) return ''");
@@ -124,9 +125,13 @@ public class FightMemberTests
             Game.Lua("lua_hero:HitBack(1, 0, 0, 2) return ''");
             Seconds(0.3f);
             Near(before + new Vector3(0, 0, 2), model.position);
+            GameObject root = model.parent.gameObject;
+            GameObject effects = hero.GetEffectObj();
             Game.Lua("lua_hero:Dispose() return ''");
             Game.Frames(1);
             Assert.Null(hero.GetGameObject());
+            Assert.False(root);
+            Assert.False(effects);
         }
         finally
         {
@@ -139,6 +144,10 @@ public class FightMemberTests
     {
         Game.Start();
         int hooks = Hooks();
+        // The aim line's bundle is not loaded yet for a model from another bundle.
+        FightMember stage = Member(70, 0, 0, "UIModel/Stage");
+        Assert.Equal(hooks + 1, Hooks());
+        stage.Dispose();
         FightMember first = Member(73);
         Assert.Equal("nil", Game.Lua(FM + "return tostring(fm:GetFightMember('73'))"));
         FightMember second = Member(73);
@@ -360,6 +369,10 @@ public class FightMemberTests
             Near(new Vector3(2, 0, 8), line.GetPosition(2));
             hero.ClearAimLine();
             Assert.False(line.enabled);
+            // Without the start node the line starts at the member and runs along its facing.
+            Manager.CreateFightObstacle(84, "Bowling/Pin", 0, 0, 8);
+            hero.CreateAimLine("Bowling/AimLine", "Muzzle", 100, 0.2f, "line");
+            Near(new Vector3(0, 0, 7.8f), line.GetPosition(2), 0.05f);
 
             AboutVFXGhostTrail trail = hero.GetMemberChild("Body").GetComponent<AboutVFXGhostTrail>();
             hero.SetGhostTrail(true);
@@ -509,8 +522,10 @@ public class FightMemberTests
         Assert.Equal(0.5f, once.getDeleteTime());
         Near(new Vector3(1, 2, 3), once.GetPosition());
         Game.Lua("lua_once:setAutoRelease() return ''");
+        Game.Lua(FM + "lua_held = FightEffect.New() lua_held:Initialize('Bowling/Effect', fm:CreateGameObject('Bowling/Pin', 0, 0, 0), 0.5) lua_held:setAutoRelease() return ''");
         Seconds(0.6f);
         Assert.Equal("nil", Game.Lua("return tostring(lua_once:GetGameObject())"));
+        Assert.Equal("nil", Game.Lua("return tostring(lua_held:GetGameObject())"));
 
         FightEffect loop = LuaValue<FightEffect>(FM + "return fm:CreateLoopEffect('Bowling/Effect', 0, 0, 0, 0, 0, 0)");
         Assert.Equal(-1f, loop.getDeleteTime());

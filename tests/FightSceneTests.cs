@@ -78,6 +78,8 @@ public class FightSceneTests
         Assert.False(ornament);
         Assert.False(ground.gameObject);
         Assert.NotNull(Child(map, "Wall(Clone)"));
+        Game.Lua(Fm + "fm:InitScene({'Map/Map01/Ground'})");
+        Assert.NotNull(Child(map, "Ground(Clone)"));
 
         Game.Lua(Fm + "fm:Release()");
         Game.Frames(1);

@@ -22,7 +22,7 @@ namespace UnityEngine
         static readonly string[] s_Names =
         {
             "Default", "TransparentFX", "Ignore Raycast", "Map", "Water", "UI", "Ground", "Player", "Monster", "Friend",
-            "Bowling", "Obstacle", "Coin", "Prop", "Effect", "Sandbox", "Weapon", "MonsterWeapon", "Penetrating", "Hall", "Model", "Enemy"
+            "Bowling", "Obstacle", "Coin", "Prop", "Effect", "Sandbox", "Weapon", "MonsterWeapon", "Penetrating", "Hall", "Model", "Enemy", "Body"
         };
 
         int m_Mask;
@@ -44,12 +44,6 @@ namespace UnityEngine
             }
             return mask;
         }
-    }
-
-    public class SortingLayer
-    {
-        static readonly List<string> s_Names = new List<string> { "Default", "Background", "Body", "Foreground", "UI" };
-        public static int GetLayerValueFromName(string name) => Math.Max(0, s_Names.IndexOf(name));
     }
 
     public static class Physics
