@@ -93,8 +93,8 @@ public class LuaBindingTests
         Assert.Contains("invalid arguments to ctor method: ServerDataDict.New", Err("ServerDataDict.New(1)"));
         Assert.Contains("invalid arguments to method: FightManager.DoRotate", Err("fm:DoRotate()"));
 
-        // A C# exception thrown inside the call carries its message; a string[] came from the table.
-        Assert.Contains("'no_such_scene'", Err("fm:ReleaseScene({'no_such_scene'})"));
+        // A C# exception thrown inside the call carries its message.
+        Assert.Contains("not found assetBundle: no_such.ab", Err("Singleton_ABResources.GetInstance():UnloadBundle('no_such.ab')"));
         // A getter reached without an instance gives the Wrap's own message.
         Assert.Contains("attempt to index id on a nil value", Err("return TriggerEvent.id"));
         Assert.Throws<LuaException>(() => Game.Lua("Singleton_FightManager.GetInstance():GetDistance()"));
