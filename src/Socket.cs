@@ -63,7 +63,7 @@ using System.IO;
             int error = this.channel.Error;
             if (this.channel.Error != 0)
             {
-                Debug.Log(string.Format("session dispose: {0} ErrorCode: {1}, please see ErrorCode.cs!", (object)this.Id, (object)error));
+                Debug.Log(string.Format("session dispose: {0} ErrorCode: {1}, please see ErrorCode.cs!", this.Id, error));
             }
             this.channel.Dispose();
         }

@@ -37,7 +37,7 @@ public class AppMidManagerAndroidForTopOn : AppMidManager
         int networkInfo = -1;
         if (mJavaClass != null)
         {
-            networkInfo = (int)mJavaClass.CallStatic<int>("device_getApnType");
+            networkInfo = mJavaClass.CallStatic<int>("device_getApnType");
             Debug.Log("===mJavaClass.CallStatic=networkInfo==" + networkInfo);
 
         }
@@ -245,7 +245,7 @@ public class AppMidManagerAndroidForUnion : AppMidManager
         int networkInfo = -1;
         if (mJavaClass != null)
         {
-            networkInfo = (int)mJavaClass.CallStatic<int>("device_getApnType");
+            networkInfo = mJavaClass.CallStatic<int>("device_getApnType");
             Debug.Log("===mJavaClass.CallStatic=networkInfo==" + networkInfo);
 
         }
@@ -464,7 +464,7 @@ public class AppMidManagerSelvivia : AppMidManager
         int networkInfo = -1;
         if (mJavaClass != null)
         {
-            networkInfo = (int)mJavaClass.CallStatic<int>("device_getApnType");
+            networkInfo = mJavaClass.CallStatic<int>("device_getApnType");
             Debug.Log("===mJavaClass.CallStatic=networkInfo==" + networkInfo);
 
         }
