@@ -25,18 +25,18 @@ public class AesHelper
         // BlockSize clears IV.
         aesProvider.KeySize = 128;
         aesProvider.BlockSize = 128;
-        byte[] bytes1 = Encoding.UTF8.GetBytes(password);
-        byte[] bytes2 = new byte[16];
-        int length = bytes1.Length;
-        if (length > bytes2.Length)
-            length = bytes2.Length;
-        Array.Copy(bytes1, bytes2, length);
-        aesProvider.Key = bytes2;
-        byte[] bytes3 = Encoding.UTF8.GetBytes(iv);
-        aesProvider.IV = bytes3;
+        byte[] passwordBytes = Encoding.UTF8.GetBytes(password);
+        byte[] keyBytes = new byte[16];
+        int length = passwordBytes.Length;
+        if (length > keyBytes.Length)
+            length = keyBytes.Length;
+        Array.Copy(passwordBytes, keyBytes, length);
+        aesProvider.Key = keyBytes;
+        byte[] ivBytes = Encoding.UTF8.GetBytes(iv);
+        aesProvider.IV = ivBytes;
         ICryptoTransform cryptoTransform = aesProvider.CreateEncryptor();
-        byte[] bytes4 = Encoding.UTF8.GetBytes(text);
-        return ByteHelper.ToHex(cryptoTransform.TransformFinalBlock(bytes4, 0, bytes4.Length));
+        byte[] plainBytes = Encoding.UTF8.GetBytes(text);
+        return ByteHelper.ToHex(cryptoTransform.TransformFinalBlock(plainBytes, 0, plainBytes.Length));
     }
 
     /// <summary>
@@ -51,17 +51,17 @@ public class AesHelper
         aesProvider.KeySize = 128;
         aesProvider.BlockSize = 128;
         byte[] inputBuffer = Convert.FromBase64String(text);
-        byte[] bytes1 = Encoding.UTF8.GetBytes(password);
-        byte[] bytes2 = new byte[16];
-        int length = bytes1.Length;
-        if (length > bytes2.Length)
-            length = bytes2.Length;
-        Array.Copy(bytes1, bytes2, length);
-        aesProvider.Key = bytes2;
-        byte[] bytes3 = Encoding.UTF8.GetBytes(iv);
-        aesProvider.IV = bytes3;
+        byte[] passwordBytes = Encoding.UTF8.GetBytes(password);
+        byte[] keyBytes = new byte[16];
+        int length = passwordBytes.Length;
+        if (length > keyBytes.Length)
+            length = keyBytes.Length;
+        Array.Copy(passwordBytes, keyBytes, length);
+        aesProvider.Key = keyBytes;
+        byte[] ivBytes = Encoding.UTF8.GetBytes(iv);
+        aesProvider.IV = ivBytes;
         ICryptoTransform cryptoTransform = aesProvider.CreateDecryptor();
-        byte[] bytes4 = cryptoTransform.TransformFinalBlock(inputBuffer, 0, inputBuffer.Length);
-        return Encoding.UTF8.GetString(bytes4);
+        byte[] plainBytes = cryptoTransform.TransformFinalBlock(inputBuffer, 0, inputBuffer.Length);
+        return Encoding.UTF8.GetString(plainBytes);
     }
 }
