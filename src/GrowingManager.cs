@@ -41,8 +41,8 @@ public class GrowingManager : Singleton<GrowingManager>
     
     public void AddGrowingData(string content)
     {
-	    var  dateYMDHMS = TimeHelper.NowString("yyyy-MM-dd");
-	    var  dateYMDHMSms = TimeHelper.NowString("yyyy-MM-dd HH:mm:ss");
+	    var  dateYMD = TimeHelper.NowString("yyyy-MM-dd");
+	    var  dateYMDHMS = TimeHelper.NowString("yyyy-MM-dd HH:mm:ss");
 	    // Post-increment: the record takes the old value, and the setter stores the next one.
 	    int count = APP.GrowingManager.ClientCountId++;
 	    var channel = APP.AppMidManager.Device_GetChannelId();
@@ -53,13 +53,13 @@ public class GrowingManager : Singleton<GrowingManager>
 	    }
 	    // Fields are separated by semicolons. content must start with ";" to continue the same
 	    // list, e.g. ";1002;3;1.25".
-	    var basedata = $"{dateYMDHMS}" +
+	    var basedata = $"{dateYMD}" +
 	                   $";{ClientUID}" +
 	                   $";{APP.AppMidManager.Device_GetUDID()}" +
-	                   $";{dateYMDHMSms}" +
+	                   $";{dateYMDHMS}" +
 	                   $";{channel}" +
 	                   $";{APP.GlobalConfigComponent.LocalVerInfo.resVer.name}.{APP.GlobalConfigComponent.LocalVerInfo.resVer.code}" +
-	                   $";{dateYMDHMSms}" +
+	                   $";{dateYMDHMS}" +
 	                   $";{count}";
 	    __GrowingDataList.Add(basedata + content + "\n");
     }
