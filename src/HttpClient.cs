@@ -59,17 +59,17 @@ public class HttpClents : IDisposable
     {
         try
         {
-            string callback = await channel.GetContentAsync(url);
+            string response = await channel.GetContentAsync(url);
             // && binds tighter than ||. An empty reply, or one holding both "html" and "500",
             // counts as an error. A null reply throws on Contains and ends in the catch block.
-            if (callback.Contains("html") && callback.Contains("500") || string.IsNullOrEmpty(callback)) 
+            if (response.Contains("html") && response.Contains("500") || string.IsNullOrEmpty(response)) 
             {
-	            APP.GrowingManager.NetworkError(SceneManager.GetActiveScene().name,callback); 
+	            APP.GrowingManager.NetworkError(SceneManager.GetActiveScene().name,response); 
 	            // Lua gets the URL and the reply joined with no separator.
-	            APP.EventManager.CallLuaFunc("callback_http_network_error_response", url + callback);
+	            APP.EventManager.CallLuaFunc("callback_http_network_error_response", url + response);
                 return;
             }
-            APP.EventManager.CallLuaFunc("callback_http_network_message_response", callback);
+            APP.EventManager.CallLuaFunc("callback_http_network_message_response", response);
         }
         catch (Exception e)
         {
@@ -94,8 +94,8 @@ public class HttpClents : IDisposable
         // strings.
         try
         {
-            string callback = await channel.GetContentAsync(url);
-            return callback;
+            string response = await channel.GetContentAsync(url);
+            return response;
         }
         catch (Exception e)
         {
@@ -115,14 +115,14 @@ public class HttpClents : IDisposable
             paramList.Clear();
             var postData = JsonHelper.FromJson<PostData>(paramListJson);
             paramList.Add("data", postData.data);
-            string callback = await channel.PostContent(url, paramList);
-            if (callback.Contains("html") && callback.Contains("500") || string.IsNullOrEmpty(callback)) 
+            string response = await channel.PostContent(url, paramList);
+            if (response.Contains("html") && response.Contains("500") || string.IsNullOrEmpty(response)) 
             {
-	            APP.GrowingManager.NetworkError(SceneManager.GetActiveScene().name,callback);
-                APP.EventManager.CallLuaFunc("callback_http_network_error_response", url + callback);
+	            APP.GrowingManager.NetworkError(SceneManager.GetActiveScene().name,response);
+                APP.EventManager.CallLuaFunc("callback_http_network_error_response", url + response);
                 return;
             }
-            APP.EventManager.CallLuaFunc("callback_http_network_message_response", callback);
+            APP.EventManager.CallLuaFunc("callback_http_network_message_response", response);
         }
         catch (Exception e)
         {
@@ -137,14 +137,14 @@ public class HttpClents : IDisposable
         try
         {
             // Posts paramListJson as the raw body, not as a form field.
-            string callback = await channel.PostStringContent(url, paramListJson);
-            if (callback.Contains("html") && callback.Contains("500") || string.IsNullOrEmpty(callback)) 
+            string response = await channel.PostStringContent(url, paramListJson);
+            if (response.Contains("html") && response.Contains("500") || string.IsNullOrEmpty(response)) 
             {
-	            APP.GrowingManager.NetworkError(SceneManager.GetActiveScene().name,callback);
-                APP.EventManager.CallLuaFunc("callback_http_network_error_response", url + callback);
+	            APP.GrowingManager.NetworkError(SceneManager.GetActiveScene().name,response);
+                APP.EventManager.CallLuaFunc("callback_http_network_error_response", url + response);
                 return;
             }
-            APP.EventManager.CallLuaFunc("callback_http_network_message_response", callback);
+            APP.EventManager.CallLuaFunc("callback_http_network_message_response", response);
         }
         catch (Exception e)
         {
@@ -161,12 +161,12 @@ public class HttpClents : IDisposable
             paramList.Clear();
             var postData = JsonHelper.FromJson<PostData>(paramListJson);
             paramList.Add("data", postData.data);
-            var callback = await channel.PostContent(url, paramList);
+            var response = await channel.PostContent(url, paramList);
             // Only error replies reach Lua. Success makes no callback and sends nothing to
             // statistics.
-            if (callback.Contains("html") && callback.Contains("500") || string.IsNullOrEmpty(callback)) 
+            if (response.Contains("html") && response.Contains("500") || string.IsNullOrEmpty(response)) 
             {
-                APP.EventManager.CallLuaFunc("callback_http_network_error_response", url + callback);
+                APP.EventManager.CallLuaFunc("callback_http_network_error_response", url + response);
             }
         }
         catch (Exception e)
