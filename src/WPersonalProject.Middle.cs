@@ -98,11 +98,11 @@ public class AppMidManagerAndroidForTopOn : AppMidManager
 
     public override string Device_GetIDFA()
     {
-        string uuid = "";
+        string idfa = "";
         if (mJavaClass != null)
         {
-            uuid = mJavaClass.CallStatic<string>("device_getIDFA");
-            Debug.Log("===mJavaClass.CallStatic=idfa==" + uuid);
+            idfa = mJavaClass.CallStatic<string>("device_getIDFA");
+            Debug.Log("===mJavaClass.CallStatic=idfa==" + idfa);
         }
         else
         {
@@ -110,12 +110,12 @@ public class AppMidManagerAndroidForTopOn : AppMidManager
         }
         // Any null result becomes "", so unlike the other string getters this one never returns
         // null.
-        if (uuid == null)
+        if (idfa == null)
         {
-            uuid = "";
+            idfa = "";
         }
 
-        return uuid;
+        return idfa;
     }
     public override string App_GetChannelNickname()
     {
@@ -167,18 +167,18 @@ public class AppMidManagerAndroidForTopOn : AppMidManager
     public override int Device_getOperator()
     {
         // As with the channel id, 0 is also what comes back when mJavaClass is null.
-        int channelid = 0;
+        int operatorId = 0;
         if (mJavaClass != null)
         {
-            channelid = mJavaClass.CallStatic<int>("device_getOperator");
-            Debug.Log("===mJavaClass.CallStatic=idfa==" + channelid);
+            operatorId = mJavaClass.CallStatic<int>("device_getOperator");
+            Debug.Log("===mJavaClass.CallStatic=idfa==" + operatorId);
         }
         else
         {
             Debug.Log("device_getOperator  mJavaClass error");
         }
 
-        return channelid;
+        return operatorId;
     }
     public override void Ad_loadAndShowVideo(int positionId, int taskId, int sdkId, String adId, String index)
     {
@@ -305,23 +305,23 @@ public class AppMidManagerAndroidForUnion : AppMidManager
 
     public override string Device_GetIDFA()
     {
-        string uuid = "";
+        string idfa = "";
         if (mJavaClass != null)
         {
-            uuid = mJavaClass.CallStatic<string>("device_getIDFA");
-            Debug.Log("===mJavaClass.CallStatic=idfa==" + uuid);
+            idfa = mJavaClass.CallStatic<string>("device_getIDFA");
+            Debug.Log("===mJavaClass.CallStatic=idfa==" + idfa);
         }
         else
         {
             Debug.Log("device_getIDFA  mJavaClass error");
         }
         // Same rule as in the other classes: this getter never returns null.
-        if (uuid == null)
+        if (idfa == null)
         {
-            uuid = "";
+            idfa = "";
         }
 
-        return uuid;
+        return idfa;
     }
     public override string App_GetChannelNickname()
     {
@@ -368,18 +368,18 @@ public class AppMidManagerAndroidForUnion : AppMidManager
     }
     public override int Device_getOperator()
     {
-        int channelid = 0;
+        int operatorId = 0;
         if (mJavaClass != null)
         {
-            channelid = mJavaClass.CallStatic<int>("device_getOperator");
-            Debug.Log("===mJavaClass.CallStatic=idfa==" + channelid);
+            operatorId = mJavaClass.CallStatic<int>("device_getOperator");
+            Debug.Log("===mJavaClass.CallStatic=idfa==" + operatorId);
         }
         else
         {
             Debug.Log("device_getOperator  mJavaClass error");
         }
 
-        return channelid;
+        return operatorId;
     }
     public override void Ad_loadAndShowVideo(int positionId, int taskId, int sdkId, String adId, String index)
     {
@@ -523,22 +523,22 @@ public class AppMidManagerSelvivia : AppMidManager
 
     public override string Device_GetIDFA()
     {
-        string uuid = "";
+        string idfa = "";
         if (mJavaClass != null)
         {
-            uuid = mJavaClass.CallStatic<string>("device_getIDFA");
-            Debug.Log("===mJavaClass.CallStatic=idfa==" + uuid);
+            idfa = mJavaClass.CallStatic<string>("device_getIDFA");
+            Debug.Log("===mJavaClass.CallStatic=idfa==" + idfa);
         }
         else
         {
             Debug.Log("device_getIDFA  mJavaClass error");
         }
-        if (uuid == null)
+        if (idfa == null)
         {
-            uuid = "";
+            idfa = "";
         }
 
-        return uuid;
+        return idfa;
     }
     public override string App_GetChannelNickname()
     {
@@ -585,18 +585,18 @@ public class AppMidManagerSelvivia : AppMidManager
     }
     public override int Device_getOperator()
     {
-        int channelid = 0;
+        int operatorId = 0;
         if (mJavaClass != null)
         {
-            channelid = mJavaClass.CallStatic<int>("device_getOperator");
-            Debug.Log("===mJavaClass.CallStatic=idfa==" + channelid);
+            operatorId = mJavaClass.CallStatic<int>("device_getOperator");
+            Debug.Log("===mJavaClass.CallStatic=idfa==" + operatorId);
         }
         else
         {
             Debug.Log("device_getOperator  mJavaClass error");
         }
 
-        return channelid;
+        return operatorId;
     }
     public override void Ad_loadAndShowVideo(int positionId, int taskId, int sdkId, String adId, String index)
     {
