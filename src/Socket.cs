@@ -145,12 +145,12 @@ using System.IO;
                 return;
             }
             //检查是否存在回自动登录消息
-            LitJson.JsonData Obj = JsonHelper.FromJson(strMsg);
-            if (Obj["F"].ToString() == "Auth" || Obj["F"].ToString() == "Reconnect")
+            LitJson.JsonData message = JsonHelper.FromJson(strMsg);
+            if (message["F"].ToString() == "Auth" || message["F"].ToString() == "Reconnect")
             {
-                if(byte.Parse(Obj["E"].ToString())==(byte)0)
+                if(byte.Parse(message["E"].ToString())==(byte)0)
                 {
-                    session = Obj["D"]["session"].ToString();
+                    session = message["D"]["session"].ToString();
                 }
             }
             //传递数据到消息池
