@@ -114,13 +114,13 @@ public class AppMidManager
             return Singleton<PlayerPrefsHelper>.GetInstance().GetDeviceTestUDID();
         }
 
-        char[] s = { 'a', 'b', 'c', 'd', 'e', 'f', 'g' };
+        char[] letters = { 'a', 'b', 'c', 'd', 'e', 'f', 'g' };
         System.Text.StringBuilder strUdid = new System.Text.StringBuilder(7);
         // Seven letters are drawn at random from a to g. The app's data path and a "mac_" prefix
         // are added, and the result is saved so it is generated only once.
-        for (int i = 0; i < s.Length; i++)
+        for (int i = 0; i < letters.Length; i++)
         {
-            strUdid.Append(s[UnityEngine.Random.Range(0, 7)]);
+            strUdid.Append(letters[UnityEngine.Random.Range(0, 7)]);
         }
         strUdid.Append(Application.persistentDataPath);
         strUdid.Insert(0, "mac_");
