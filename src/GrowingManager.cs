@@ -107,8 +107,7 @@ public class GrowingManager : Singleton<GrowingManager>
     public string DataToUrl()
     {
 	    var data = JsonHelper.ToJson(__GrowingDataList);
-	    var str = System.Uri.EscapeDataString(data).Replace(' ', '+');
-	    return str;
+	    return System.Uri.EscapeDataString(data).Replace(' ', '+');
     }
 
     public void AppActive()

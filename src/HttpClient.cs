@@ -94,8 +94,7 @@ public class HttpClents : IDisposable
         // strings.
         try
         {
-            string response = await channel.GetContentAsync(url);
-            return response;
+            return await channel.GetContentAsync(url);
         }
         catch (Exception e)
         {
