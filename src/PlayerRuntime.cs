@@ -441,7 +441,7 @@ public static class JsonHelper
         string   space    = "    ";
         string   returned = "";
         var      level    = 0;
-        bool     flag     = false;
+        bool     inString = false;
         for (int index = 0; index < json.Length; index++)
         {
             var item = json[index];
@@ -449,7 +449,7 @@ public static class JsonHelper
             {
                 case '{':
                 case '[':
-                    if (!flag)
+                    if (!inString)
                     {
                         returned += item + "\n" + repeat(space, ++level);
                     }
@@ -461,7 +461,7 @@ public static class JsonHelper
                     break;
                 case '}':
                 case ']':
-                    if (!flag)
+                    if (!inString)
                     {
                         returned += "\n" + repeat(space, --level) + item;
                     }
@@ -472,7 +472,7 @@ public static class JsonHelper
 
                     break;
                 case ',':
-                    if (!flag)
+                    if (!inString)
                     {
                         returned += ",\n" + repeat(space, level);
                     }
@@ -483,7 +483,7 @@ public static class JsonHelper
 
                     break;
                 case ':':
-                    if (!flag)
+                    if (!inString)
                     {
                         returned += ": ";
                     }
@@ -496,7 +496,7 @@ public static class JsonHelper
                 case '\t':
                 case '\n':
                 case ' ':
-                    if (flag)
+                    if (inString)
                     {
                         returned += item;
                     }
@@ -508,7 +508,7 @@ public static class JsonHelper
                     // whitespace are kept verbatim only inside strings.
                     if (index > 0 && json[index - 1] != '\\')
                     {
-                        flag = !flag;
+                        inString = !inString;
                     }
 
                     returned += item;
