@@ -740,20 +740,20 @@ public class ReferenceCollector : MonoBehaviour, ISerializationCallbackReceiver
 
 	public T Get<T>(string key) where T : class
 	{
-		if (!this.dict.TryGetValue(key, out Object budy))
+		if (!this.dict.TryGetValue(key, out Object obj))
 		{
 			return null;
 		}
-		return budy as T;
+		return obj as T;
 	}
 
 	public Object GetObject(string key)
 	{
-		if (!this.dict.TryGetValue(key, out Object budy))
+		if (!this.dict.TryGetValue(key, out Object obj))
 		{
 			return null;
 		}
-		return budy;
+		return obj;
 	}
 
 	public void OnBeforeSerialize()
