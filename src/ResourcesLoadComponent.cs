@@ -89,9 +89,9 @@ public class ABResources : Singleton<ABResources>, IDisposable
         // Walks the same sorted dependency list LoadBundle uses, so each bundle counted on load is
         // decremented once here.
         string[] dependencies = DependenciesHelper.GetSortedDependencies(assetBundleName);
-        foreach (string parent in dependencies)
+        foreach (string dependency in dependencies)
         {
-            UnloadOneBundle(parent);
+            UnloadOneBundle(dependency);
         }
     }
 
@@ -128,15 +128,15 @@ public class ABResources : Singleton<ABResources>, IDisposable
             assetBundleName = assetBundleName.ToLower();
 
             string[] dependencies = DependenciesHelper.GetSortedDependencies(assetBundleName);
-            foreach (string parent in dependencies)
+            foreach (string dependency in dependencies)
             {
                 // Empty dependency names are skipped.
-                if (string.IsNullOrEmpty(parent))
+                if (string.IsNullOrEmpty(dependency))
                 {
                     continue;
                 }
 
-                LoadOneBundle(parent);
+                LoadOneBundle(dependency);
             }
         }
         catch (Exception e)
@@ -248,15 +248,15 @@ public class ABResources : Singleton<ABResources>, IDisposable
         assetBundleName = assetBundleName.ToLower();
 
         string[] dependencies = DependenciesHelper.GetSortedDependencies(assetBundleName);
-        foreach (string parent in dependencies)
+        foreach (string dependency in dependencies)
         {
-            if (string.IsNullOrEmpty(parent))
+            if (string.IsNullOrEmpty(dependency))
             {
                 continue;
             }
 
             // Awaited one at a time so each dependency is registered before the next starts.
-            await LoadOneBundleAsync(parent);
+            await LoadOneBundleAsync(dependency);
         }
     }
 
