@@ -375,16 +375,16 @@ public class GameInit : LuaClient
         this.BeforeBundleLoad("myrequire.lua");
         this.BeforeBundleLoad("main.lua");
 
-        LuaFunction updayeFun = luaState.GetFunction("out_action_file");
-        updayeFun.BeginPCall();
-        updayeFun.Push(PathHelper.DataPath + "/Logic/Luas/");
-        updayeFun.PCall();
-        string temp = updayeFun.CheckValue<string>();
-        updayeFun.EndPCall();
-        updayeFun.Dispose();
+        LuaFunction outActionFunc = luaState.GetFunction("out_action_file");
+        outActionFunc.BeginPCall();
+        outActionFunc.Push(PathHelper.DataPath + "/Logic/Luas/");
+        outActionFunc.PCall();
+        string actionJson = outActionFunc.CheckValue<string>();
+        outActionFunc.EndPCall();
+        outActionFunc.Dispose();
 
         Debug.Log("GenActionJson");
 
-        return temp;
+        return actionJson;
     }
 }
