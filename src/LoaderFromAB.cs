@@ -15,8 +15,8 @@ public class LoaderFromAB : GLoader
         {
             // Flips the sprite's bottom-up rect to a top-down one. For example, texture height
             // 512, rect y 100 and height 50 give a top of 362.
-            Rect form = new Rect(sprite.textureRect.x, sprite.texture.height - sprite.textureRect.y - sprite.textureRect.height, sprite.textureRect.width, sprite.textureRect.height);
-            onExternalLoadSuccess(GetTexture(StringHelper.StringToSplit(url)[0], sprite, form));
+            Rect showRect = new Rect(sprite.textureRect.x, sprite.texture.height - sprite.textureRect.y - sprite.textureRect.height, sprite.textureRect.width, sprite.textureRect.height);
+            onExternalLoadSuccess(GetTexture(StringHelper.StringToSplit(url)[0], sprite, showRect));
         }
         else
         {
