@@ -110,8 +110,7 @@ public class Downloader : MonoBehaviour
         // isDone stays false while downloading so Update keeps refreshing speed and progress text.
         isDone = false;
         gButton.onClick.Clear();
-        bool done = await DownloadBundle();
-        if (done)
+        if (await DownloadBundle())
         {
             APP.GrowingManager.HotUpdate("1014", bundleDownloader.hostHotVer, "");
             bundleDownloader.SaveDownloadData();
