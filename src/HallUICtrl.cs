@@ -238,10 +238,9 @@ public class HallUICtrl : MonoBehaviour
     }
 
     /// <summary>
-    /// Parameters shadow the fields of the same names and carry the source/destination positions
-    /// for whichever direction was chosen.
+    /// Parameters carry the source/destination positions for whichever direction was chosen.
     /// </summary>
-    private void BoatMove(Vector3 camNightBoatPos, Vector3 camDayTimeBoatPos, float boatDayTimePos, Vector3 camDayTimePos, float boatDayTimeOutPos, float rot, float boatColor)
+    private void BoatMove(Vector3 camFromBoatPos, Vector3 camToBoatPos, float boatDockPos, Vector3 camToPos, float boatOutPos, float rot, float boatColor)
     {
         // UI is hidden for the duration and restored in the third step's callback; every path must
         // resolve or GetChildByPath returns null.
@@ -252,17 +251,17 @@ public class HallUICtrl : MonoBehaviour
 
         sequence = DOTween.Sequence();
         sequence
-        .Append(cam.transform.parent.DOLocalMove(camNightBoatPos, 0.5f).SetEase(Ease.Linear).OnComplete(() =>
+        .Append(cam.transform.parent.DOLocalMove(camFromBoatPos, 0.5f).SetEase(Ease.Linear).OnComplete(() =>
         {
             hit.collider.GetComponent<Animator>().Play("Walk");
         }))
-        .Append(cam.transform.parent.DOLocalMove(camDayTimeBoatPos, 1.63f).SetEase(Ease.InOutCubic))
-        .Join(hit.collider.transform.DOLocalMoveX(boatDayTimePos, 1.63f).SetEase(Ease.InOutCubic).OnComplete(() =>
+        .Append(cam.transform.parent.DOLocalMove(camToBoatPos, 1.63f).SetEase(Ease.InOutCubic))
+        .Join(hit.collider.transform.DOLocalMoveX(boatDockPos, 1.63f).SetEase(Ease.InOutCubic).OnComplete(() =>
         {
             hit.collider.GetComponent<Animator>().Play("Idle");
         }))
         .Join(hit.collider.GetComponentInChildren<Renderer>().material.DOFloat(boatColor, "boat_color", 1.63f))
-        .Append(cam.transform.parent.DOLocalMove(camDayTimePos, 0.5f).SetEase(Ease.Linear).OnComplete(() =>
+        .Append(cam.transform.parent.DOLocalMove(camToPos, 0.5f).SetEase(Ease.Linear).OnComplete(() =>
         {
             foreach (var item in hideUIList)
             {
@@ -273,11 +272,11 @@ public class HallUICtrl : MonoBehaviour
             myBoat = myBoat.Equals(BoatType.Night) ? BoatType.DayTime : BoatType.Night;
             APP.EventManager.CallLuaFunc("callback_ui_boat_switch", myBoat.ToString());
         }))
-        .Join(hit.collider.transform.DOLocalMoveX(boatDayTimeOutPos, 1f).SetEase(Ease.Linear).OnComplete(() =>
+        .Join(hit.collider.transform.DOLocalMoveX(boatOutPos, 1f).SetEase(Ease.Linear).OnComplete(() =>
         {
             hit.collider.transform.localEulerAngles = VectorHelper.ToVector3(0, rot, 0);
         }))
-        .Append(hit.collider.transform.DOLocalMoveX(boatDayTimePos, 1f).SetEase(Ease.Linear).OnComplete(() =>
+        .Append(hit.collider.transform.DOLocalMoveX(boatDockPos, 1f).SetEase(Ease.Linear).OnComplete(() =>
         {
             // Unlocks boat taps only after the boat has returned to its dock position.
             switchBoat = false;
