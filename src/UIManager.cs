@@ -86,11 +86,11 @@ public class UIManager : Singleton<UIManager>
     }
 
     /// <summary>
-    /// rot is the target local z and tweenSpeed is the duration in seconds.
+    /// z is the target local z and tweenTime is the duration in seconds.
     /// </summary>
-    public void TweenToPosition(GameObject gameObject, float rot, float tweenSpeed)
+    public void TweenToPosition(GameObject gameObject, float z, float tweenTime)
     {
-        gameObject.transform.DOLocalMoveZ(rot, tweenSpeed).SetEase(Ease.InOutCubic);
+        gameObject.transform.DOLocalMoveZ(z, tweenTime).SetEase(Ease.InOutCubic);
     }
 
     /// <summary>
