@@ -31,12 +31,12 @@ public class TriggerEventWrap
 			// Exactly two operands are required, and any other count raises a Lua error.
 			ToLua.CheckArgsCount(L, 2);
 			UnityEngine.Object lhs = (UnityEngine.Object)ToLua.ToObject(L, 1);
-			UnityEngine.Object lhs2 = (UnityEngine.Object)ToLua.ToObject(L, 2);
+			UnityEngine.Object rhs = (UnityEngine.Object)ToLua.ToObject(L, 2);
 			// The operands are cast to UnityEngine.Object so that Unity's overloaded == applies,
 			// under which a destroyed component compares equal to null. An argument that is not a
 			// UnityEngine.Object throws InvalidCastException, which the catch turns into a Lua
 			// error.
-			bool b = lhs == lhs2;
+			bool b = lhs == rhs;
 			LuaDLL.lua_pushboolean(L, b);
 			result = 1;
 		}
