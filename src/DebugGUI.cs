@@ -38,12 +38,12 @@ public class DebugGUI : MonoBehaviour
     {
         if (m_IsOpen)
         {
-            GUIStyle bb = new GUIStyle();
-            bb.normal.background = null;    //这是设置背景填充的  
-            bb.normal.textColor = Color.red;   //设置字体颜色的  
-            bb.fontSize = 40;       //当然，这是字体大小  
+            GUIStyle style = new GUIStyle();
+            style.normal.background = null;    //这是设置背景填充的  
+            style.normal.textColor = Color.red;   //设置字体颜色的  
+            style.fontSize = 40;       //当然，这是字体大小  
             // Drawn at the top, starting 40 pixels right of the screen centre.
-            GUI.Label(new Rect(Screen.width / 2 + 40, 0, 200, 200), "FPS: " + m_FPS, bb);//在指定位置 显示文本 内容为 FPS  
+            GUI.Label(new Rect(Screen.width / 2 + 40, 0, 200, 200), "FPS: " + m_FPS, style);//在指定位置 显示文本 内容为 FPS  
         }
     }
 
