@@ -55,13 +55,13 @@ public class AnimationCallBack : MonoBehaviour
         }
     }
 
-    private void CloneEvent(AnimationEvent l, AnimationEvent r)
+    private void CloneEvent(AnimationEvent source, AnimationEvent copy)
     {
-        r.functionName = "AniCallBack";
-        r.floatParameter = l.floatParameter;
-        r.intParameter = l.intParameter;
-        r.objectReferenceParameter = l.objectReferenceParameter;
-        r.stringParameter = l.stringParameter;
-        r.time = l.time;
+        copy.functionName = "AniCallBack";
+        copy.floatParameter = source.floatParameter;
+        copy.intParameter = source.intParameter;
+        copy.objectReferenceParameter = source.objectReferenceParameter;
+        copy.stringParameter = source.stringParameter;
+        copy.time = source.time;
     }
 }
