@@ -7,7 +7,7 @@ public class TestDieFly : MonoBehaviour
 {
     Vector3 selfPos = Vector3.zero;
     Quaternion selfRot;
-    bool bl;
+    bool waitOver;
     private float waitTime;
     // Start is called before the first frame update
     void Start()
@@ -37,14 +37,14 @@ public class TestDieFly : MonoBehaviour
         Vector3 myPos = this.gameObject.transform.position;
         Vector3 targetPosXZ = VectorHelper.ToVector3(targetPos.x, 0, targetPos.z);
         Vector3 myPosXZ = VectorHelper.ToVector3(myPos.x, 0, myPos.z);
-        Vector3 target = (targetPosXZ - myPosXZ).normalized;//方向 改为面向移动
+        Vector3 direction = (targetPosXZ - myPosXZ).normalized;//方向 改为面向移动
 
         // This is 10 minus the flat distance to Bow. Moving by its negative along the direction
         // keeps the end point 10 units from Bow on the same line. For example, if Bow is 4 units
         // away, the end is 6 units away from Bow on the far side.
         float distandce = -Vector3.Distance(targetPosXZ,myPosXZ)+10;//距离//隐藏味面向距离 取-（向弓射击距离） +10
 
-        Vector3 finalPos = this.gameObject.transform.position + target * -distandce;//最终位置
+        Vector3 finalPos = this.gameObject.transform.position + direction * -distandce;//最终位置
         // One marker cube per object is found by name and reused, so repeat runs do not pile up
         // cubes.
         GameObject cube = GameObject.Find("Cube("+this.gameObject.name+")");
@@ -74,16 +74,16 @@ public class TestDieFly : MonoBehaviour
     {
         yield return new WaitForSeconds(waitTime);
         // Setting this flag hands the restart to Update on the main loop.
-        bl = true;
+        waitOver = true;
     }
 
     // Update is called once per frame
     void Update()
     {
-        if(bl)
+        if(waitOver)
         {
             StartMove();
-            bl = false;
+            waitOver = false;
         }
     }
 }
