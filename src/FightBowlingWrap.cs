@@ -105,9 +105,9 @@ public class FightBowlingWrap
 	}
 
 	/// <summary>
-	/// Overload dispatch by argument count, 4 to 10. The first four arguments (self, typeId, path,
-	/// id) are always required; each extra argument fills the next float in the order powerScale,
-	/// bounce, friction, spin, mass, force, and any that are missing are passed as 0.
+	/// Overload dispatch by argument count, 4 to 10. The first four arguments (self, memberId,
+	/// handingNode, speed) are always required; each extra argument fills the next float in the
+	/// order rotation x, y, z, offset x, y, z, and any that are missing are passed as 0.
 	/// </summary>
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int _ResetBowling(IntPtr L)
@@ -116,95 +116,95 @@ public class FightBowlingWrap
 		try
 		{
 			int num = LuaDLL.lua_gettop(L);
-			// For example, a Lua call with 6 arguments (self, typeId, path, id, powerScale,
-			// bounce) reaches ResetBowling with friction, spin, mass and force all 0. A count
-			// below 4 or above 10 falls through to the throw at the end.
+			// For example, a Lua call with 6 arguments (self, memberId, handingNode, speed,
+			// rotationX, rotationY) reaches ResetBowling with rotationZ and the three offsets all 0.
+			// A count below 4 or above 10 falls through to the throw at the end.
 			if (num == 4)
 			{
 				FightBowling fightBowling = (FightBowling)ToLua.CheckObject<FightBowling>(L, 1);
 				// luaL_checknumber returns a double, and the cast to int truncates toward zero, so
 				// 2.9 becomes 2 and -2.9 becomes -2.
-				int typeId = (int)LuaDLL.luaL_checknumber(L, 2);
-				string path = ToLua.CheckString(L, 3);
-				int id = (int)LuaDLL.luaL_checknumber(L, 4);
+				int memberId = (int)LuaDLL.luaL_checknumber(L, 2);
+				string handingNode = ToLua.CheckString(L, 3);
+				int speed = (int)LuaDLL.luaL_checknumber(L, 4);
 				// Zero is the fill-in for each omitted float, so a script cannot use omission to
 				// keep the previous value of a parameter.
-				fightBowling.ResetBowling(typeId, path, id, 0f, 0f, 0f, 0f, 0f, 0f);
+				fightBowling.ResetBowling(memberId, handingNode, speed, 0f, 0f, 0f, 0f, 0f, 0f);
 				result = 0;
 			}
 			else if (num == 5)
 			{
 				FightBowling fightBowling2 = (FightBowling)ToLua.CheckObject<FightBowling>(L, 1);
-				int typeId2 = (int)LuaDLL.luaL_checknumber(L, 2);
-				string path2 = ToLua.CheckString(L, 3);
-				int id2 = (int)LuaDLL.luaL_checknumber(L, 4);
-				float powerScale = (float)LuaDLL.luaL_checknumber(L, 5);
-				fightBowling2.ResetBowling(typeId2, path2, id2, powerScale, 0f, 0f, 0f, 0f, 0f);
+				int memberId2 = (int)LuaDLL.luaL_checknumber(L, 2);
+				string handingNode2 = ToLua.CheckString(L, 3);
+				int speed2 = (int)LuaDLL.luaL_checknumber(L, 4);
+				float rotationX = (float)LuaDLL.luaL_checknumber(L, 5);
+				fightBowling2.ResetBowling(memberId2, handingNode2, speed2, rotationX, 0f, 0f, 0f, 0f, 0f);
 				result = 0;
 			}
 			else if (num == 6)
 			{
 				FightBowling fightBowling3 = (FightBowling)ToLua.CheckObject<FightBowling>(L, 1);
-				int typeId3 = (int)LuaDLL.luaL_checknumber(L, 2);
-				string path3 = ToLua.CheckString(L, 3);
-				int id3 = (int)LuaDLL.luaL_checknumber(L, 4);
-				float powerScale2 = (float)LuaDLL.luaL_checknumber(L, 5);
-				float bounce = (float)LuaDLL.luaL_checknumber(L, 6);
-				fightBowling3.ResetBowling(typeId3, path3, id3, powerScale2, bounce, 0f, 0f, 0f, 0f);
+				int memberId3 = (int)LuaDLL.luaL_checknumber(L, 2);
+				string handingNode3 = ToLua.CheckString(L, 3);
+				int speed3 = (int)LuaDLL.luaL_checknumber(L, 4);
+				float rotationX2 = (float)LuaDLL.luaL_checknumber(L, 5);
+				float rotationY = (float)LuaDLL.luaL_checknumber(L, 6);
+				fightBowling3.ResetBowling(memberId3, handingNode3, speed3, rotationX2, rotationY, 0f, 0f, 0f, 0f);
 				result = 0;
 			}
 			else if (num == 7)
 			{
 				FightBowling fightBowling4 = (FightBowling)ToLua.CheckObject<FightBowling>(L, 1);
-				int typeId4 = (int)LuaDLL.luaL_checknumber(L, 2);
-				string path4 = ToLua.CheckString(L, 3);
-				int id4 = (int)LuaDLL.luaL_checknumber(L, 4);
-				float powerScale3 = (float)LuaDLL.luaL_checknumber(L, 5);
-				float bounce2 = (float)LuaDLL.luaL_checknumber(L, 6);
-				float friction = (float)LuaDLL.luaL_checknumber(L, 7);
-				fightBowling4.ResetBowling(typeId4, path4, id4, powerScale3, bounce2, friction, 0f, 0f, 0f);
+				int memberId4 = (int)LuaDLL.luaL_checknumber(L, 2);
+				string handingNode4 = ToLua.CheckString(L, 3);
+				int speed4 = (int)LuaDLL.luaL_checknumber(L, 4);
+				float rotationX3 = (float)LuaDLL.luaL_checknumber(L, 5);
+				float rotationY2 = (float)LuaDLL.luaL_checknumber(L, 6);
+				float rotationZ = (float)LuaDLL.luaL_checknumber(L, 7);
+				fightBowling4.ResetBowling(memberId4, handingNode4, speed4, rotationX3, rotationY2, rotationZ, 0f, 0f, 0f);
 				result = 0;
 			}
 			else if (num == 8)
 			{
 				FightBowling fightBowling5 = (FightBowling)ToLua.CheckObject<FightBowling>(L, 1);
-				int typeId5 = (int)LuaDLL.luaL_checknumber(L, 2);
-				string path5 = ToLua.CheckString(L, 3);
-				int id5 = (int)LuaDLL.luaL_checknumber(L, 4);
-				float powerScale4 = (float)LuaDLL.luaL_checknumber(L, 5);
-				float bounce3 = (float)LuaDLL.luaL_checknumber(L, 6);
-				float friction2 = (float)LuaDLL.luaL_checknumber(L, 7);
-				float spin = (float)LuaDLL.luaL_checknumber(L, 8);
-				fightBowling5.ResetBowling(typeId5, path5, id5, powerScale4, bounce3, friction2, spin, 0f, 0f);
+				int memberId5 = (int)LuaDLL.luaL_checknumber(L, 2);
+				string handingNode5 = ToLua.CheckString(L, 3);
+				int speed5 = (int)LuaDLL.luaL_checknumber(L, 4);
+				float rotationX4 = (float)LuaDLL.luaL_checknumber(L, 5);
+				float rotationY3 = (float)LuaDLL.luaL_checknumber(L, 6);
+				float rotationZ2 = (float)LuaDLL.luaL_checknumber(L, 7);
+				float offsetX = (float)LuaDLL.luaL_checknumber(L, 8);
+				fightBowling5.ResetBowling(memberId5, handingNode5, speed5, rotationX4, rotationY3, rotationZ2, offsetX, 0f, 0f);
 				result = 0;
 			}
 			else if (num == 9)
 			{
 				FightBowling fightBowling6 = (FightBowling)ToLua.CheckObject<FightBowling>(L, 1);
-				int typeId6 = (int)LuaDLL.luaL_checknumber(L, 2);
-				string path6 = ToLua.CheckString(L, 3);
-				int id6 = (int)LuaDLL.luaL_checknumber(L, 4);
-				float powerScale5 = (float)LuaDLL.luaL_checknumber(L, 5);
-				float bounce4 = (float)LuaDLL.luaL_checknumber(L, 6);
-				float friction3 = (float)LuaDLL.luaL_checknumber(L, 7);
-				float spin2 = (float)LuaDLL.luaL_checknumber(L, 8);
-				float mass = (float)LuaDLL.luaL_checknumber(L, 9);
-				fightBowling6.ResetBowling(typeId6, path6, id6, powerScale5, bounce4, friction3, spin2, mass, 0f);
+				int memberId6 = (int)LuaDLL.luaL_checknumber(L, 2);
+				string handingNode6 = ToLua.CheckString(L, 3);
+				int speed6 = (int)LuaDLL.luaL_checknumber(L, 4);
+				float rotationX5 = (float)LuaDLL.luaL_checknumber(L, 5);
+				float rotationY4 = (float)LuaDLL.luaL_checknumber(L, 6);
+				float rotationZ3 = (float)LuaDLL.luaL_checknumber(L, 7);
+				float offsetX2 = (float)LuaDLL.luaL_checknumber(L, 8);
+				float offsetY = (float)LuaDLL.luaL_checknumber(L, 9);
+				fightBowling6.ResetBowling(memberId6, handingNode6, speed6, rotationX5, rotationY4, rotationZ3, offsetX2, offsetY, 0f);
 				result = 0;
 			}
 			else if (num == 10)
 			{
 				FightBowling fightBowling7 = (FightBowling)ToLua.CheckObject<FightBowling>(L, 1);
-				int typeId7 = (int)LuaDLL.luaL_checknumber(L, 2);
-				string path7 = ToLua.CheckString(L, 3);
-				int id7 = (int)LuaDLL.luaL_checknumber(L, 4);
-				float powerScale6 = (float)LuaDLL.luaL_checknumber(L, 5);
-				float bounce5 = (float)LuaDLL.luaL_checknumber(L, 6);
-				float friction4 = (float)LuaDLL.luaL_checknumber(L, 7);
-				float spin3 = (float)LuaDLL.luaL_checknumber(L, 8);
-				float mass2 = (float)LuaDLL.luaL_checknumber(L, 9);
-				float force = (float)LuaDLL.luaL_checknumber(L, 10);
-				fightBowling7.ResetBowling(typeId7, path7, id7, powerScale6, bounce5, friction4, spin3, mass2, force);
+				int memberId7 = (int)LuaDLL.luaL_checknumber(L, 2);
+				string handingNode7 = ToLua.CheckString(L, 3);
+				int speed7 = (int)LuaDLL.luaL_checknumber(L, 4);
+				float rotationX6 = (float)LuaDLL.luaL_checknumber(L, 5);
+				float rotationY5 = (float)LuaDLL.luaL_checknumber(L, 6);
+				float rotationZ4 = (float)LuaDLL.luaL_checknumber(L, 7);
+				float offsetX3 = (float)LuaDLL.luaL_checknumber(L, 8);
+				float offsetY2 = (float)LuaDLL.luaL_checknumber(L, 9);
+				float offsetZ = (float)LuaDLL.luaL_checknumber(L, 10);
+				fightBowling7.ResetBowling(memberId7, handingNode7, speed7, rotationX6, rotationY5, rotationZ4, offsetX3, offsetY2, offsetZ);
 				result = 0;
 			}
 			else
@@ -337,10 +337,10 @@ public class FightBowlingWrap
 			float fDirX = (float)LuaDLL.luaL_checknumber(L, 2);
 			float fDirY = (float)LuaDLL.luaL_checknumber(L, 3);
 			float fDirZ = (float)LuaDLL.luaL_checknumber(L, 4);
-			// The speed is truncated to an int, so fractional speeds from Lua lose their fraction;
-			// for example 7.8 becomes 7.
-			int fGivenSpeed = (int)LuaDLL.luaL_checknumber(L, 5);
-			fightBowling.AddForce(fDirX, fDirY, fDirZ, fGivenSpeed);
+			// The force mode is truncated to an int, so a fractional value from Lua loses its
+			// fraction; for example 1.8 becomes 1.
+			int model = (int)LuaDLL.luaL_checknumber(L, 5);
+			fightBowling.AddForce(fDirX, fDirY, fDirZ, model);
 			result = 0;
 		}
 		catch (Exception e)
@@ -496,8 +496,8 @@ public class FightBowlingWrap
 			ToLua.CheckArgsCount(L, 2);
 			FightBowling fightBowling = (FightBowling)ToLua.CheckObject<FightBowling>(L, 1);
 			// Argument 2 must be a Lua table of strings, converted to a string[] before the call.
-			string[] path = ToLua.CheckStringArray(L, 2);
-			fightBowling.AddHangEffect(path);
+			string[] effectList = ToLua.CheckStringArray(L, 2);
+			fightBowling.AddHangEffect(effectList);
 			result = 0;
 		}
 		catch (Exception e)
@@ -515,13 +515,13 @@ public class FightBowlingWrap
 		{
 			ToLua.CheckArgsCount(L, 5);
 			FightBowling fightBowling = (FightBowling)ToLua.CheckObject<FightBowling>(L, 1);
-			// The name comes before the three velocity components, so the order on the Lua side is
-			// name, vx, vy, vz.
-			string name = ToLua.CheckString(L, 2);
-			float vx = (float)LuaDLL.luaL_checknumber(L, 3);
-			float vy = (float)LuaDLL.luaL_checknumber(L, 4);
-			float vz = (float)LuaDLL.luaL_checknumber(L, 5);
-			fightBowling.Move(name, vx, vy, vz);
+			// The pathway name comes before the three target coordinates, so the order on the Lua
+			// side is pathway, x, y, z.
+			string pathwayIndex = ToLua.CheckString(L, 2);
+			float x = (float)LuaDLL.luaL_checknumber(L, 3);
+			float y = (float)LuaDLL.luaL_checknumber(L, 4);
+			float z = (float)LuaDLL.luaL_checknumber(L, 5);
+			fightBowling.Move(pathwayIndex, x, y, z);
 			result = 0;
 		}
 		catch (Exception e)
@@ -539,8 +539,8 @@ public class FightBowlingWrap
 		{
 			ToLua.CheckArgsCount(L, 2);
 			FightBowling fightBowling = (FightBowling)ToLua.CheckObject<FightBowling>(L, 1);
-			int typeId = (int)LuaDLL.luaL_checknumber(L, 2);
-			fightBowling.TransverseMove(typeId);
+			int transverseSpeed = (int)LuaDLL.luaL_checknumber(L, 2);
+			fightBowling.TransverseMove(transverseSpeed);
 			result = 0;
 		}
 		catch (Exception e)
@@ -770,10 +770,10 @@ public class FightBowlingWrap
 		{
 			ToLua.CheckArgsCount(L, 3);
 			FightBowling fightBowling = (FightBowling)ToLua.CheckObject<FightBowling>(L, 1);
-			// Both speed and maxSpeed are truncated to ints before the call.
-			int speed = (int)LuaDLL.luaL_checknumber(L, 2);
-			int maxSpeed = (int)LuaDLL.luaL_checknumber(L, 3);
-			fightBowling.SetMaxSpeed(speed, maxSpeed);
+			// Both caps, z then y, are truncated to ints before the call.
+			int maxZ = (int)LuaDLL.luaL_checknumber(L, 2);
+			int maxY = (int)LuaDLL.luaL_checknumber(L, 3);
+			fightBowling.SetMaxSpeed(maxZ, maxY);
 			result = 0;
 		}
 		catch (Exception e)
@@ -925,14 +925,14 @@ public class FightBowlingWrap
 		int result;
 		try
 		{
-			// Both MoveLookAt wrappers take the speed before the coordinates: speed, x, y, z.
+			// Both MoveLookAt wrappers take the coordinates before the speed: x, y, z, speed.
 			ToLua.CheckArgsCount(L, 5);
 			FightBowling fightBowling = (FightBowling)ToLua.CheckObject<FightBowling>(L, 1);
-			float speed = (float)LuaDLL.luaL_checknumber(L, 2);
-			float x = (float)LuaDLL.luaL_checknumber(L, 3);
-			float y = (float)LuaDLL.luaL_checknumber(L, 4);
-			float z = (float)LuaDLL.luaL_checknumber(L, 5);
-			fightBowling.MoveLookAtPosition(speed, x, y, z);
+			float x = (float)LuaDLL.luaL_checknumber(L, 2);
+			float y = (float)LuaDLL.luaL_checknumber(L, 3);
+			float z = (float)LuaDLL.luaL_checknumber(L, 4);
+			float speed = (float)LuaDLL.luaL_checknumber(L, 5);
+			fightBowling.MoveLookAtPosition(x, y, z, speed);
 			result = 0;
 		}
 		catch (Exception e)
@@ -950,11 +950,11 @@ public class FightBowlingWrap
 		{
 			ToLua.CheckArgsCount(L, 5);
 			FightBowling fightBowling = (FightBowling)ToLua.CheckObject<FightBowling>(L, 1);
-			float speed = (float)LuaDLL.luaL_checknumber(L, 2);
-			float x = (float)LuaDLL.luaL_checknumber(L, 3);
-			float y = (float)LuaDLL.luaL_checknumber(L, 4);
-			float z = (float)LuaDLL.luaL_checknumber(L, 5);
-			fightBowling.MoveLookAtTarget(speed, x, y, z);
+			float x = (float)LuaDLL.luaL_checknumber(L, 2);
+			float y = (float)LuaDLL.luaL_checknumber(L, 3);
+			float z = (float)LuaDLL.luaL_checknumber(L, 4);
+			float speed = (float)LuaDLL.luaL_checknumber(L, 5);
+			fightBowling.MoveLookAtTarget(x, y, z, speed);
 			result = 0;
 		}
 		catch (Exception e)
@@ -987,8 +987,8 @@ public class FightBowlingWrap
 			{
 				FightBowling fightBowling2 = (FightBowling)ToLua.CheckObject<FightBowling>(L, 1);
 				GameObject effect2 = (GameObject)ToLua.CheckObject(L, 2, typeof(GameObject));
-				float d = (float)LuaDLL.luaL_checknumber(L, 3);
-				fightBowling2.AddEffect(effect2, d, 0f, 0f);
+				float x = (float)LuaDLL.luaL_checknumber(L, 3);
+				fightBowling2.AddEffect(effect2, x, 0f, 0f);
 				result = 0;
 			}
 			else if (num == 4)
@@ -1071,35 +1071,35 @@ public class FightBowlingWrap
 			if (num == 2)
 			{
 				FightBowling fightBowling = (FightBowling)ToLua.CheckObject<FightBowling>(L, 1);
-				bool isActive = LuaDLL.luaL_checkboolean(L, 2);
-				fightBowling.SetRotate(isActive, 0f, 0f, 0f);
+				bool isRotate = LuaDLL.luaL_checkboolean(L, 2);
+				fightBowling.SetRotate(isRotate, 0f, 0f, 0f);
 				result = 0;
 			}
 			else if (num == 3)
 			{
 				FightBowling fightBowling2 = (FightBowling)ToLua.CheckObject<FightBowling>(L, 1);
-				bool isActive2 = LuaDLL.luaL_checkboolean(L, 2);
+				bool isRotate2 = LuaDLL.luaL_checkboolean(L, 2);
 				float x = (float)LuaDLL.luaL_checknumber(L, 3);
-				fightBowling2.SetRotate(isActive2, x, 0f, 0f);
+				fightBowling2.SetRotate(isRotate2, x, 0f, 0f);
 				result = 0;
 			}
 			else if (num == 4)
 			{
 				FightBowling fightBowling3 = (FightBowling)ToLua.CheckObject<FightBowling>(L, 1);
-				bool isActive3 = LuaDLL.luaL_checkboolean(L, 2);
+				bool isRotate3 = LuaDLL.luaL_checkboolean(L, 2);
 				float x2 = (float)LuaDLL.luaL_checknumber(L, 3);
 				float y = (float)LuaDLL.luaL_checknumber(L, 4);
-				fightBowling3.SetRotate(isActive3, x2, y, 0f);
+				fightBowling3.SetRotate(isRotate3, x2, y, 0f);
 				result = 0;
 			}
 			else if (num == 5)
 			{
 				FightBowling fightBowling4 = (FightBowling)ToLua.CheckObject<FightBowling>(L, 1);
-				bool isActive4 = LuaDLL.luaL_checkboolean(L, 2);
+				bool isRotate4 = LuaDLL.luaL_checkboolean(L, 2);
 				float x3 = (float)LuaDLL.luaL_checknumber(L, 3);
 				float y2 = (float)LuaDLL.luaL_checknumber(L, 4);
 				float z = (float)LuaDLL.luaL_checknumber(L, 5);
-				fightBowling4.SetRotate(isActive4, x3, y2, z);
+				fightBowling4.SetRotate(isRotate4, x3, y2, z);
 				result = 0;
 			}
 			else
@@ -1176,8 +1176,7 @@ public class FightBowlingWrap
 		try
 		{
 			int num = LuaDLL.lua_gettop(L);
-			// With only r, g, b given, alpha is passed as 0, not 1, so a three-argument call gives
-			// a colour whose alpha is zero.
+			// With only r, g, b given, the duration is passed as 0.
 			if (num == 4)
 			{
 				FightBowling fightBowling = (FightBowling)ToLua.CheckObject<FightBowling>(L, 1);
@@ -1193,8 +1192,8 @@ public class FightBowlingWrap
 				float r2 = (float)LuaDLL.luaL_checknumber(L, 2);
 				float g2 = (float)LuaDLL.luaL_checknumber(L, 3);
 				float b2 = (float)LuaDLL.luaL_checknumber(L, 4);
-				float a = (float)LuaDLL.luaL_checknumber(L, 5);
-				fightBowling2.SetColor(r2, g2, b2, a);
+				float duration = (float)LuaDLL.luaL_checknumber(L, 5);
+				fightBowling2.SetColor(r2, g2, b2, duration);
 				result = 0;
 			}
 			else
