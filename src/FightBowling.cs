@@ -157,9 +157,9 @@ public class FightBowling : IDisposable
                 // Each phantom is placed 3 units to one side on x and given the ball's current
                 // velocity, so all three roll together from the same z. A ball at x = 1 puts them
                 // at x = -2 and x = 4.
-                Vector3 v3 = bullet.transform.position;
-                phantomLetf.transform.position = VectorHelper.ToVector3(v3.x-3.0f, v3.y, v3.z);
-                phantomRight.transform.position = VectorHelper.ToVector3(v3.x+3.0f,v3.y,v3.z);
+                Vector3 ballPos = bullet.transform.position;
+                phantomLetf.transform.position = VectorHelper.ToVector3(ballPos.x-3.0f, ballPos.y, ballPos.z);
+                phantomRight.transform.position = VectorHelper.ToVector3(ballPos.x+3.0f,ballPos.y,ballPos.z);
 
                 if (rigidbody)
                 {
@@ -319,10 +319,10 @@ public class FightBowling : IDisposable
                 break;
             default:return;
         }
-        CollisionEvent collider = null;
-        if (collision.gameObject.TryGetComponent(out collider))
+        CollisionEvent collisionEvent = null;
+        if (collision.gameObject.TryGetComponent(out collisionEvent))
         {
-            APP.EventManager.CallLuaFunc("callback_bowling_ballbottle_collision", this.id, collider.id);
+            APP.EventManager.CallLuaFunc("callback_bowling_ballbottle_collision", this.id, collisionEvent.id);
         }
     }
 
