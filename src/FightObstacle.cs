@@ -227,8 +227,7 @@ public class FightObstacle : IDisposable
     //一级触发器进入,检测是否有触发检测
     public void OnTriggerEnter(Collider other)
     {
-        var tag = other.tag;
-        switch (tag)
+        switch (other.tag)
         {
             case "Bowling":
                 // When the ball carries both components, the CollisionEvent id wins because it is
