@@ -349,17 +349,17 @@ public class FightObstacle : IDisposable
     /// </summary>
     public Vector3[] GetColliderRect() 
     {
-        Vector3[] vector3s = new Vector3[4];
+        Vector3[] corners = new Vector3[4];
         if (!boxCollider)
         {
-            return vector3s;
+            return corners;
         }
-        Vector3 vector3 = obstacle.transform.position + boxCollider.center;
-        vector3s[0] = vector3 + obstacle.transform.forward * (boxCollider.size.z / 2) + obstacle.transform.right * (boxCollider.size.x / 2) - obstacle.transform.up * (boxCollider.size.y / 2);
-        vector3s[1] = vector3 + obstacle.transform.forward * (boxCollider.size.z / 2) - obstacle.transform.right * (boxCollider.size.x / 2) - obstacle.transform.up * (boxCollider.size.y / 2);
-        vector3s[2] = vector3 - obstacle.transform.forward * (boxCollider.size.z / 2) + obstacle.transform.right * (boxCollider.size.x / 2) - obstacle.transform.up * (boxCollider.size.y / 2);
-        vector3s[3] = vector3 - obstacle.transform.forward * (boxCollider.size.z / 2) - obstacle.transform.right * (boxCollider.size.x / 2) - obstacle.transform.up * (boxCollider.size.y / 2);
+        Vector3 center = obstacle.transform.position + boxCollider.center;
+        corners[0] = center + obstacle.transform.forward * (boxCollider.size.z / 2) + obstacle.transform.right * (boxCollider.size.x / 2) - obstacle.transform.up * (boxCollider.size.y / 2);
+        corners[1] = center + obstacle.transform.forward * (boxCollider.size.z / 2) - obstacle.transform.right * (boxCollider.size.x / 2) - obstacle.transform.up * (boxCollider.size.y / 2);
+        corners[2] = center - obstacle.transform.forward * (boxCollider.size.z / 2) + obstacle.transform.right * (boxCollider.size.x / 2) - obstacle.transform.up * (boxCollider.size.y / 2);
+        corners[3] = center - obstacle.transform.forward * (boxCollider.size.z / 2) - obstacle.transform.right * (boxCollider.size.x / 2) - obstacle.transform.up * (boxCollider.size.y / 2);
 
-        return vector3s;
+        return corners;
     }
 }

@@ -123,9 +123,9 @@ public class FightProp : IDisposable
     {
         if (prop)
         {
-            Vector3 vector3 = prop.transform.position + new Vector3(endx, endy, endz);
+            Vector3 target = prop.transform.position + new Vector3(endx, endy, endz);
             sequence = DOTween.Sequence();//开启序列动画
-            sequence.Append(prop.transform.DOJump(vector3, jumpPower, 1, duration).SetEase(Ease.Linear));
+            sequence.Append(prop.transform.DOJump(target, jumpPower, 1, duration).SetEase(Ease.Linear));
         }
     }
 
