@@ -122,11 +122,11 @@ public class FightManager : Singleton<FightManager>
         {
             this.Add2CombineList(objList[i]);
         }
-        int index_1 = 0;
+        int index = 0;
         foreach (var combineItem in this.combineList)
         {
-            index_1++;
-            this.CreateStaticMesh(combineItem.Value, index_1);
+            index++;
+            this.CreateStaticMesh(combineItem.Value, index);
         }
     }
 
@@ -949,15 +949,15 @@ public class FightManager : Singleton<FightManager>
     /// <param name="speedpercent"></param>
     public void PlayAnimation(GameObject obj, string clipName, float speedpercent = 100f)
     {
-        var animator_1 = obj.GetComponentInChildren<Animator>();
-        if (animator_1 == null) return;
+        var animator = obj.GetComponentInChildren<Animator>();
+        if (animator == null) return;
         // Layer 0 with normalized time 0 restarts the clip from its start even if it is already
         // playing.
-        animator_1.Play(clipName, 0, 0);
+        animator.Play(clipName, 0, 0);
         // Speed is given as a percentage. 150 gives an Animator speed of 1.5, and 0 freezes the
         // animation.
         float animSpeed = speedpercent / 100;
-        animator_1.speed = animSpeed;
+        animator.speed = animSpeed;
     }
 
     public GameObject GetCollectNode(GameObject parent, string nodeKey)
