@@ -614,15 +614,15 @@ public class FightMember : IDisposable
         float signed_angle = angle * sign;//结果与Vector3.forward 的角度 顺时针增大 （-180——180）
         // Maps to 0 to 360; e.g. -90 becomes 270. An exact 0 becomes 360, which is the same
         // heading.
-        float a = signed_angle <= 0 ? 360 + signed_angle : signed_angle; //（0——360）
+        float yaw = signed_angle <= 0 ? 360 + signed_angle : signed_angle; //（0——360）
 
         if (isNpc)
         {
-            member.transform.DORotate(new Vector3(0, a, 0), 0.1f, RotateMode.Fast).SetEase(Ease.Linear);
+            member.transform.DORotate(new Vector3(0, yaw, 0), 0.1f, RotateMode.Fast).SetEase(Ease.Linear);
         }
         else
         {
-            GetMemberChild("Character").transform.DORotate(new Vector3(0, a, 0), 0.1f, RotateMode.Fast).SetEase(Ease.Linear);
+            GetMemberChild("Character").transform.DORotate(new Vector3(0, yaw, 0), 0.1f, RotateMode.Fast).SetEase(Ease.Linear);
         }
         
         // Returns the target's real position, not the flattened one.
@@ -1037,8 +1037,8 @@ public class FightMember : IDisposable
         // Checks the children "Weapon", "Weapon1" up to "Weapon9"; missing ones are skipped.
         for (int i = 0; i <= 9; i++)
         {
-            string str = i > 0 ? i.ToString() : string.Empty;
-            weapon = GetMemberChild("Weapon" + str);
+            string suffix = i > 0 ? i.ToString() : string.Empty;
+            weapon = GetMemberChild("Weapon" + suffix);
 
             if (weapon)
             {
@@ -1131,27 +1131,27 @@ public class FightMember : IDisposable
     /// </summary>
     public void SetLockWeaponTrigger(int islock)
     {
-        bool isFlag = true;
+        bool isLocked = true;
         if (islock == 1)
         {
-            isFlag = false; //默认状态是锁定的；
+            isLocked = false; //默认状态是锁定的；
         }
-        IsLockWeaponTriggerFlag = isFlag;
+        IsLockWeaponTriggerFlag = isLocked;
         for (int i = 0; i < weaponTriggerEventList.Count; i++)
         {
-            weaponTriggerEventList[i].gameObject.SetActive(!isFlag);
+            weaponTriggerEventList[i].gameObject.SetActive(!isLocked);
         }
     }
 
     public void SetLockTrigger(int islock)
     {
         // Opposite mapping to SetLockWeaponTrigger: here 1 locks.
-        bool isFlag = false;
+        bool isLocked = false;
         if (islock == 1)
         {
-            isFlag = true;
+            isLocked = true;
         }
-        IsLockTriggerFlag = isFlag;
+        IsLockTriggerFlag = isLocked;
     }
 
 
@@ -1317,10 +1317,10 @@ public class FightMember : IDisposable
 
     public Vector3 GetChildPosition(string childName)
     {
-        GameObject temp = GetMemberChild(childName);
-        if (temp)
+        GameObject child = GetMemberChild(childName);
+        if (child)
         {
-            return temp.transform.position;
+            return child.transform.position;
         }
         return Vector3.zero;
     }
@@ -1421,8 +1421,8 @@ public class FightMember : IDisposable
     public void DoRotate(float x, float y, float z, float time)
     {
         // Adds the angles to the current rotation; RotateMode.Fast takes the shortest way.
-        Vector3 endPos = member.transform.eulerAngles + VectorHelper.ToVector3(x, y, z);
-        member.transform.DORotate(endPos, time, RotateMode.Fast);
+        Vector3 endAngles = member.transform.eulerAngles + VectorHelper.ToVector3(x, y, z);
+        member.transform.DORotate(endAngles, time, RotateMode.Fast);
     }
 
     public void SetShadowActive(bool isOn)
