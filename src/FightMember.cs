@@ -565,8 +565,7 @@ public class FightMember : IDisposable
         {
             // Euler angles that aim from the "Bullet" node toward pos; zero when the model has no
             // such node.
-            Vector3 result4 = Quaternion.LookRotation((pos - bulletPoint.transform.position).normalized).eulerAngles;
-            return result4;
+            return Quaternion.LookRotation((pos - bulletPoint.transform.position).normalized).eulerAngles;
         }
         return Vector3.zero;
     }
@@ -1104,9 +1103,7 @@ public class FightMember : IDisposable
                 target_id = target_weaponTriggerEvent.id;
                 if (id != target_id)
                 {
-                    float currentTime = Time.time;
-                    float lastTime = weaponTriggerLastTime;
-                    if (currentTime - lastTime < weaponTriggerInterval)
+                    if (Time.time - weaponTriggerLastTime < weaponTriggerInterval)
                     {
                         return;
                     }
