@@ -194,7 +194,7 @@ public class FightMember : IDisposable
             bc.SetTouchDown(isTouch);
             BowlingStateType bst = (BowlingStateType)type;
             bc.ChangeState(bst);
-            if(isTouch == false && type == 2)
+            if(isTouch == false && bst == BowlingStateType.Shoot)
             {
                 bc.Dispose();
             }
