@@ -14,7 +14,7 @@ public class FightEffect : IDisposable
         if (particle) {
             // Renaming only works on an instance still carrying Unity's "(Clone)" suffix; after
             // the first rename it is gone, so a later SetId call leaves the name unchanged.
-            particle.gameObject.name = particle.gameObject.name.Replace("(Clone)", string.Format("({0})", (object)effectId));
+            particle.gameObject.name = particle.gameObject.name.Replace("(Clone)", string.Format("({0})", effectId));
         }
     }
     public int GetId() {
