@@ -24,14 +24,14 @@ public class FightEffect : IDisposable
     {
 
         APP.ABResources.LoadBundle(AssetBundleHelper.StringToAB(StringHelper.GetSplitAB(game_model)));
-        GameObject info = GameObjectHelper.GetObjectInABPaths(StringHelper.GetSplitAB(game_model), StringHelper.StringToSplit(game_model));
+        GameObject prefab = GameObjectHelper.GetObjectInABPaths(StringHelper.GetSplitAB(game_model), StringHelper.StringToSplit(game_model));
         // On a missing asset the effect stays empty; Play, Stop, Pause and Remove then return
         // early, while the setters and IsAvtive throw.
-        if (info == null) {
+        if (prefab == null) {
             Debug.LogError("FightEffect.Initialize: game_model:" + game_model + " 为空");
             return;
         }
-        particle = GameObject.Instantiate(info, VectorHelper.ToVector3(x, y, z), Quaternion.identity).GetComponent<ParticleSystem>();
+        particle = GameObject.Instantiate(prefab, VectorHelper.ToVector3(x, y, z), Quaternion.identity).GetComponent<ParticleSystem>();
         particle.transform.eulerAngles = VectorHelper.ToVector3(face_x, face_y, face_z);
         Play();
         // The state is stored after Play, so setAutoRelease only schedules destruction for effects
@@ -76,14 +76,14 @@ public class FightEffect : IDisposable
     public void Initialize(string game_model,GameObject parent,float time, float x = 0, float y = 0, float z = 0, float face_x = 0, float face_y = 0, float face_z = 0, string effectState = "once")
     {
         APP.ABResources.LoadBundle(AssetBundleHelper.StringToAB(StringHelper.GetSplitAB(game_model)));
-        GameObject info = GameObjectHelper.GetObjectInABPaths(StringHelper.GetSplitAB(game_model), StringHelper.StringToSplit(game_model));
+        GameObject prefab = GameObjectHelper.GetObjectInABPaths(StringHelper.GetSplitAB(game_model), StringHelper.StringToSplit(game_model));
 
-        if (info == null)
+        if (prefab == null)
         {
             Debug.LogError("FightEffect.Initialize: game_model:" + game_model + " 为空");
             return;
         }
-        particle = GameObject.Instantiate(info, VectorHelper.ToVector3(x, y, z), Quaternion.identity).GetComponent<ParticleSystem>();
+        particle = GameObject.Instantiate(prefab, VectorHelper.ToVector3(x, y, z), Quaternion.identity).GetComponent<ParticleSystem>();
         // The object is instantiated at x, y, z in world space and then reparented, so the same
         // values are reapplied as a local position relative to the parent.
         particle.transform.SetParent(parent.transform);
