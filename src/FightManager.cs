@@ -103,12 +103,12 @@ public class FightManager : Singleton<FightManager>
         var map = mapobj.transform;
         foreach (var path in path_list)
         {
-            var Obj = GameObjectHelper.GetObjectInABPaths(StringHelper.GetMapSplitAB(path), StringHelper.GetMapSplitName(path));
-            if (Obj==null){
+            var prefab = GameObjectHelper.GetObjectInABPaths(StringHelper.GetMapSplitAB(path), StringHelper.GetMapSplitName(path));
+            if (prefab==null){
               Debug.LogError("FightManager InitScene:obj " + path + " 为空");
               continue;
             }
-            GameObject go = GameObject.Instantiate(Obj, map);
+            GameObject go = GameObject.Instantiate(prefab, map);
             // Instantiate appends "(Clone)" to the name. Stripping it leaves the prefab name of
             // the last piece loaded.
             lastSceneName = go.name.Replace("(Clone)", string.Empty);
