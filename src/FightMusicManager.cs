@@ -26,9 +26,9 @@ public class FightMusicManager :Singleton<FightMusicManager>
         {
             return;
         }
-        var audioSource = GameObject.Find("GameLoader");
+        var gameLoader = GameObject.Find("GameLoader");
         var bgmSourceGo = new GameObject("BgmAudioSource");
-        bgmSourceGo.transform.parent = audioSource.transform;
+        bgmSourceGo.transform.parent = gameLoader.transform;
         bgmSource = bgmSourceGo.AddComponent<AudioSource>();
         bgmSource.volume = 0.8f;
 
@@ -36,10 +36,10 @@ public class FightMusicManager :Singleton<FightMusicManager>
         for (var i = 1; i <= max; i++)
         {
             var go = new GameObject(string.Format("AudioSource{0}", i));
-            go.transform.parent = audioSource.transform;
-            var _audioSource = go.AddComponent<AudioSource>();
-            audioSourcesList.Add(_audioSource);
-            freeSources.Enqueue(_audioSource);
+            go.transform.parent = gameLoader.transform;
+            var audioSource = go.AddComponent<AudioSource>();
+            audioSourcesList.Add(audioSource);
+            freeSources.Enqueue(audioSource);
         }
         
         // Update restarts idle music and returns finished effect sources to the pool every frame.
@@ -175,13 +175,13 @@ public class FightMusicManager :Singleton<FightMusicManager>
     /// </summary>
     public int GetIsPlaying(string clipName)
     {
-        int index = 0;
+        int count = 0;
         for (int i = 0; i < busySources.Count; i++)
         {
             if (busySources[i].clip.name.Contains(clipName))
-                index++;
+                count++;
         }
-        return index;
+        return count;
     }
 
     /// <summary>
