@@ -3,7 +3,7 @@ using LuaInterface;
 using UnityEngine;
 using Xunit;
 
-// Fight members (J13); balls, obstacles, coins, props and effects (J14); models from "bowling.ab".
+// Fight members; balls, obstacles, coins, props and effects; models from "bowling.ab".
 public class FightMemberTests
 {
     private const string FM = "local fm = Singleton_FightManager.GetInstance() ";
