@@ -39,8 +39,7 @@ namespace UnityEditor
             foreach (string file in Directory.GetFiles(Path.Combine(Application.dataPath, "StreamingAssets", "StreamingAssets"), "*.manifest"))
             {
                 AssetBundleManifest manifest = (AssetBundleManifest)AssetLoader.Load(Path.GetFileName(file), File.ReadAllBytes(file), null);
-                if (recursive) return manifest.GetAllDependencies(assetBundleName);
-                return manifest.m_Direct.TryGetValue(assetBundleName, out string[] direct) ? direct : new string[0];
+                return recursive ? manifest.GetAllDependencies(assetBundleName) : manifest.GetDirectDependencies(assetBundleName);
             }
             return new string[0];
         }

@@ -183,7 +183,7 @@ namespace UnityEngine
     {
         internal readonly Dictionary<string, string[]> m_Direct = new Dictionary<string, string[]>();
 
-        string[] GetDirectDependencies(string assetBundleName)
+        internal string[] GetDirectDependencies(string assetBundleName)
             => m_Direct.TryGetValue(assetBundleName, out string[] d) ? (string[])d.Clone() : new string[0];
 
         // Transitive dependencies, nearest first, without the bundle itself.
